@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class cloud : MonoBehaviour {
+	private bool isPrefab = false;
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+
+	
+	// Update is called once per frame
+	void Update () {
+		if (Time.frameCount % 5 != 0)
+			return;
+		
+		if(isPrefab){
+			float dis = Camera.main.transform.position.z - transform.position.z;
+			Debug.Log("dis: " + dis);
+			if(dis > 100f){
+				Debug.Log("in");
+			}
+		}
+	}
+	
+	public void setPrefab () {
+		isPrefab = true;
+	}
+	
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class NightFrostTail : MonoBehaviour
+{
+
+    public Texture[] sunshineFrames;
+
+    int index;              // curr frame
+
+    // Use this for initialization
+    void Start()
+    {
+    }
+	
+    // Update is called once per frame
+    void Update()
+    {
+
+        loopframe(sunshineFrames);
+    }
+
+    public void loopframe(Texture[] frames)
+    {
+
+        int curFrames = (int)(Time.time * 10f) % frames.Length;
+
+        if (index != curFrames)
+        {
+            index = curFrames;
+            renderer.material.mainTexture = frames[index];
+        }
+
+    }
+}

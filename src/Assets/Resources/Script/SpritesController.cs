@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class SpritesController : MonoBehaviour {
+	public GameObject[] sprites;
+	public GameObject[] birdsPositions;
+	public GameObject[] wizardPositions;
+	public GameObject[] dragonflyPositions;
+	public GameObject[] spiderPositions;
+	public GameObject currSprite;
+	public GameObject[] currSpritePositions;
+	
+	public float enterTime;
+	private int tempDelter = 0;
+	
+	// Use this for initialization
+	void Start () {
+		enterTime = Time.time;
+		tempDelter = 0;
+		AddSpritesInLevel(TempValue.nextLandsType);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		GameObject currTrackMidSceneIns = GameObject.FindWithTag("MidScene");
+		if(!currTrackMidSceneIns){
+			CreatSprites();
+		}
+	}
+	
+	public void AddSpritesInLevel (int levelType){
+		switch(levelType){
+			case 0://birds
+				currSprite = sprites[0];
+				tempDelter = 12;
+				currSpritePositions = birdsPositions;
+				break;
+			case 1://wizards
+				currSprite = sprites[1];
+				tempDelter = 9;
+				currSpritePositions = wizardPositions;
+				break;
+			case 2://spiders
+				currSprite = sprites[2];
+				tempDelter = 6;
+				currSpritePositions = spiderPositions;
+				break;
+			case 3://dragonflies
+				currSprite = sprites[3];
+				tempDelter = 6;
+				currSpritePositions = dragonflyPositions;
+				break;
+		}
+	}
+	
+	void CreatSprites () {
+		int t = Random.Range(3,6) + tempDelter;
+		if(Time.time - enterTime >= t){
+			enterTime = Time.time;
+			GameObject bird = (GameObject)Instantiate(currSprite);
+			int index = Mathf.RoundToInt(Random.Range(0,currSpritePositions.Length));
+			bird.transform.position = currSpritePositions[index].transform.position;
+		}
+	}
+}

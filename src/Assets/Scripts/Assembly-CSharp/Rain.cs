@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class Rain : MonoBehaviour 
+{
+	// Use this for initialization
+	void Start () 
+	{
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+	}
+
+	void Destroy()
+	{
+		GameObject BtnSmoke = GameObject.FindWithTag("BtnRain");
+		BtnRain btn = BtnSmoke.GetComponent<BtnRain>();
+		btn.AddCloud ();
+		
+		GameObject Audio = GameObject.FindWithTag("Audio");
+		Audio.GetComponent<Audio>().PlayOneShot(5);
+		
+		Destroy(gameObject);
+	}
+
+	public void Move()
+	{
+		GameObject SmokeEndPosition =  GameObject.FindWithTag("BtnRainPosition");
+		Vector3 endTransform = SmokeEndPosition.transform.position;
+		float timeScale = 0.8f;
+		float scaleFactor = 0.45f;
+		iTween.MoveTo(gameObject, iTween.Hash("y", endTransform.y,"z", endTransform.z, "time",timeScale,"EaseType","linear"));  
+		iTween.ScaleTo(gameObject, iTween.Hash("time", timeScale*0.9f, "x",gameObject.transform.localScale.x * scaleFactor, "z",gameObject.transform.localScale.z * scaleFactor, "EaseType","linear", "oncomplete","Destroy"));
+	}
+}

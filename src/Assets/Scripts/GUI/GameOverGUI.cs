@@ -1,0 +1,95 @@
+using UnityEngine;
+using System;
+using System.Runtime.InteropServices;
+
+public class GameOverGUI : MonoBehaviour
+{
+	public Numbers cornScore;
+	public Numbers disScore;
+	public Numbers score;
+	
+	public GameObject HighScoreTag;
+	
+	private bool isShown=false;
+	private float  propertyCorn;
+	private float  propertyScore;
+
+	[DllImport("__Internal")]
+	private static extern void _appratematchidentifyevent();
+
+	// Use this for initialization
+	void Start ()
+	{
+		propertyCorn = 1.0f;
+		isShown = false;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (TempValue.showOverBoard && !isShown) {
+			isShown = true;
+			Show();
+		}
+	}
+	
+	public void Hide()
+	{
+		this.transform.localPosition=new Vector3(0,-15,0);
+	}
+
+	
+	public void Show()
+	{
+	
+		this.propertyCorn = TempValue.corn_property_gameover;
+		this.propertyScore = TempValue.score_property_gameover;
+		
+		TempValue.gameover = false;
+		
+		// handle score
+		int tmpScore = System.Convert.ToInt32((TempValue.score_gameover + TempValue.score_add_gameover) * this.propertyScore);
+		this.score.number = tmpScore;
+		this.score.setNumber();
+
+		// Report to the Leaderboard
+		GameObject gcObj = GameObject.FindWithTag("GameCenter");
+		if(gcObj){
+			GameCenter gameCenter = gcObj.GetComponent<GameCenter>();
+			gameCenter.ReportScore("score", score.number);
+		}
+		
+		if (score.number > PlayerPrefs.GetInt("HighestScore", 0))
+		{
+			Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
+			audio.PlayOneShot(76);		
+		
+			Instantiate(this.HighScoreTag);
+			PlayerPrefs.SetInt("HighestScore", score.number);
+		}
+
+		// handle distance
+		disScore.number = TempValue.dis_gameover;
+		disScore.setNumber();
+		if (disScore.number > PlayerPrefs.GetInt("BestDis",0))
+		{
+			PlayerPrefs.SetInt("BestDis", disScore.number);
+		}
+		
+		//handle corn
+		int tmpCorn = System.Convert.ToInt32(TempValue.corn_gameover*this.propertyCorn);
+		if (TempValue.isAwardCorn) {
+			PlayerPrefs.SetInt("CornScore",PlayerPrefs.GetInt("CornScore",0)+tmpCorn);
+			TempValue.isAwardCorn = false;
+		}
+		cornScore.number = tmpCorn;
+		cornScore.setNumber();
+		
+		this.transform.localPosition = new Vector3(3.2f,0,0);
+	}
+	#region AppRate
+	private void GetAppRateCorn(){
+		PlayerPrefs.SetInt("CornScore",PlayerPrefs.GetInt("CornScore",0)+600);
+	}
+	#endregion
+}

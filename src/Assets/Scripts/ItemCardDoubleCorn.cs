@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class ItemCardDoubleCorn : ItemCardStateBase {
+	
+    private StrawController strawControl;
+    private int nowStraw;
+
+	// Use this for initialization
+	void Start () {
+        this.tag = "DoubleCorn";
+        BaseStart();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        BaseUpdate();
+	}
+
+    public override void StartWorking()
+    {
+        Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
+        audio.PlayOneShot(46);
+    }
+
+    public override void UpdateWorking()
+    {
+    }
+
+    public override void EndWorking()
+    {
+        
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+public class ItemCardStrawStrongest : ItemCardStateBase {
+
+    private StrawController strawControl;
+    private int nowStraw;
+
+	// Use this for initialization
+	void Start () {
+        BaseStart();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        BaseUpdate();
+	}
+
+    public override void StartWorking()
+    {
+        Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
+        audio.PlayOneShot(46);
+
+        GameObject player = GameObject.FindWithTag("Player");
+        strawControl = player.GetComponentInChildren<StrawController>();
+        strawControl.setStrawStrongest(true);
+    }
+
+    public override void UpdateWorking()
+    {
+        GameObject tempSGP = GameObject.FindWithTag("partOfMouse");
+        if (tempSGP)
+        {
+            Destroy(tempSGP);
+        }
+        
+    }
+
+    public override void EndWorking()
+    {
+        GameObject player = GameObject.FindWithTag("Player");
+        strawControl = player.GetComponentInChildren<StrawController>();
+        strawControl.setStrawStrongest(false);
+    }
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ItemCardAddCarfly : ItemCardImmediateBase
+{
+	// Use this for initialization
+	public int flyDistance=500;
+	
+	void Start ()
+	{
+		BaseStart();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{		
+		BaseUpdate();
+	}
+
+	public override void StartWorking()
+	{
+		MessageDispatcher.Instance().DispatchMessage(0,0,4,MessageType.FLY,this);
+	}
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class SweepLight : MonoBehaviour {
+
+    public float sweepTime = 0.6f;
+
+    public SweepLight()
+    {
+    }
+
+    // Use this for initialization
+    void Start () {
+    }
+	
+	// Update is called once per frame
+	void Update () {
+	}
+
+    public void LoopSweep()
+    {
+        InvokeRepeating("Sweep", 0.5F, 2.5F);
+    }
+
+    private void Sweep()
+    {
+        iTween.ValueTo(gameObject, iTween.Hash("easetype", "linear", "from", 1, "to", 0, "time", sweepTime, "onUpdate", "SetProgress"));
+        iTween.ValueTo(gameObject, iTween.Hash("easetype", "linear", "from", 1, "to", 0, "delay", sweepTime, "time", sweepTime, "onUpdate", "SetProgress"));
+    }
+
+    private void SetProgress(float progress)
+    {
+        renderer.material.SetFloat("_Progress", progress);
+    }
+}

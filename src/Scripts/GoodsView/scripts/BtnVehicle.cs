@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class BtnVehicle : BtnNormalBase {
+	public GameObject background_classes;
+	public Texture nextbackground;
+	public Camera goods_camera;
+	// Use this for initialization
+	void Start () {
+	
+		BaseStart();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		BaseUpdate();
+	
+	}
+	
+	public override void PushFunction(){
+		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
+		audio.PlayOneShot(74);
+		TempValue.staticShopView =false;
+		GameObject goods = GameObject.FindWithTag ("GoodsDialogue");
+		goods.transform.position = new Vector3(-25.0f,-20,  -270);
+		
+		TouchMove cammove = goods_camera.GetComponent<TouchMove>();
+		cammove.viewLimit = -43.0f;
+		cammove.StateSet(false);
+		
+		background_classes.renderer.material.mainTexture = nextbackground;
+		goods_camera.transform.localPosition = new Vector3(-5.0f, -20.0f, -150.0f);
+		FunctionBtnCancel();
+
+	}
+	
+	public override void ReleaseFunction(){
+		
+	}
+	
+	private void FunctionBtnCancel()
+	{
+		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue") as GameObject;
+		BtnCancel_shop cancel = goodsDialogue.GetComponentInChildren<BtnCancel_shop>();
+		cancel.ReleaseFunction ();
+	}
+}

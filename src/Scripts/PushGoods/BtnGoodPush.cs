@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class BtnGoodPush : BtnNormalBase {
+	
+	public GameObject timer;
+	public GoodPushGUI pushgood;
+	
+	// Use this for initialization
+	void Start () {
+		BaseStart();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		BaseUpdate();
+	}
+	
+	public override void PushFunction()
+	{
+	}
+	
+	public override void ReleaseFunction()
+	{
+		TimerInGoodPush tig = timer.GetComponent<TimerInGoodPush>();
+		tig.StopTimer();
+		transform.parent.transform.parent.transform.localPosition = new Vector3(7,-20,0);
+		pushgood.SetOverData();
+	}
+}

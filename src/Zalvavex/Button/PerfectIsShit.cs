@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class PerfectIsShit : BtnNormalBase {
+	
+	// Use this for initialization
+    void Start()
+    {
+        BaseStart();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        BaseUpdate();
+    }
+
+    public override void PushFunction()
+    {
+		Audio audioScript = GameObject.FindWithTag("Audio").GetComponent<Audio>();
+		audioScript.PlayOneShot(74);
+    }
+	
+	
+	public override void ReleaseFunction ()
+	{
+		PlayerPrefs.DeleteAll();
+		Application.LoadLevel("menu");
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class GameLU : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		Camera cam = Camera.mainCamera;
+		if(cam.aspect>1.6f){
+			Vector3 t = transform.position;
+			t.z -= 1.6f;
+			transform.position = t;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
