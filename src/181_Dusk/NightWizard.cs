@@ -36,6 +36,7 @@ public class NightWizard : SpriteAnim {
 		default:
 			break;
 		}
+		DestroySelf();
 	}
 	
 	void AddActionMoveToCar(){

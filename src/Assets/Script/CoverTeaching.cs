@@ -31,6 +31,10 @@ public class CoverTeaching : MonoBehaviour {
 				trackStep = 0;
 				creatTime = Time.time;
 				renderer.enabled = false;
+				Covered_Sun(true);
+			}
+			if(Time.time - creatTime >= 10) {
+				Destroy(gameObject);
 			}
 		}
 	}

@@ -72,6 +72,7 @@ public class GameCenter : MonoBehaviour {
     {
         if (Social.localUser.authenticated)
         {
+            Social.ReportProgress(achievementId, progress, HandleProgressReported);
         }
     }
 
@@ -94,6 +95,7 @@ public class GameCenter : MonoBehaviour {
         if (Social.localUser.authenticated)
         {
             Debug.Log("*** ReportScore:  " + score);
+            Social.ReportScore(score, leaderboardId, HandleScoreReported);
         }
     }
 

@@ -11,4 +11,9 @@ public class ItemCardHeadLight : ItemCardImmediateBase {
 	void Update () {
         BaseUpdate();	
 	}
+
+    public override void StartWorking()
+    {
+        PlayerPrefs.SetInt("props_HeadLight", PlayerPrefs.GetInt("props_HeadLight", 0) + 1);
+    }
 }

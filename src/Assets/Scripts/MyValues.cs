@@ -101,6 +101,11 @@ public class MyValues {
 
     public static float foeActiveDis = 14;
     public static float foeDestroyDis = -20;
+
+    // sound and CharacterAnima state
+    public static int jump = (int)sound_type.vehicle_jump;
+    public static int flyStart = (int)sound_type.vehicle_dash;
+    public static int animationStateChange = (int)skeleton_animation.SJKNIGHT.FLY;
 }
 public class SoundValue {
     public static bool musicOn = false;

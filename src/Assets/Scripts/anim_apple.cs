@@ -78,9 +78,11 @@ public class Anim_Apple : MonoBehaviour
 			GameObject straw = GameObject.FindWithTag("StrawPosition");		
 			
 			if(Vector3.Distance(straw.transform.position,this.transform.position) < 0.2f){
+				Object.Destroy(gameObject);
 
 			}else{
 				if(this.transform.position.z < straw.transform.position.z){
+					Object.Destroy(gameObject);
 
 				}
 			}

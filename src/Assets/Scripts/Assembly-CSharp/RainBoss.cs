@@ -323,6 +323,7 @@ public class RainBoss_Covered_State : State<RainBoss>
 	{
 		Entity.loopframe();
 		if(Time.time - enterTime>10.0f){
+			Entity.state_set_CloudCovered(false);
 		}
 	}
 	

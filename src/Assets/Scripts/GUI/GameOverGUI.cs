@@ -22,11 +22,23 @@ public class GameOverGUI : MonoBehaviour
 	{
 		propertyCorn = 1.0f;
 		isShown = false;
+		TempValue.showOverBoard = false;
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
+		if (TempValue.gameover && !TempValue.showOverBoard) {
+			Numbers runScore = GameObject.FindWithTag("Score").GetComponent<Numbers>();
+			TempValue.score_gameover = runScore.number;
+			TempValue.score_add_gameover = runScore.addNumber;
+			TempValue.corn_gameover = GameObject.FindWithTag("CornScore").GetComponent<Numbers>().number;
+			TempValue.dis_gameover = TempValue.dis;
+			PropertyAppend property = GameObject.FindWithTag("PropertyAppend").GetComponent<PropertyAppend>();
+			TempValue.corn_property_gameover = property.append_getcron;
+			TempValue.score_property_gameover = property.append_getscore;
+			TempValue.showOverBoard = true;
+		}
 		if (TempValue.showOverBoard && !isShown) {
 			isShown = true;
 			Show();

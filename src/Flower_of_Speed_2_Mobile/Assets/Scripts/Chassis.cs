@@ -60,6 +60,9 @@ public class Chassis :MonoBehaviour
 			}
 		} else if (other.gameObject.layer == 14)
 		{
+			GameObject propertyObj = GameObject.FindWithTag("PropertyAppend");
+			if(!propertyObj || propertyObj.GetComponent<PropertyAppend>().append_feature != CarFeatures.feature_shelterpuddle)
+				MessageDispatcher.Instance().DispatchMessage(0 , 0, 4, 11, null);
 		}else if (other.gameObject.layer == 15)
 		{
 			int num = PlayerPrefs.GetInt("ShockAbsorberNum" , 0);

@@ -7,7 +7,7 @@ public class BtnAccMask : BaseGameEntity
 
 	// Use this for initialization
 	void Start () {
-		SetID((int)ID.ID_ACCMASK, this);
+		SetID((int)global::ID.ID_ACCMASK, this);
 		m_pStateMachine=new StateMachine<BtnAccMask>(this);
 		m_pStateMachine.SetCurrentState(BtnAccMask_CountingState.Instance ( ));
 		m_pStateMachine.SetGlobalStateState(BtnAccMask_GloballState.Instance ( ));
@@ -212,6 +212,37 @@ public class BtnAccMask_SpeedUpState : State<BtnAccMask>{
 	public override bool OnMessage (BtnAccMask Entity, Telegram telegram)
 	{
 		if(telegram.Msg==(int)MSG.MSG_MIDEND){
+			Entity.GetFSM().ChangeState(BtnAccMask_CountingState.Instance());
+		}
+		return false;
+	}
+}
+
+public class BtnAccMask_SpeedReduceState : State<BtnAccMask>{
+	private static BtnAccMask_SpeedReduceState instance;
+
+	public static BtnAccMask_SpeedReduceState Instance ()
+	{
+		if(instance == null)
+			instance = new BtnAccMask_SpeedReduceState ();
+		return instance ;
+	}
+	
+	public override void Enter (BtnAccMask Entity)
+	{
+	}
+	
+	public override void Execute (BtnAccMask Entity)
+	{
+	}
+	
+	public override void Exit (BtnAccMask Entity)
+	{
+	}
+	
+	public override bool OnMessage (BtnAccMask Entity, Telegram telegram)
+	{
+		if(telegram.Msg==MsgReceiver.CarFlyRecover){ //车减速结束，重新计时
 			Entity.GetFSM().ChangeState(BtnAccMask_CountingState.Instance());
 		}
 		return false;

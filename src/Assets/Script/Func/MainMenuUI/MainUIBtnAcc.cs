@@ -18,8 +18,8 @@ public class BtnAcc : BtnNormalBase{
 		if(TempValue.inMidScene){
 			return;
 		}
-		MessageDispatcher.Instance ( ).DispatchMessage (0, 0, (int)MSG.MSG_MID_READY, (int)ID.ID_GAMEANIDIRECTOR, this);
-		MessageDispatcher.Instance ( ).DispatchMessage (0, 0, (int)MSG.MSG_ROADFLY_READY, (int)ID.ID_GAMEANIDIRECTOR, this);
+		MessageDispatcher.Instance ( ).DispatchMessage (0, 0, (int)ID.ID_ACCMASK, (int)MSG.MSG_MID_READY, this);
+		MessageDispatcher.Instance ( ).DispatchMessage (0, 0, (int)ID.ID_GAMEANIDIRECTOR, (int)MSG.MSG_ROADFLY_READY, this);
 	}
 	
 	public override void ReleaseFunction(){

@@ -46,6 +46,11 @@ public class Car : BaseGameEntity {
 		
 		//=======================tempValue===============
 		int shockIndex =PlayerPrefs.GetInt("ShockAbsorberNum", 0);
+		if(shockIndex==0 && PlayerPrefs.GetInt("props_ShockAbsorber", 0)>0){
+			shockIndex = 3;
+			PlayerPrefs.SetInt("ShockAbsorberNum", shockIndex);
+			PlayerPrefs.SetInt("props_ShockAbsorber", PlayerPrefs.GetInt("props_ShockAbsorber", 1)-1);
+		}
 		if(shockIndex>0){
 			continueShockWheels();
 		}

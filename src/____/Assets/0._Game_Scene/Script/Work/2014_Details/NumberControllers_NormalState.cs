@@ -157,6 +157,8 @@ public class NumbersController_NormalState : State<NumbersController>
 	{
 		if(telegram.Msg==(int)MessageType.Msg_ChangeSceneDistance)
 		{
+			TempValue.isItemsToSwitchScene=true;
+			landsController.nextLandsType=(landsController.curLandsType+1)%3;
 			
 		}
 		return true;

@@ -74,6 +74,10 @@ public class RewardInGame : MonoBehaviour {
 		}else
 		{}
 		
+		if(rewardlogDis==distance)
+		{
+			GetRewardCorns(distance/10);
+		}
 	}
 	//打破当前纪录，显示特效
 	void ReachMaxDis(int distance)

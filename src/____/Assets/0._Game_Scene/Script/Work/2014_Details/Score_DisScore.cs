@@ -162,7 +162,7 @@ public class Numbers : MonoBehaviour {
 	
 						number+=d;
 						if (audio != null) {
-		                        
+		                        audio.PlayOneShot(aduioScore);
 		                }
 						setNumber();
 						
@@ -171,6 +171,7 @@ public class Numbers : MonoBehaviour {
 						if(stepNum == 0)
 						{
 							if (audio != null) {
+								audio.PlayOneShot(aduioScoreEnd);
 							}
 							
 						}

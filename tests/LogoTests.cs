@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class LogoTests
+{
+    // J01: the logo loads "start", then the cartoon on the first run (and remembers it), the menu afterwards.
+    [Fact]
+    public void LogoStartRoutesFirstRunToCartoonThenToMenu()
+    {
+        Scene.Reset();
+        Assert.Equal(new[] { "start", "cartoon" }, RunLogo());
+        Assert.Equal(5, PlayerPrefs.GetInt("fuckfuck", 0));
+
+        Host.Reset();
+        PlayerPrefs.SetInt("fuckfuck", 5);
+        Assert.Equal(new[] { "start", "menu" }, RunLogo());
+    }
+
+    static List<string> RunLogo()
+    {
+        List<string> levels = new List<string>();
+        System.Action<string> record = levels.Add;
+        Host.LevelLoaded += record;
+        GameObject director = Scene.Make("LogoController");
+        director.AddComponent<NoDestroy>();
+        LogoController logo = director.AddComponent<LogoController>();
+        logo.logo = Scene.Make("logo", null, director.transform);
+        logo.logoBack = Scene.Make("logoBack", null, director.transform);
+        logo.ixviZo = Scene.Make("ixviZo", null, director.transform);
+        logo.ixviZo.AddComponent<IxviZo>();
+        LoadingLogo loading = Scene.Make("LoadingLogo").AddComponent<LoadingLogo>();
+        loading.logoStart = Scene.Make("logoStart");
+        loading.logoBack = Scene.Make("logoBack").AddComponent<SweepLightOrig>();
+        loading.logoMask = Scene.Make("logoMask").AddComponent<SweepLight>();
+        Host.Run(6f);
+        Host.LevelLoaded -= record;
+        Assert.False(director);
+        return levels;
+    }
+}
