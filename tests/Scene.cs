@@ -24,4 +24,40 @@ public static class Scene
         if (parent != null) go.transform.parent = parent;
         return go;
     }
+
+    // The objects tagged "Audio" and "SingleAudio" that nearly every script plays its sounds through.
+    public static Audio MakeAudio()
+    {
+        GameObject single = Make("SingleAudio", "SingleAudio");
+        single.AddComponent<AudioSource>();
+        single.AddComponent<AudioSingle>();
+        GameObject go = Make("Audio", "Audio");
+        go.AddComponent<AudioSource>();
+        return go.AddComponent<Audio>();
+    }
+
+    // An orthographic camera looking along +z at the origin, as the game's GUI and main cameras do.
+    public static Camera MakeCamera(string tag = "MainCamera")
+    {
+        GameObject go = new GameObject("Camera");
+        go.tag = tag;
+        go.transform.position = new Vector3(0, 0, -10);
+        Camera camera = go.AddComponent<Camera>();
+        camera.orthographic = true;
+        return camera;
+    }
+
+    // A button: an object with a box collider that a tap can hit, and its script.
+    public static T MakeButton<T>(string name, string tag = null) where T : Component
+    {
+        GameObject go = Make(name, tag);
+        go.AddComponent<BoxCollider>();
+        return go.AddComponent<T>();
+    }
+
+    // A player's tap on an object, at the screen point where the first camera shows it.
+    public static void Tap(GameObject target)
+    {
+        Host.Tap(Camera.allCameras[0].WorldToScreenPoint(target.transform.position));
+    }
 }

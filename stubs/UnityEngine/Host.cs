@@ -25,6 +25,8 @@ namespace UnityEngine
 			Application.isQuitRequested = false;
 			Application.capturedScreenshot = null;
 			PlayerPrefs.DeleteAll();
+			UnityPlayerActivity.AlipayAnswersPaid = false;
+			Social.Reset();
 		}
 
 		public static void Frame(float dt = 0.02f) { Engine.Frame(dt); }

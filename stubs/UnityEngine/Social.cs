@@ -53,6 +53,8 @@ namespace UnityEngine
 
 		public static ILocalUser localUser { get { return user; } }
 
+		internal static void Reset() { reportedScores.Clear(); reportedProgress.Clear(); user = new LocalUser(); }
+
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
 			reportedScores[board] = score;
