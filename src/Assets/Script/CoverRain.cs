@@ -64,12 +64,12 @@ public class CoverRain : MonoBehaviour {
 	
 	void Destroy()
 	{
-		Covered_Sun(false);
 		
 		GameObject obj = GameObject.FindWithTag("BtnRain");
 		BtnRain btn = obj.GetComponent<BtnRain>();
 		btn.Num_coverCloud--;
 		
+		Covered_Sun(false);
 		Destroy(gameObject);
 	}
 	

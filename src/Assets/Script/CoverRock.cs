@@ -100,12 +100,12 @@ public class CoverRock : MonoBehaviour {
 
 	void Destroy()
 	{
-		Covered_Sun(false);
 		
 		GameObject obj = GameObject.FindWithTag("BtnRock");
 		BtnRock btn = obj.GetComponent<BtnRock>();
 		btn.Num_coverRock--;
 		
+		Covered_Sun(false);
 		Destroy(gameObject);
 	}
 	

@@ -59,10 +59,10 @@ public class CoverCloud : MonoBehaviour
 
 	void Destroy()
 	{
-		Covered_Sun(false);
 		GameObject GO_CloudBtn = GameObject.FindWithTag("BtnCloud");
 		BtnCloud tempBtnCloud = GO_CloudBtn.GetComponent<BtnCloud>();
 		tempBtnCloud.Num_coverCloud --;
+		Covered_Sun(false);
 		Destroy(gameObject);
 	}
 

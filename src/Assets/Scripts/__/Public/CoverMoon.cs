@@ -76,10 +76,10 @@ public class CoverMoon : MonoBehaviour
 	{
 		transform.parent.parent.renderer.enabled = true;
 		
-		Covered_Sun(false);
 		GameObject GO_CloudBtn = GameObject.FindWithTag("BtnMoon");
 		BtnMoon tempBtnCloud = GO_CloudBtn.GetComponent<BtnMoon>();
 		tempBtnCloud.Num_coverCloud --;
+		Covered_Sun(false);
 		Destroy(gameObject);
 	}
 	
