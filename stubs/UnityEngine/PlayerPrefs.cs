@@ -39,7 +39,7 @@ namespace UnityEngine
 
 		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { int v; return Values.TryGetValue(key, out v) ? v : defaultValue; }
-		public static void SetInt(string key, int value) { Values[key] = value; Write(); }
+		public static void SetInt(string key, int value) { int old; if (Values.TryGetValue(key, out old) && old == value) return; Values[key] = value; Write(); }
 		// Only ints are ever stored (the scripts set no float), so a float is always its default.
 		public static float GetFloat(string key, float defaultValue) { return defaultValue; }
 		public static void DeleteKey(string key) { if (Values.Remove(key)) Write(); }
