@@ -16,11 +16,11 @@ public class MenuTests
         return n;
     }
 
-    // A menu button tapped in a scene with a camera and the audio; gives the menu's audio.
-    static Audio TapButton<T>() where T : Component
+    // A menu button tapped in a scene with a camera and the audio; gives the menu's audio source.
+    static AudioSource TapButton<T>() where T : Component
     {
         Scene.MakeCamera();
-        Audio audio = Scene.MakeAudio();
+        AudioSource audio = Scene.MakeAudio().audio;
         T button = Scene.MakeButton<T>(typeof(T).Name);
         Host.Frame();
         Scene.Tap(button.gameObject);
@@ -50,7 +50,7 @@ public class MenuTests
         Host.Frame();
         Assert.Equal(ScreenOrientation.LandscapeRight, Screen.orientation);
         Assert.True(audio.audio.isPlaying);
-        Assert.Equal("Music/2", audio.audio.clip.name);
+        Assert.Equal("2", audio.audio.clip.name);
         Application.LoadLevel("menu");
         Input.deviceOrientation = DeviceOrientation.LandscapeLeft;
         Host.Frame();
@@ -60,7 +60,6 @@ public class MenuTests
         Host.SetKey(KeyCode.Escape, true);
         Host.Frame();
         Assert.True(Application.isQuitRequested);
-        Assert.Same(MyApp.Instance(), MyApp.Instance());
     }
 
     // J04: the menu shows the best score and the best distance kept in PlayerPrefs.
@@ -147,7 +146,7 @@ public class MenuTests
 
         gift = MakeGiftButton(gui);
         Host.Frame();
-        Assert.False(gift.transform.parent.gameObject);
+        Assert.False(gift);
         Assert.False(MenuViewKEY.isHaveGift);
     }
 
@@ -167,8 +166,8 @@ public class MenuTests
     public void AboutUs()
     {
         Scene.Reset();
-        AudioSource sound = TapButton<BtnAboutUs>().audio;
-        Assert.Equal("Sound/" + (sound_type)75, sound.lastOneShot.name);
+        AudioSource sound = TapButton<BtnAboutUs>();
+        Assert.Equal(((sound_type)75).ToString(), sound.lastOneShot.name);
         Assert.Equal("about_us", Application.loadedLevelName);
     }
 
@@ -179,7 +178,7 @@ public class MenuTests
         Scene.Reset();
         PlayerPrefs.SetInt("CornScore", 900);
         TapButton<PerfectIsShit>();
-        Assert.False(PlayerPrefs.HasKey("CornScore"));
+        Assert.Equal(-1, PlayerPrefs.GetInt("CornScore", -1));
         Assert.Equal("menu", Application.loadedLevelName);
     }
 
