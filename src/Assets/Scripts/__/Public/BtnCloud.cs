@@ -18,6 +18,7 @@ public class BtnCloud : BtnNormalBase {
 
 	public void AddCloud () {
 		Num_coverCloud++;
+		TempValue.blockItemCount++;
 	}
 
 	public override void PushFunction () {
@@ -25,6 +26,7 @@ public class BtnCloud : BtnNormalBase {
 		{
 			curCover = (GameObject)Instantiate(cover);
 			curCover.SendMessage("Move");
+			TempValue.blockItemCount--;
 		}
 	}
 }
