@@ -109,8 +109,27 @@ namespace UnityEngine
 			RunInvokes();
 			RunCoroutines();
 			Dispatch("LateUpdate");
+			Render();
 			EndOfFrame();
 			inFrame = false;
+		}
+
+		// Nothing is drawn, but a script on an object whose renderer a camera sees is told, as Unity does before drawing it.
+		static void Render()
+		{
+			Camera[] cameras = Camera.allCameras;
+			foreach (Renderer r in Object.FindObjectsOfType<Renderer>())
+			{
+				if (!r.enabled) continue;
+				foreach (Camera cam in cameras)
+				{
+					Vector3 p = cam.WorldToScreenPoint(r.transform.position);
+					if (p.z < 0 || p.x < 0 || p.y < 0 || p.x > Screen.width || p.y > Screen.height) continue;
+					foreach (MonoBehaviour mb in r.gameObject.GetComponents<MonoBehaviour>())
+						if (Runs(mb)) Call(mb, "OnWillRenderObject", null);
+					break;
+				}
+			}
 		}
 
 		internal static void AddInvoke(MonoBehaviour owner, string method, float time, float rate)
