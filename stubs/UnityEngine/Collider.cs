@@ -29,6 +29,7 @@ namespace UnityEngine
 		public bool Raycast(Ray ray, out RaycastHit hitInfo, float distance)
 		{
 			hitInfo = new RaycastHit();
+			if (!enabled) return false;
 			Bounds b = bounds;
 			Vector3 min = b.min, max = b.max;
 			float near = 0f, far = distance;

@@ -44,6 +44,9 @@ namespace UnityEngine
 			Input.held = Input.pendingDown = true;
 		}
 
+		// A held pointer moved to another point (a drag): no new press.
+		public static void PointerMove(Vector3 screenPoint) { Input.mouse = screenPoint; }
+
 		public static void PointerUp()
 		{
 			Input.held = false;

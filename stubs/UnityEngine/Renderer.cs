@@ -7,7 +7,8 @@ namespace UnityEngine
 		public bool enabled = true;
 		Material shared;
 
-		public Material sharedMaterial { get { return shared; } set { shared = value; } }
+		// A renderer in a scene has a material: a blank one until the scene says otherwise.
+		public Material sharedMaterial { get { if (shared == null) shared = new Material(); return shared; } set { shared = value; } }
 
 		public Material material
 		{

@@ -1,0 +1,451 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The objects met on the track during a run: corn, straw, critters, chest and cards, items, land changes, background.
+public class TrackTests
+{
+    // Receives the messages sent to an entity id (the car is 4), as the car would.
+    class Probe : BaseGameEntity
+    {
+        public List<int> msgs = new List<int>();
+        public override bool HandleMessage(Telegram telegram) { msgs.Add(telegram.Msg); return true; }
+    }
+
+    static Probe ProbeAt(int id) { Probe p = Scene.Make("Probe").AddComponent<Probe>(); p.SetID(id, p); return p; }
+
+    static Texture[] Frames() { return new Texture[] { new Texture2D(1, 1), new Texture2D(1, 1) }; }
+
+    // An in-run number display (tagged CornScore, Score, DisScore).
+    static Numbers Num(string tag, int number = 0)
+    {
+        GameObject go = Scene.Make(tag, tag);
+        go.AddComponent<AudioSource>();
+        Numbers n = go.AddComponent<Numbers>();
+        n.numbersObj = new[] { Scene.Make("digit", null, go.transform), Scene.Make("digit", null, go.transform) };
+        n.number = number;
+        return n;
+    }
+
+    // A prefab: kept under an inactive holder, as a scene's assets are never live.
+    static GameObject Prefab(string name, string tag = null)
+    {
+        GameObject holder = new GameObject("Prefabs");
+        holder.SetActive(false);
+        return Scene.Make(name, tag, holder.transform);
+    }
+
+    static Collider Body(GameObject go, int layer) { go.layer = layer; return go.AddComponent<BoxCollider>(); }
+
+    // A body physics moves but nothing pulls down (nothing collides in the stand-in).
+    static GameObject Moving(string name, string tag = null, Transform parent = null)
+    {
+        GameObject go = Scene.Make(name, tag, parent);
+        go.AddComponent<Rigidbody>().useGravity = false;
+        return go;
+    }
+
+    // The in-run scene part every track object plays into: camera, audio, HUD numbers, the straw's animation.
+    static void Track(int dis = 5000)
+    {
+        Scene.Reset();
+        TempValue.dis = dis;
+        TempValue.curLandsType = 0;
+        TempValue.isProtected = false;
+        TempValue.noHarmTime = -10;
+        Scene.MakeCamera();
+        Scene.MakeAudio();
+        Scene.Make("StrawPosition", "StrawPosition");
+        Moving("Sun", "Sun");
+        Scene.Make("StrawAnim", "Straw_Anim").AddComponent<StrawAnim>().animFrames = Frames();
+    }
+
+    static Corn MakeCorn(float z)
+    {
+        GameObject go = Moving("Corn", null, Scene.Make("Corns").transform);
+        go.transform.position = new Vector3(0, 0, z);
+        Body(go, 10);
+        Corn c = go.AddComponent<Corn>();
+        c.frames = c.protectedCorn_ready = c.protectedCorn_dusk = Frames();
+        return c;
+    }
+
+    // J25: the straw takes a corn, which flies to the straw: corn +1 (+2 with the DoubleCorn card), score +3, smoke.
+    [Fact]
+    public void StrawCollectsCorn()
+    {
+        Track(0);
+        Probe car = ProbeAt(4);
+        Numbers corn = Num("CornScore"), score = Num("Score");
+        GameObject straw = Scene.Make("Straw");
+        Body(straw, 12);
+        straw.AddComponent<Straw>();
+        for (int times = 1; times <= 2; times++)
+        {
+            Corn c = MakeCorn(1);
+            Host.Frame();
+            Host.TriggerEnter(straw, c.collider);
+            Host.Run(2f);
+            Assert.False(c);
+            Scene.Make("DoubleCorn", "DoubleCorn");
+        }
+        Assert.Equal(1 + 2, corn.number);
+        Assert.Equal(3 + 6, score.addNumber);
+        Assert.Equal(new[] { 13, 13 }, car.msgs);
+    }
+
+    // The car as a run holds it: body, fly parts, the straws and where a caught animal rides.
+    static Car MakeCar(out StrawController straws)
+    {
+        GameObject go = Moving("Car", "Player");
+        Car car = go.AddComponent<Car>();
+        car.flyAnim = Scene.Make("flyAnim", null, go.transform);
+        car.flyWheelL = Scene.Make("flyWheelL", null, go.transform);
+        car.flyWheelR = Scene.Make("flyWheelR", null, go.transform);
+        car.partOfMouse = Prefab("partOfMouse", "partOfMouse");
+        car.partOfMouse.AddComponent<partOfMouse>().otherFrames = Frames();
+        car.drop_mouse = Moving("dropMouse", null, Prefab("dropMice").transform);
+        car.drop_mouse.AddComponent<DropMouse>().dropFrame = Frames();
+        car.carWheelF = Wheel(go);
+        car.carWheelB = Wheel(go);
+        Scene.Make("MousePosition", "MousePosition", go.transform);
+        straws = Scene.Make("Straws", null, go.transform).AddComponent<StrawController>();
+        straws.straws = new Straw[6];
+        for (int i = 0; i < 6; i++) straws.straws[i] = Scene.Make("straw", null, go.transform).AddComponent<Straw>();
+        straws.StrongerStraw = Scene.Make("strong", null, go.transform).AddComponent<Straw>();
+        straws.strawTomouse = Scene.Make("StrawForMouse", "MouseCollider", go.transform).AddComponent<StrawForMouse>();
+        Body(straws.strawTomouse.gameObject, 12);
+        return car;
+    }
+
+    static CarWheel Wheel(GameObject car)
+    {
+        GameObject go = Scene.Make("wheel", null, car.transform);
+        CarWheel w = go.AddComponent<CarWheel>();
+        w.wheelColider = go.AddComponent<WheelCollider>();
+        return w;
+    }
+
+    // J25/J32: the straw grabs a mouse: a half mouse rides the car and the straws are off; 6 s later it drops, straws back.
+    [Fact]
+    public void StrawCatchesMouse()
+    {
+        Track();
+        StrawController straws;
+        Car car = MakeCar(out straws);
+        GameObject mouse = Moving("Mouse");
+        Anim anim = mouse.AddComponent<Anim>();
+        anim.runFrames = anim.otherFrames = Frames();
+        mouse.transform.position = new Vector3(0, 0, 1);
+        Collider head = Body(Scene.Make("head", null, mouse.transform), 16);
+        Host.Frame();
+        Host.TriggerEnter(straws.strawTomouse.gameObject, head);
+        Host.TriggerEnter(mouse, straws.strawTomouse.collider);
+        Host.Frame();
+        Assert.Equal(31, head.gameObject.layer);
+        Assert.NotNull(car.GetComponentInChildren<partOfMouse>());
+        Assert.Equal(31, straws.straws[0].gameObject.layer);
+        Host.Run(1f);
+        Assert.False(mouse);
+        Host.Run(5.5f);
+        Assert.Null(car.GetComponentInChildren<partOfMouse>());
+        Assert.Equal(12, straws.straws[0].gameObject.layer);
+        Assert.NotNull(Object.FindObjectOfType<DropMouse>());
+    }
+
+    static Sunflower Flower()
+    {
+        GameObject go = Moving("Sunflower");
+        Body(Scene.Make("body", null, go.transform), 13);
+        Sunflower f = go.AddComponent<Sunflower>();
+        f.frames = f.hitFrames = f.pressedFrames = Frames();
+        return f;
+    }
+
+    // J32: a sunflower (none before 600 m) hit by the car's body stops the car (msg 10) and flies off; pressed, it bounces the car.
+    [Fact]
+    public void SunflowerHitOrPressed()
+    {
+        Track(500);
+        Sunflower early = Flower();
+        Host.Frame();
+        Assert.False(early);
+        TempValue.dis = 5000;
+        TempValue.sunflowerJumped = 0;
+        StrawController straws;
+        Car car = MakeCar(out straws);
+        Scene.Make("Chassis", "ColliderChassis").AddComponent<Chassis>();
+        Sunflower hit = Flower(), pressed = Flower();
+        Host.Frame();
+        Probe stop = ProbeAt(4);
+        Host.TriggerEnter(hit.gameObject, Body(Scene.Make("carBody"), 8));
+        Assert.Equal(new[] { 10 }, stop.msgs);
+        Assert.Equal(20, hit.rigidbody.velocity.y);
+        Host.TriggerEnter(pressed.gameObject, Body(Scene.Make("carTop"), 18));
+        Assert.Equal(17, car.rigidbody.velocity.y);
+        Assert.Equal(1, TempValue.sunflowerJumped);
+        Host.Run(0.5f);
+        Assert.False(hit);
+        Assert.True(pressed);
+    }
+
+    // J33: in the night land a headlight item fills the light (20 uses) and lights it; in daylight it is off.
+    [Fact]
+    public void HeadlightInTheDark()
+    {
+        Track();
+        TempValue.curLandsType = 1;
+        PlayerPrefs.SetInt("props_HeadLight", 1);
+        GameObject go = Scene.Make("Headlight");
+        Collider beam = Body(Scene.Make("beam", null, go.transform), 0);
+        Headlight light = go.AddComponent<Headlight>();
+        light.headlights = light.headlights_broken = Frames();
+        light.dis_HeadLight = Prefab("HeadLightDis", "HeadLightDis");
+        Host.Run(1.6f);
+        Assert.Equal(20, PlayerPrefs.GetInt("HeadlightNum", 0));
+        Assert.Equal(0, PlayerPrefs.GetInt("props_HeadLight", 0));
+        Assert.True(go.renderer.enabled);
+        Assert.Equal(27, beam.gameObject.layer);
+        Assert.NotNull(GameObject.FindWithTag("HeadLightDis"));
+        TempValue.curLandsType = 0;
+        Host.Frame();
+        Assert.False(go.renderer.enabled);
+        Assert.Null(GameObject.FindWithTag("HeadLightDis"));
+    }
+
+    // J34: the car opens a chest: score +1000 and a card at frame 5; the headlight card gives a headlight item.
+    // The stones-to-corn card clears the grass out of sight while it works.
+    [Fact]
+    public void ChestGivesCard()
+    {
+        Track(0);
+        Numbers score = Num("Score");
+        Scene.Make("ChestPS", "ChestPS");
+        Scene.Make("ItemCardPS", "ItemCardPS");
+        GameObject card = Prefab("ItemCardHeadLight");
+        card.AddComponent<ItemCardHeadLight>();
+        GameObject go = Moving("Chest");
+        Body(go, 0);
+        ChestCollider chest = go.AddComponent<ChestCollider>();
+        chest.frames = new Texture[8];
+        chest.renderObj = go;
+        chest.ItemCardPS = Camera.main.transform;
+        chest.ItemCards = new GameObject[13];
+        for (int i = 0; i < 13; i++) chest.ItemCards[i] = card;
+        Host.Frame();
+        Host.TriggerEnter(go, Body(Scene.Make("carBody"), 8));
+        Assert.Equal(1000, score.addNumber);
+        Assert.Equal(1, PlayerPrefs.GetInt("getChestTimes", 0));
+        Host.Run(0.5f);
+        Assert.NotNull(Object.FindObjectOfType<ItemCardHeadLight>());
+        Host.Run(1.2f);
+        Assert.False(go);
+        Assert.Null(Object.FindObjectOfType<ItemCardHeadLight>());
+        Assert.Equal(1, PlayerPrefs.GetInt("props_HeadLight", 0));
+
+        GameObject grass = Moving("WindGrass");
+        Body(Scene.Make("leaf", null, grass.transform), 13);
+        grass.AddComponent<WindGrass>().normalFrames = Frames();
+        Host.Frame();
+        GameObject stones = Scene.Make("ItemCardStone2Corn");
+        stones.AddComponent<ItemCardStone2Corn>();
+        Host.Frame();
+        Assert.False(grass);
+        Host.Run(6f);
+        Assert.False(stones);
+    }
+
+    static T[] Btns<T>(int n, out Transform[] places) where T : ItemBtnBase
+    {
+        T[] btns = new T[n];
+        places = new Transform[n];
+        for (int i = 0; i < n; i++)
+        {
+            places[i] = Scene.Make("place").transform;
+            GameObject go = Prefab("btn" + i);
+            Scene.Make("count", null, go.transform).AddComponent<tk2dTextMesh>();
+            btns[i] = go.AddComponent<T>();
+        }
+        return btns;
+    }
+
+    static string Count(Component btn) { return btn.GetComponentInChildren<tk2dTextMesh>().text; }
+
+    // J35: the item buttons show the counts bought; the start boosters show for 5 s (skip-scene only once the third land
+    // was reached); corn protection without a card keeps the boss from popping corn while it works.
+    [Fact]
+    public void ItemButtonsAndBoosters()
+    {
+        Track();
+        PlayerPrefs.SetInt("props_CornProtection", 2);
+        PlayerPrefs.SetInt("props_HeadStart", 1);
+        PlayerPrefs.SetInt("props_SkipScene", 1);
+        Scene.Make("ItemCardPS", "ItemCardPS");
+        ItemsController items = Scene.Make("Items").AddComponent<ItemsController>();
+        items.Btns = Btns<ItemBtnBase>(4, out items.BtnPSs);
+        StartItemsController boosters = Scene.Make("Boosters").AddComponent<StartItemsController>();
+        boosters.Btns = Btns<StartItemBtnBase>(2, out boosters.BtnPSs);
+        Scene.Make("NoCardAddCornProtected").AddComponent<NoCardAddCornProtected>();
+        Host.Frame();
+        ItemBtnBase[] shown = items.gameObject.GetComponentsInChildren<ItemBtnBase>();
+        Assert.Equal(4, shown.Length);
+        Assert.Equal("2", Count(shown[1]));
+        Assert.Equal("1", Count(boosters.GetComponentInChildren<StartItemBtnBase>()));
+        Assert.Single(boosters.gameObject.GetComponentsInChildren<StartItemBtnBase>());
+        Corn corn = MakeCorn(1);
+        Collider popper = Body(Scene.Make("SunPopper"), 19);
+        Host.Run(1f);
+        Assert.True(TempValue.isProtected);
+        Host.TriggerEnter(corn.gameObject, popper);
+        Assert.Equal(10, corn.gameObject.layer);
+        Host.Run(4.5f);
+        Assert.False(boosters);
+        Host.Run(0.5f);
+        Assert.False(TempValue.isProtected);
+        Host.TriggerEnter(corn.gameObject, popper);
+        Assert.Equal(20, corn.gameObject.layer);
+    }
+
+    static GameObject[] Many(string name, int n, Transform parent = null)
+    {
+        GameObject[] all = new GameObject[n];
+        for (int i = 0; i < n; i++) all[i] = Scene.Make(name + i, null, parent);
+        return all;
+    }
+
+    // The background of J37: two tree tiles, each with a big picture and another.
+    static Dusk_Tree Background()
+    {
+        Dusk_Tree bg = Scene.Make("BackGround", "BackGround").AddComponent<Dusk_Tree>();
+        bg.trees = new[] { Scene.Make("tree0").AddComponent<tree>(), Scene.Make("tree1").AddComponent<tree>() };
+        bg.trees[1].transform.position = new Vector3(0, 0, 100);
+        bg.currenttree = bg.trees[0];
+        bg.child_bg1 = bg.trees[0].gameObject;
+        bg.child_bg2 = bg.trees[1].gameObject;
+        bg.child_other1 = Many("other", 1, bg.trees[0].transform);
+        bg.child_other2 = Many("other", 1, bg.trees[1].transform);
+        bg.bg_night = "night";
+        bg.other_night = "nightHills";
+        return bg;
+    }
+
+    // The reward banner on the GUI camera.
+    static AnimReward Banner()
+    {
+        GameObject banner = Scene.Make("Banner", null, Scene.Make("GUICamera", "GUICamera").transform);
+        AnimReward reward = banner.AddComponent<AnimReward>();
+        reward.corntag = Scene.Make("corntag", null, banner.transform);
+        reward.distancelog = banner.AddComponent<tk2dTextMesh>();
+        reward.fuck = Scene.Make("distance", null, banner.transform);
+        return reward;
+    }
+
+    // J36: passing a mid-scene: bosses stop, the GUI hides, banner +100 corn; at the car the land turns to the next
+    // (night: background, sprites, boss); past it the GUI is back and the skip-scene button shows.
+    [Fact]
+    public void MidSceneSwitchesLand()
+    {
+        Track();
+        TempValue.nextLandsType = 1;
+        TempValue.rewardcount = TempValue.throughMidScene = 0;
+        TempValue.isItemsToSwitchScene = TempValue.propused = false;
+        PlayerPrefs.SetInt("props_SkipScene", 1);
+        PlayerPrefs.SetInt("ThirdThrough", 1);
+        Numbers corn = Num("CornScore");
+        StrawController straws;
+        Car car = MakeCar(out straws);
+        Scene.Make("CoverCloudPS", "CoverCloudPS");
+        Body(Scene.Make("PigCollider", "PigCollider"), 0);
+        GameObject.FindWithTag("Sun").AddComponent<Sun>();
+        NightFrost frost = Moving("NightFrost", "NightFrost").AddComponent<NightFrost>();
+        frost.normalFrames = Frames();
+        Moving("GroundPig", "GroundPig").AddComponent<GroundPig>().childObject = Scene.Make("pigChild");
+        Moving("RainCloud", "RainCloud").AddComponent<RainBoss>();
+        GamingGUI gui = Scene.Make("GamingGUI", "GamingGUI").AddComponent<GamingGUI>();
+        gui.guis = Many("gui", 4, gui.transform);
+        Dusk_Tree bg = Background();
+        SpritesController sprites = Scene.Make("Sprites", "CameraPerspective").AddComponent<SpritesController>();
+        sprites.sprites = Many("sprite", 4);
+        Banner();
+        MidScene mid = Scene.Make("MidScene", "MidScene").AddComponent<MidScene>();
+        mid.switchSceneBtn = Prefab("SwitchSceneBtn");
+        mid.transform.position = new Vector3(0, 0, 50);
+        Host.Frame();
+        Camera.main.transform.position = new Vector3(0, 0, 10);
+        Host.Frame();
+        Assert.True(TempValue.inMidScene);
+        Assert.Equal(100, corn.number);
+        Assert.Equal(-100, gui.transform.localPosition.y);
+        Assert.Equal(20, car.priority2MaxSpeed);
+        car.transform.position = new Vector3(0, 0, 60);
+        Host.Frame();
+        Assert.Equal(1, TempValue.throughMidScene);
+        Assert.Equal("night", bg.child_bg1.renderer.material.mainTexture.name);
+        Assert.Equal("nightHills", bg.child_other2[0].renderer.material.mainTexture.name);
+        Assert.Equal(sprites.sprites[1], sprites.currSprite);
+        Camera.main.transform.position = new Vector3(0, 0, 80);
+        Host.Frame();
+        Assert.False(TempValue.inMidScene);
+        Assert.Equal(Vector3.zero, gui.guis[1].transform.localPosition);
+        Assert.Equal(-1, car.priority2MaxSpeed);
+        Assert.NotNull(GameObject.Find("SwitchSceneBtn(Clone)"));
+    }
+
+    // J36: distance milestones show a banner and pay corn once (500 m: 50); reaching the record shows its tag.
+    // The skip-scene button's message makes the next land the one after this.
+    [Fact]
+    public void DistanceRewardsAndSkipScene()
+    {
+        Track();
+        PlayerPrefs.SetInt("BestDis", 600);
+        Numbers dis = Num("DisScore", 400);
+        RewardInGame rewards = Scene.Make("Rewards").AddComponent<RewardInGame>();
+        rewards.rewardlog = Banner();
+        rewards.higherdis = Scene.Make("HigherDisTag").AddComponent<HigherDisTag>();
+        Host.Frame();
+        dis.number = 500;
+        Host.Run(0.1f);
+        Assert.Equal(50, PlayerPrefs.GetInt("CornScore", 0));
+        Assert.Equal("500", rewards.rewardlog.distancelog.text);
+        Assert.False(rewards.higherdis.renderer.enabled);
+        dis.number = 600;
+        Host.Frame();
+        Assert.True(rewards.higherdis.renderer.enabled);
+        Assert.Equal(50, PlayerPrefs.GetInt("CornScore", 0));
+
+        TempValue.isItemsToSwitchScene = false;
+        Num("Score");
+        Scene.Make("Player", "Player");
+        LandsController00 lands = Scene.Make("Lands", "LandController").AddComponent<LandsController00>();
+        lands.enabled = false; // its land building is J20's; here it only holds the land types
+        lands.curLandsType = 1;
+        Scene.Make("Numbers").AddComponent<NumbersController>();
+        Host.Frame();
+        MessageDispatcher.Instance().DispatchMessage(0, 0, (int)TypeID.TYPE_CONTROLLER, MessageType.Msg_ChangeSceneDistance, null);
+        Assert.Equal(2, lands.nextLandsType);
+        Assert.True(TempValue.isItemsToSwitchScene);
+    }
+
+    // J37: the background tiles leap-frog ahead of the camera; in the night land a wizard comes to the car, then flies
+    // off and is gone once far above the background camera.
+    [Fact]
+    public void BackgroundAndWizard()
+    {
+        Track();
+        TempValue.nextLandsType = 1;
+        Dusk_Tree bg = Background();
+        Moving("Car", "Player");
+        SpritesController sprites = Scene.Make("BgCamera", "CameraPerspective").AddComponent<SpritesController>();
+        GameObject wizard = Prefab("wizard");
+        wizard.AddComponent<NightWizard>().animFrames = Frames();
+        sprites.sprites = new[] { null, wizard, null, null };
+        sprites.wizardPositions = Many("wizardPlace", 1);
+        Camera.main.transform.position = new Vector3(0, 0, 110);
+        Host.Run(14.1f);
+        Assert.Equal(200, bg.trees[0].transform.position.z);
+        NightWizard flying = Object.FindObjectOfType<NightWizard>();
+        Assert.NotNull(flying);
+        Host.Run(10f);
+        Assert.False(flying);
+    }
+}
