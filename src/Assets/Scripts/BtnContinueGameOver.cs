@@ -17,6 +17,7 @@ public class BtnContinueGameOver : BtnPauseNormalBase {
 		PlayerPrefs.SetInt("CornScore", PlayerPrefs.GetInt("CornScore", 0) - price);
 		otherOpportunityGUI.Hide();
 		Time.timeScale = 1;
+		TempValue.willOverTime = Time.time;
 		MessageDispatcher.Instance().DispatchMessage(0.0f, 0, MsgSender.myCar, MsgReceiver.CarFlyStartInGameover, null);
 	}
 }

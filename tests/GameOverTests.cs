@@ -1,0 +1,306 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GameOverTests
+{
+    static GameObject prefabs;
+
+    // A prefab: a child of an inactive holder.
+    static GameObject Prefab(string name, string tag = null)
+    {
+        if (!prefabs) { prefabs = Scene.Make("Prefabs"); prefabs.SetActive(false); }
+        return Scene.Make(name, tag, prefabs.transform);
+    }
+
+    static Numbers MakeNumbers(string name, string tag = null, Transform parent = null)
+    {
+        GameObject go = Scene.Make(name, tag, parent);
+        go.AddComponent<AudioSource>();
+        Numbers n = go.AddComponent<Numbers>();
+        n.numbersObj = new[] { Scene.Make("digit0", null, go.transform), Scene.Make("digit1", null, go.transform) };
+        return n;
+    }
+
+    // The player's car on the road (no gravity, drives itself), with the parts its flights and respawns use.
+    static Car MakeCar(float z)
+    {
+        GameObject go = Scene.Make("Car", "Player");
+        GameObject Part(string name, string tag = null) { return Scene.Make(name, tag, go.transform); }
+        go.transform.position = new Vector3(0, 0, z);
+        go.AddComponent<Rigidbody>().useGravity = false;
+        foreach (string tag in new[] { "ColiderBottom", "ColliderChassis", "ColliderBody", "CarWhole" })
+            Part(tag, tag).AddComponent<BoxCollider>();
+        GameObject.FindWithTag("CarWhole").layer = 23;
+        Part("Straw_Anim", "Straw_Anim");
+        Part("StrawFlyAnim", "StrawFlyAnim");
+        CharacterAnima driver = Part("Driver").AddComponent<CharacterAnima>();
+        driver.NormalAnima = driver.HappyAnima = new Texture[1];
+        StrawController straws = Part("Straws").AddComponent<StrawController>();
+        straws.straws = Enumerable.Range(0, 7).Select(i => Part("straw").AddComponent<Straw>()).ToArray();
+        straws.StrongerStraw = straws.straws[6];
+        straws.strawTomouse = Part("mouse").AddComponent<StrawForMouse>();
+        Car car = go.AddComponent<Car>();
+        car.wheelShock = new GameObject[0];
+        car.flyAnim = Part("flyAnim");
+        car.flyWheelL = Part("flyWheelL");
+        car.flyWheelR = Part("flyWheelR");
+        GameObject wheel = Part("wheel");
+        car.carWheelF = car.carWheelB = wheel.AddComponent<CarWheel>();
+        car.carWheelF.wheelColider = wheel.AddComponent<WheelCollider>();
+        return car;
+    }
+
+    // A run in the Sun's land whose car has fallen 20 behind the camera, with the revive dialog.
+    static OtherOpportunityGUI MakeRun(int corn)
+    {
+        Scene.Reset();
+        PlayerPrefs.SetInt("CornScore", corn);
+        TempValue.curLandsType = TempValue.nextLandsType = 0;
+        TempValue.willOverTime = -1;
+        TempValue.willOver = TempValue.gameover = false;
+        Scene.MakeAudio();
+        Scene.MakeCamera();
+        GameObject hud = Scene.Make("GamingGUI", "GamingGUI");
+        hud.AddComponent<GamingGUI>().guis = new[] { Scene.Make("gui0", null, hud.transform) };
+        Scene.Make("CoverCloudPS", "CoverCloudPS");
+        GameObject sun = Scene.Make("Sun", "Sun");
+        sun.AddComponent<Rigidbody>().useGravity = false;
+        Sun theSun = sun.AddComponent<Sun>();
+        theSun.winFrames = theSun.normalFrames = new Texture[1];
+        foreach (string boss in new[] { "NightFrost", "GroundPig", "RainCloud" }) Scene.Make(boss, boss);
+        MakeCar(-30);
+        OtherOpportunityGUI gui = Scene.Make("OtherOpportunityGUI").AddComponent<OtherOpportunityGUI>();
+        gui.other_ff = MakeNumbers("DisScore", "DisScore").gameObject;
+        gui.yumi = Scene.Make("yumi", null, gui.transform);
+        gui.textImg = Scene.Make("textImg", null, gui.transform);
+        gui.disImg = Scene.Make("disImg", null, gui.transform);
+        gui.textLabel = Scene.Make("textLabel", null, gui.transform);
+        MakeNumbers("price", null, gui.transform);
+        return gui;
+    }
+
+    // J39: with corn enough the dialog pauses the game asking 500; its continue button (enabled by its animation) pays,
+    // closes it, resumes; the revive flight ends 50 m on (ReviveCount 2, the Sun restarts far behind).
+    [Fact]
+    public void ReviveFromDialog()
+    {
+        OtherOpportunityGUI gui = MakeRun(1500);
+        GameObject go = Scene.Make("BtnContinueGameOver", null, gui.transform);
+        go.AddComponent<BoxCollider>();
+        BtnContinueGameOver btn = go.AddComponent<BtnContinueGameOver>();
+        btn.otherOpportunityGUI = gui;
+        btn.enabled = false;
+        AnimateBtn anim = go.AddComponent<AnimateBtn>();
+        anim.frames = new Texture[2];
+        anim.hideAferPlay = false;
+        Host.Run(0.5f);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(5f, gui.transform.localPosition.x);
+        Assert.Equal(500, gui.GetComponentInChildren<Numbers>().number);
+        Assert.True(btn.enabled);
+        Scene.Tap(go);
+        Assert.Equal(1000, PlayerPrefs.GetInt("CornScore"));
+        Assert.Equal(-35f, gui.transform.localPosition.y);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(TempValue.timlyRevive);
+        Assert.False(GameObject.FindWithTag("Player").rigidbody.useGravity);
+        Host.Run(2f);
+        Assert.False(TempValue.willOver);
+        Assert.Equal(2, TempValue.ReviveCount);
+        Assert.InRange(GameObject.FindWithTag("Sun").transform.position.z, -160, -100);
+    }
+
+    // J39 with too little corn, then J40: the Sun wins; the board shows score, corn, distance with car 8's multipliers
+    // (x1.1, x1.19), reports the score, keeps the records, pays the corn once.
+    [Fact]
+    public void BossWinsResultsBoard()
+    {
+        MakeRun(400);
+        PlayerPrefs.SetInt("CurrentCar", 8);
+        Scene.Make("PropertyAppend", "PropertyAppend").AddComponent<PropertyAppend>();
+        Scene.Make("GameCenter").AddComponent<GameCenter>();
+        Numbers score = MakeNumbers("Score", "Score");
+        score.number = 1300;
+        score.addNumber = 200;
+        MakeNumbers("CornScore", "CornScore").number = 100;
+        TempValue.dis = 100;
+        TempValue.isAwardCorn = true;
+        Scene.Make("HighScorePS", "HighScore");
+        Scene.Make("GUICamera", "GUICamera");
+        GameOverGUI board = Scene.Make("GameOverGUI").AddComponent<GameOverGUI>();
+        board.score = MakeNumbers("score");
+        board.cornScore = MakeNumbers("corn");
+        board.disScore = MakeNumbers("dis");
+        board.HighScoreTag = Prefab("HighScoreTag");
+        board.HighScoreTag.AddComponent<HighScoreTagAnim>();
+        Host.Frame();
+        Assert.True(TempValue.willOver);
+        Assert.Equal(-100f, GameObject.FindWithTag("GamingGUI").transform.localPosition.y);
+        Assert.True(GameObject.FindWithTag("Sun").GetComponent<Sun>().track);
+        Host.Run(2.5f);
+        Assert.Equal(new[] { 1650, 119, 100 }, new[] { board.score.number, board.cornScore.number, board.disScore.number });
+        Assert.Equal(3.2f, board.transform.localPosition.x);
+        Assert.Equal(new[] { 1650, 100, 519 }, new[] { "HighestScore", "BestDis", "CornScore" }.Select(k => PlayerPrefs.GetInt(k)));
+        Assert.Equal(1650, Social.reportedScores["score"]);
+        Assert.Single(Object.FindObjectsOfType<HighScoreTagAnim>());
+    }
+
+    // Issue 5: a corn card adds 200 to the corn counter, which ticks while it counts and plays its end clip when done.
+    [Fact]
+    public void CornCounterSounds()
+    {
+        Scene.Reset();
+        Scene.MakeAudio();
+        Numbers corn = MakeNumbers("CornScore", "CornScore");
+        corn.aduioScore = new AudioClip();
+        corn.aduioScoreEnd = new AudioClip();
+        Scene.Make("Card").AddComponent<ItemCardAddCorn>();
+        Host.Run(1.1f);
+        Assert.InRange(corn.number, 1, 199);
+        Assert.Same(corn.aduioScore, corn.audio.lastOneShot);
+        Host.Run(1f);
+        Assert.Equal(200, corn.number);
+        Assert.Equal(22, corn.audio.oneShots.Count(c => c == corn.aduioScore));
+        Assert.Equal(23, corn.audio.oneShots.Count);
+        Assert.Same(corn.aduioScoreEnd, corn.audio.lastOneShot);
+    }
+
+    // The tutorial level: the car, the teaching sun and its cloud spot, the GUI camera.
+    static TeachingSun MakeTutorial(out Car car)
+    {
+        Scene.Reset();
+        TempValue.dis = 0;
+        TempValue.willOver = false;
+        TempValue.isTeachMouse = false;
+        Scene.MakeAudio();
+        Scene.MakeCamera();
+        Scene.Make("GUICamera", "GUICamera");
+        Scene.Make("CoverCloudPS", "CoverCloudPS").transform.position = new Vector3(0, 0, 5);
+        car = MakeCar(0);
+        GameObject go = Scene.Make("Sun", "Sun");
+        go.AddComponent<Rigidbody>().useGravity = false;
+        TeachingSun sun = go.AddComponent<TeachingSun>();
+        sun.winFrames = sun.normalFrames = sun.coverSunFrames = new Texture[1];
+        sun.childObject = Scene.Make("face", null, go.transform);
+        Scene.Make("hit", null, sun.childObject.transform).AddComponent<BoxCollider>();
+        Scene.Make("TeachingBtnAcc", "TeachingBtnAcc").AddComponent<TeachingBtnAcc>();
+        return sun;
+    }
+
+    // A trigger on the tutorial's road touched by the car's body (layer 23).
+    static void Touch(Component trigger)
+    {
+        Host.TriggerEnter(trigger.gameObject, GameObject.FindWithTag("CarWhole").collider);
+    }
+
+    // J42: a word shows, the car passes checkpoint 1 (word gone), the sun gets 20 ahead: pause, "try again", respawn at
+    // the checkpoint with a new learn land; then past the finish: congratulations, taught, on to "switch".
+    [Fact]
+    public void TutorialTryAgainAndFinish()
+    {
+        TeachingSun sun = MakeTutorial(out Car car);
+        Scene.Make("WhiteCover", "WhiteCover").AddComponent<WhiteCover>();
+        Dusk_Tree trees = Scene.Make("BackGround", "BackGround").AddComponent<Dusk_Tree>();
+        trees.trees = new[] { Scene.Make("tree0").AddComponent<tree>(), Scene.Make("tree1").AddComponent<tree>() };
+        trees.currenttree = trees.trees[0];
+        CheckPointController points = Scene.Make("CheckPoints", "CheckPointController").AddComponent<CheckPointController>();
+        points.prefabLearnLand = Prefab("LearnLand");
+        points.car = car.gameObject;
+        points.checkPoints = new[] { Scene.Make("cp0").transform, Scene.Make("cp1").transform };
+        points.checkPoints[1].position = new Vector3(0, 0, 200);
+        TeachingController teach = Camera.main.gameObject.AddComponent<TeachingController>();
+        teach.duskGui = Scene.Make("DuskGUI");
+        teach.checkPointController = points;
+        teach.teschingSun = sun;
+        teach.tryAgain = Prefab("TryAgain");
+        teach.tryAgain.AddComponent<TryAgain>();
+        ShowCongratulations finish = Scene.Make("Finish").AddComponent<ShowCongratulations>();
+        finish.transform.position = new Vector3(0, 0, 210);
+        finish.congratulations = Prefab("Congratulation");
+        finish.congratulations.AddComponent<Congratulation>();
+        PlayerPrefs.SetInt("AllThrough", 1);
+        Host.Frame();
+        Assert.Equal(0, PlayerPrefs.GetInt("AllThrough", 1));
+        GameObject land = points.learnLand;
+        ShowFinishWord word = Scene.Make("ShowFinishWord").AddComponent<ShowFinishWord>();
+        word.word = Prefab("FinishWord", "FinishWord");
+        word.word.AddComponent<WordAnima>();
+        Scene.Make("hit", null, word.word.transform).AddComponent<BoxCollider>();
+        Touch(word);
+        Assert.NotNull(GameObject.FindWithTag("FinishWord"));
+        CheckPoint point = Scene.Make("CheckPoint").AddComponent<CheckPoint>();
+        point.num = 1;
+        Touch(point);
+        Touch(Scene.Make("SunShow").AddComponent<SunShow>());
+        Assert.True(sun.track);
+        Host.Run(3f);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.NotNull(Object.FindObjectOfType<TryAgain>());
+        Assert.Null(GameObject.FindWithTag("FinishWord"));
+        Host.Run(2f);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(sun.track);
+        Assert.InRange(car.transform.position.z, 200, 205);
+        Assert.False(land);
+        Assert.True(points.learnLand);
+        Host.Run(7f);
+        Assert.Equal(1, PlayerPrefs.GetInt("isTeached"));
+        Assert.Equal(90, MyValues.smokesPerOneCloud);
+        Assert.Equal("switch", Application.loadedLevelName);
+    }
+
+    // J43: tip "07" slides in for 2 s with the block hand, whose demo cloud covers the sun on arrival and is gone after
+    // 10 s; other triggers show the dash button, fill the dusk board's count, the cloud's words, the tap icon for 1.5 s.
+    [Fact]
+    public void TutorialHints()
+    {
+        TeachingSun sun = MakeTutorial(out _);
+        GameObject tips = Scene.Make("tipALL");
+        tk2dSprite tip = Scene.Make("tip", null, tips.transform).AddComponent<tk2dSprite>();
+        tip.Collection = tips.AddComponent<tk2dSpriteCollectionData>();
+        tip.Collection.spriteNames.AddRange(new[] { "01", "07" });
+        Scene.Make("TipHandBlockPS", "TipHandBlockPS").transform.position = new Vector3(1, 2, 3);
+        Scene.Make("BtnCloudPS", "BtnCloudPS");
+        Scene.MakeButton<BtnCloud>("BtnCloud", "BtnCloud");
+        GameObject hand = Prefab("TipHandBlock");
+        AnimateBlock anim = hand.AddComponent<AnimateBlock>();
+        anim.frames = new Texture[6];
+        anim.coverTeaching = Prefab("CoverTeaching");
+        anim.coverTeaching.AddComponent<CoverTeaching>();
+        hand.AddComponent<TipHandBlock>();
+        TipShow show = Scene.Make("Position11").AddComponent<TipShow>();
+        show.tipHand = hand;
+        Scene.Make("DuskGUI", "DuskGUI");
+        TipsCloudAnmi cloud = Scene.Make("TipsCloudPS", "TipsCloudPS").AddComponent<TipsCloudAnmi>();
+        cloud.textrue = Scene.Make("text").AddComponent<tk2dTextMesh>();
+        cloud.picture = Scene.Make("picture");
+        cloud.frames = new Texture[6];
+        TapToFlyAnim tap = Scene.Make("TipsTapPS", "TipsTapPS").AddComponent<TapToFlyAnim>();
+        tap.frames = new Texture[1];
+        tap.renderer.enabled = false;
+        Host.Frame();
+        Touch(show);
+        Assert.Equal(1, tip.spriteId);
+        Host.Run(1.5f);
+        Assert.Equal(-100f, tips.transform.position.z, 2);
+        Assert.Equal(new Vector3(1, 2, 3), Object.FindObjectOfType<TipHandBlock>().transform.position);
+        Assert.True(TempValue.bossCovered);
+        Assert.False(sun.childObject.renderer.enabled);
+        Host.Run(1.5f);
+        Assert.Equal(-118f, tips.transform.position.z, 2);
+        Host.Run(9f);
+        Assert.Null(Object.FindObjectOfType<CoverTeaching>());
+
+        Touch(Scene.Make("AccMask").AddComponent<AccMaskShow>());
+        Assert.Equal(0f, GameObject.FindWithTag("TeachingBtnAcc").transform.localPosition.y);
+        Touch(Scene.Make("Dusk").AddComponent<AnimShow>());
+        Assert.Equal(50, TempValue.notFinishedItemCount);
+        Touch(Scene.Make("Cloud").AddComponent<TipsCloudShow>());
+        Assert.Equal("^6Double jump!", cloud.textrue.text);
+        Touch(Scene.Make("Tap").AddComponent<TapShow>());
+        Assert.True(tap.renderer.enabled);
+        Host.Run(2.5f);
+        Assert.False(tap.renderer.enabled);
+    }
+}
