@@ -28,12 +28,12 @@ public class AchievementTests
 
         Scene.Reset();
         Scene.MakeCamera();
-        AudioSource audio = Scene.MakeAudio().audio;
+        Scene.MakeAudio();
         Cartoon(Page(6), Page(5));
         CartoonBtn_MainOther skip = Scene.MakeButton<CartoonBtn_MainOther>("BtnMain");
         Host.Frame();
         Scene.Tap(skip.gameObject);
-        Assert.Equal(1, Played(audio, 75));
+        Assert.Equal(1, Scene.Played(75));
         Assert.Equal("menu", Application.loadedLevelName);
     }
 
@@ -92,14 +92,12 @@ public class AchievementTests
     {
         Scene.Reset();
         Scene.MakeCamera();
-        AudioSource audio = Scene.MakeAudio().audio;
+        Scene.MakeAudio();
         PlayerPrefs.SetInt("lastDay", DateTime.Now.DayOfYear - 1);
         PlayerPrefs.SetInt("continueDay", 2);
         PlayerPrefs.SetInt("StrawedHideCorn", 250);
         Push(7, 10, 16);
-        Numbers corn = Scene.Make("CornScore", "CornScore").AddComponent<Numbers>();
-        corn.numbersObj = new[] { corn.gameObject };
-        corn.number = 200;
+        Scene.MakeNumbers("CornScore", "CornScore").number = 200;
         AchievementController ac = MakeController();
         TempValue.dis = 3000;
         Host.Run(0.1f);
@@ -114,7 +112,7 @@ public class AchievementTests
         AnimAchievementEntry[] entries = ac.GetAnimAchievementEntry();
         entries[0].Play(new Vector3(5, 5, 0));
         Host.Run(2f);
-        Assert.Equal(new[] { 1, 1 }, new[] { Played(audio, 71), Played(audio, 73) });
+        Assert.Equal(new[] { 1, 1 }, new[] { Scene.Played(71), Scene.Played(73) });
         int next = PlayerPrefs.GetInt("pushingAchievementEntry0");
         Assert.NotEqual(7, next);
         Assert.Equal(10, PlayerPrefs.GetInt("pushAchieve" + next));
@@ -129,7 +127,7 @@ public class AchievementTests
     {
         Scene.Reset();
         Scene.MakeCamera();
-        AudioSource audio = Scene.MakeAudio().audio;
+        Scene.MakeAudio();
         Push(0, 1, 2);
         AchievementController ac = MakeController();
         Host.Frame();
@@ -148,13 +146,13 @@ public class AchievementTests
         Assert.Equal(new[] { 1000, 3000, 1000 }, shown.Select(e => e.cornValue.number));
 
         Scene.Tap(lang.BtnSina);
-        Assert.Equal(0, Played(audio, Sound.BTN));
+        Assert.Equal(0, Scene.Played(Sound.BTN));
         Scene.Tap(lang.BtnFacebook);
-        Assert.Equal(1, Played(audio, Sound.BTN));
+        Assert.Equal(1, Scene.Played(Sound.BTN));
 
         ticker.play();
         Host.Run(3f);
-        Assert.Equal(new[] { 3, 1 }, new[] { Played(audio, 88), Played(audio, 87) });
+        Assert.Equal(new[] { 3, 1 }, new[] { Scene.Played(88), Scene.Played(87) });
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(-80f, pause.transform.localPosition.y);
         Assert.False(ticker.renderer.enabled);
@@ -164,11 +162,6 @@ public class AchievementTests
         Host.Frame();
         Assert.True(done.NoPushGUI.renderer.enabled);
         Assert.False(done.NormalPauseGUI[0].renderer.enabled);
-    }
-
-    static int Played(AudioSource sound, int id)
-    {
-        return sound.oneShots.Count(c => c.name == ((sound_type)id).ToString());
     }
 
     static void Push(params int[] goals)
@@ -205,11 +198,7 @@ public class AchievementTests
         e.iconObj = Scene.Make("icon", null, e.transform);
         e.descriptionObj = Scene.Make("description", null, e.transform);
         PushAchievementEntry p = e as PushAchievementEntry;
-        if (p != null)
-        {
-            p.cornValue = Scene.Make("corn", null, e.transform).AddComponent<Numbers>();
-            p.cornValue.numbersObj = new[] { p.cornValue.gameObject };
-        }
+        if (p != null) p.cornValue = Scene.MakeNumbers("corn", null, e.transform);
         return e;
     }
 

@@ -6,7 +6,6 @@ using Xunit;
 public class BossTests
 {
     static Audio audio;
-    static GameObject prefabs;
 
     // J26: the Sun waits, then tracks from 150 behind, races the car on coming within 32, and wins the run.
     [Fact]
@@ -28,36 +27,36 @@ public class BossTests
     [Fact]
     public void PigFiresCarrotThatHitsCar()
     {
-        Collider body;
-        Car car = MakeCar(World(), out body);
+        Car car = World(true);
+        Collider body = GameObject.FindWithTag("CarWhole").collider;
         car.rigidbody.velocity = new Vector3(0, 0, MyValues.topSpeedX);
         Scene.Make("hitByCarrotPS", "hitByCarrotPS");
         GroundPig pig = Boss<GroundPig>("GroundPig");
         pig.pigCollider = Scene.Make("PigCollider", "PigCollider");
         pig.pigCollider.AddComponent<BoxCollider>();
         pig.fireTransform = pig.transform;
-        pig.warningAndFire_Left = Prefab("WarningAndFire_Left");
+        pig.warningAndFire_Left = Scene.Prefab("WarningAndFire_Left");
         pig.warningAndFire_Left.AddComponent<Rigidbody>().useGravity = false;
         WarningAndFire_Left warning = pig.warningAndFire_Left.AddComponent<WarningAndFire_Left>();
-        warning.frames = Frames(1);
+        warning.frames = Scene.Frames(1);
         warning.fireTransform = warning.transform;
-        warning.carrot = Prefab("carrot");
+        warning.carrot = Scene.Prefab("carrot");
         warning.carrot.AddComponent<Rigidbody>().useGravity = false;
         Carrot carrotPrefab = warning.carrot.AddComponent<Carrot>();
-        carrotPrefab.hitByCarrot = Prefab("HitByCarrot");
-        carrotPrefab.hitByCarrot.AddComponent<HitByCarrot>().frames = Frames(3);
+        carrotPrefab.hitByCarrot = Scene.Prefab("HitByCarrot");
+        carrotPrefab.hitByCarrot.AddComponent<HitByCarrot>().frames = Scene.Frames(3);
         Host.Frame();
         pig.setTrack(true);
 
         float warned = Until<WarningAndFire_Left>();
-        Assert.True(Played(34));
+        Assert.True(Scene.Played(34) > 0);
         float fired = Until<Carrot>();
         Assert.InRange(fired - warned, 4.4f, 4.6f);
         Assert.True(Looping(33));
         Host.TriggerEnter(Object.FindObjectOfType<Carrot>().gameObject, body);
         Host.Frame();
         Assert.Equal(MyValues.topSpeedX * 0.5f, car.maxSpeed);
-        Assert.True(Played(35));
+        Assert.True(Scene.Played(35) > 0);
         Assert.False(Looping(33));
     }
 
@@ -66,17 +65,17 @@ public class BossTests
     [Fact]
     public void RainBossLightningAndCover()
     {
-        Collider body;
-        Car car = MakeCar(World(), out body);
+        Car car = World(true);
+        Collider body = GameObject.FindWithTag("CarWhole").collider;
         PlayerPrefs.SetInt("pushingAchievementEntry0", 16);
         Scene.Make("hitByCarrotPS", "hitByCarrotPS");
         RainBoss rain = Boss<RainBoss>("RainCloud");
-        rain.Lightn = Prefab("LightnObj");
+        rain.Lightn = Scene.Prefab("LightnObj");
         rain.Lightn.AddComponent<BoxCollider>();
         LightnObj bolt = rain.Lightn.AddComponent<LightnObj>();
-        bolt.LightnAnim = Frames(1);
-        bolt.hitByLightn = Prefab("HitByLightn");
-        bolt.hitByLightn.AddComponent<HitByLightn>().frames = Frames(3);
+        bolt.LightnAnim = Scene.Frames(1);
+        bolt.hitByLightn = Scene.Prefab("HitByLightn");
+        bolt.hitByLightn.AddComponent<HitByLightn>().frames = Scene.Frames(3);
         GameObject zone = rain.childLightnCollider;
         zone.AddComponent<Lightning>();
         Host.Frame();
@@ -84,7 +83,7 @@ public class BossTests
 
         Host.TriggerEnter(zone, body);
         Host.Run(0.4f);
-        Assert.True(Played(55) && Played(38));
+        Assert.True(Scene.Played(55) > 0 && Scene.Played(38) > 0);
         Host.TriggerEnter(Object.FindObjectOfType<LightnObj>().gameObject, body);
         Host.Frame();
         Assert.Equal(MyValues.topSpeedX * 0.5f, car.maxSpeed);
@@ -124,7 +123,7 @@ public class BossTests
         BossWarningAnima warn = Scene.Make("BossWarning").AddComponent<BossWarningAnima>();
         warn.maincamera = cam;
         warn.bossWarnF = Scene.Make("bossWarnF");
-        warn.warning_sun = Frames(4);
+        warn.warning_sun = Scene.Frames(4);
         Hint(cam);
         Host.Run(1f);
         float[] at = { -100f, -30f, -15f, -5f };
@@ -137,7 +136,7 @@ public class BossTests
             Assert.Equal(i == 2, Looping((int)SoundType.Boss_Sun_Warning));
         }
         Assert.Equal(new Vector3(0.07155862f, 0, 0.1091148f), warn.transform.localScale);
-        Assert.False(Played(11));
+        Assert.Equal(0, Scene.Played(11));
     }
 
     // J31 (with J26's cover and J30's hint): a tap without a charge throws nothing; 90 smokes fill the collector, whose
@@ -150,17 +149,17 @@ public class BossTests
         Sun sun = Boss<Sun>("Sun");
         BtnCloud btn = Scene.MakeButton<BtnCloud>("BtnCloud", "BtnCloud");
         btn.transform.position = new Vector3(3, -3, 0);
-        btn.cover = Prefab("CoverCloud");
+        btn.cover = Scene.Prefab("CoverCloud");
         btn.cover.AddComponent<CoverCloud>();
         Scene.Make("BtnCloudPS", "BtnCloudPS");
         Scene.Make("BtnCloudPosition", "BtnCloudPosition");
         Scene.Make("SmokeEndPosition", "SmokeEndPosition");
         CloudCollector collector = Scene.Make("CloudCollector", "CloudCollector", Scene.Make("GamingGUI").transform).AddComponent<CloudCollector>();
-        collector.frames = Frames(2);
-        collector.cloud = Prefab("Cloud");
+        collector.frames = Scene.Frames(2);
+        collector.cloud = Scene.Prefab("Cloud");
         collector.cloud.AddComponent<Cloud>();
-        GameObject smoke = Prefab("Smoke");
-        smoke.AddComponent<Smoke>().frames = Frames(2);
+        GameObject smoke = Scene.Prefab("Smoke");
+        smoke.AddComponent<Smoke>().frames = Scene.Frames(2);
         Hint(Camera.main);
         int blocked = TempValue.blockSunTimes;
         Host.Frame();
@@ -171,12 +170,12 @@ public class BossTests
         for (int i = 0; i < MyValues.smokesPerOneCloud; i++) Object.Instantiate(smoke);
         Host.Run(2f);
         Assert.Equal(1, btn.Num_coverCloud);
-        Assert.False(Played(11));
+        Assert.Equal(0, Scene.Played(11));
         Host.Run(7f);
-        Assert.True(Played(11));
+        Assert.True(Scene.Played(11) > 0);
 
         Scene.Tap(btn.gameObject);
-        Assert.True(Played(6) && Played(65));
+        Assert.True(Scene.Played(6) > 0 && Scene.Played(65) > 0);
         Assert.Equal(0f, sun.rigidbody.velocity.z);
         Assert.Equal(blocked + 1, TempValue.blockSunTimes);
         Host.Run(9.8f);
@@ -191,8 +190,7 @@ public class BossTests
     [Fact]
     public void DispatcherDropsUnknownIdsAndDelivers()
     {
-        Collider body;
-        Car car = MakeCar(World(), out body);
+        Car car = World(true);
         Host.Frame();
         MessageDispatcher.Instance().DispatchMessage(0f, 0, 21, (int)CarNormalAccMsgType.stumple, null);
         MessageDispatcher.Instance().DispatchMessage(1f, 0, MsgSender.myCar, (int)CarNormalAccMsgType.stumple, null);
@@ -225,58 +223,33 @@ public class BossTests
         Assert.True(TempValue.gameover);
     }
 
-    // A run in the dusk land: the camera, the audio, the covers' target and the player at the origin.
-    static GameObject World()
+    // A run in the dusk land: the camera, the audio, the covers' target and the player: the car, or a stand-in at the origin.
+    static Car World(bool car = false)
     {
         Scene.Reset();
-        prefabs = null;
         TempValue.gameover = TempValue.bossCovered = TempValue.willOver = TempValue.inMidScene = false;
         TempValue.curLandsType = TempValue.dis = TempValue.blockItemCount = 0;
         MyValues.addSpeedX = 0;
         Scene.MakeCamera();
         audio = Scene.MakeAudio();
         Scene.Make("CoverCloudPS", "CoverCloudPS");
-        return Scene.Make("Player", "Player");
+        if (car) return Scene.MakeCar();
+        Scene.Make("Player", "Player");
+        return null;
     }
 
     // A boss as its prefab holds it: a body without gravity, a child with the collider its covered state hides,
     // one frame for each animation.
     static T Boss<T>(string tag) where T : Component
     {
-        GameObject go = Scene.Make(tag, tag);
-        go.AddComponent<Rigidbody>().useGravity = false;
+        GameObject go = Scene.Moving(tag, tag);
         GameObject child = Scene.Make("child", null, go.transform);
         Scene.Make("popper", null, child.transform).AddComponent<BoxCollider>();
         T boss = go.AddComponent<T>();
         foreach (FieldInfo f in typeof(T).GetFields())
-            if (f.FieldType == typeof(Texture[])) f.SetValue(boss, Frames(1));
+            if (f.FieldType == typeof(Texture[])) f.SetValue(boss, Scene.Frames(1));
             else if (f.Name.StartsWith("child")) f.SetValue(boss, child);
         return boss;
-    }
-
-    // The car on the player object: its fly parts, wheels and the whole-car trigger (layer 23) that foes hit.
-    static Car MakeCar(GameObject go, out Collider body)
-    {
-        go.AddComponent<Rigidbody>().useGravity = false;
-        Car car = go.AddComponent<Car>();
-        car.flyAnim = Scene.Make("flyAnim", null, go.transform);
-        car.flyWheelL = Scene.Make("flyWheelL", null, go.transform);
-        car.flyWheelR = Scene.Make("flyWheelR", null, go.transform);
-        car.carWheelF = Wheel();
-        car.carWheelB = Wheel();
-        GameObject whole = Scene.Make("CarWhole", "CarWhole", go.transform);
-        whole.layer = 23;
-        body = whole.AddComponent<BoxCollider>();
-        body.isTrigger = true;
-        return car;
-    }
-
-    static CarWheel Wheel()
-    {
-        GameObject go = Scene.Make("wheel");
-        CarWheel wheel = go.AddComponent<CarWheel>();
-        wheel.wheelColider = go.AddComponent<WheelCollider>();
-        return wheel;
     }
 
     // The block button's hint for the dusk land.
@@ -284,28 +257,10 @@ public class BossTests
     {
         InterceptBtnAnim hint = Scene.Make("InterceptBtn").AddComponent<InterceptBtnAnim>();
         hint.mainCamera = cam;
-        hint.frames = Frames(6);
+        hint.frames = Scene.Frames(6);
         hint.framesPerSecond = 20;
         hint.isShowAnim = true;
         return hint;
-    }
-
-    // A prefab: kept under an inactive holder, so that only its clones run.
-    static GameObject Prefab(string name)
-    {
-        if (!prefabs)
-        {
-            prefabs = new GameObject("Prefabs");
-            prefabs.SetActive(false);
-        }
-        return Scene.Make(name, null, prefabs.transform);
-    }
-
-    static Texture[] Frames(int n)
-    {
-        Texture[] frames = new Texture[n];
-        for (int i = 0; i < n; i++) frames[i] = new Texture2D(1, 1);
-        return frames;
     }
 
     // Frames until an object with T shows up; the time it did.
@@ -314,11 +269,6 @@ public class BossTests
         for (int i = 0; i < 1000 && !Object.FindObjectOfType<T>(); i++) Host.Frame(0.05f);
         Assert.NotNull(Object.FindObjectOfType<T>());
         return Time.time;
-    }
-
-    static bool Played(int id)
-    {
-        return audio.audio.oneShots.Exists(c => c.name == ((sound_type)id).ToString());
     }
 
     static bool Looping(int id)

@@ -8,36 +8,6 @@ public class CarTests
         return Scene.Make(name, tag, parent).AddComponent<T>();
     }
 
-    // The car prefab's parts. Kinematic: nothing collides in the stand-in, so only that stays on the land.
-    static Car MakeCar()
-    {
-        Car car = Add<Car>("Car", null, "Player");
-        Transform t = car.transform;
-        t.position = new Vector3(0, 1, 0);
-        car.gameObject.AddComponent<Rigidbody>().isKinematic = true;
-        WheelCollider wheel = car.gameObject.AddComponent<WheelCollider>();
-        wheel.center = new Vector3(0, -0.5f, 0);
-        foreach (string tag in new[] { "ColiderBottom", "ColliderChassis", "ColliderBody", "CarWhole" }) Add<BoxCollider>(tag, t, tag);
-        foreach (string tag in new[] { "SuperProtect", "StrawFlyAnim", "SmokePosition", "MousePosition" }) Scene.Make(tag, tag, t);
-        Add<StrawAnim>("Straw_Anim", t, "Straw_Anim").animFrames = new Texture[1];
-        CharacterAnima driver = Add<CharacterAnima>("Driver", t, "Driver");
-        driver.NormalAnima = driver.HappyAnima = new Texture[1];
-        StrawController straws = Add<StrawController>("Straws", t);
-        straws.straws = new Straw[6];
-        for (int i = 0; i < 6; i++) straws.straws[i] = Add<Straw>("Straw" + i, straws.transform);
-        straws.StrongerStraw = Add<Straw>("StrongerStraw", straws.transform);
-        straws.strawTomouse = Add<StrawForMouse>("StrawForMouse", straws.transform);
-        car.flyAnim = Scene.Make("flyAnim", null, t);
-        car.flyWheelL = car.flyWheelR = Scene.Make("flyWheels", null, t);
-        car.carWheelF = Add<CarWheel>("CarWheelF", t, "CarWheelF");
-        car.carWheelB = Add<CarWheel>("CarWheelB", t, "CarWheelB");
-        car.carWheelF.wheelColider = car.carWheelB.wheelColider = wheel;
-        AnimateOnce shock = Add<AnimateOnce>("wheelShock", t);
-        shock.frames = new Texture[1];
-        car.wheelShock = new[] { shock.gameObject };
-        return car;
-    }
-
     // A land's ground (layer 9) under the car, top at y = 0.
     static void MakeGround()
     {
@@ -48,9 +18,9 @@ public class CarTests
 
     static Collider Hazard(int layer) { return new GameObject("Hazard") { layer = layer }.AddComponent<BoxCollider>(); }
 
-    static Land MakeLand(string name, Transform parent)
+    static Land MakeLand(GameObject go)
     {
-        Land land = Add<Land>(name, parent);
+        Land land = go.AddComponent<Land>();
         land.startPosition = Scene.Make("start", null, land.transform).transform;
         land.endPosition = Scene.Make("end", null, land.transform).transform;
         land.endPosition.localPosition = new Vector3(0, 0, 10);
@@ -61,27 +31,20 @@ public class CarTests
     static LandsController00 MakeRun()
     {
         Scene.MakeCamera();
-        MakeCar();
-        foreach (string tag in new[] { "DisScore", "Score" })
-        {
-            Numbers n = Add<Numbers>(tag, null, tag);
-            n.numbersObj = new GameObject[8];
-            for (int i = 0; i < 8; i++) n.numbersObj[i] = Scene.Make("digit" + i, null, n.transform);
-        }
+        Scene.MakeCar(true);
+        foreach (string tag in new[] { "DisScore", "Score" }) Scene.MakeNumbers(tag, tag);
         GamingGUI gui = Add<GamingGUI>("GamingGUI", null, "GamingGUI");
         gui.guis = new GameObject[4];
         for (int i = 0; i < 4; i++) gui.guis[i] = Scene.Make("gui" + i, null, gui.transform);
         Add<CameraPerspective>("CameraPerspective", null, "CameraPerspective").gameObject.AddComponent<SpritesController>().sprites = new GameObject[4];
-        GameObject holder = new GameObject("prefabs");
-        holder.SetActive(false);
         LandsController00 lands = Add<LandImageController>("LandController", null, "LandController").gameObject.AddComponent<LandsController00>();
         lands.GetComponent<LandImageController>().dusklands = new[] { Scene.Make("m0").renderer.material, Scene.Make("m1").renderer.material };
         lands.firstLandPS = lands.transform;
-        lands.firstLands = new[] { MakeLand("first", null) };
-        lands.MidScene = MakeLand("MidScene", holder.transform);
+        lands.firstLands = new[] { MakeLand(Scene.Make("first")) };
+        lands.MidScene = MakeLand(Scene.Prefab("MidScene"));
         lands.MidScene.isMidScene = true;
         Land[][] lv = new Land[8][];
-        for (int i = 0; i < 8; i++) lv[i] = new[] { MakeLand("lv" + (i + 1), holder.transform) };
+        for (int i = 0; i < 8; i++) lv[i] = new[] { MakeLand(Scene.Prefab("lv" + (i + 1))) };
         lands.landsLv1 = lv[0]; lands.landsLv2 = lv[1]; lands.landsLv3 = lv[2]; lands.landsLv4 = lv[3];
         lands.landsLv5 = lv[4]; lands.landsLv6 = lv[5]; lands.landsLv7 = lv[6]; lands.landsLv8 = lv[7];
         Add<NumbersController>("NumbersController");
@@ -109,15 +72,13 @@ public class CarTests
         bg.child_other1 = bg.child_other2 = new GameObject[0];
         bg.bg_dusk = "Background/dusk";
         Scene.Make("CoverCloudPS", "CoverCloudPS");
-        Sun sun = Add<Sun>("Sun", null, "Sun");
-        sun.gameObject.AddComponent<Rigidbody>().useGravity = false;
+        Sun sun = Scene.Moving("Sun", "Sun").AddComponent<Sun>();
         sun.normalFrames = new Texture[1];
         PropertyAppend property = Add<PropertyAppend>("PropertyAppend", null, "PropertyAppend");
         GameObject placeholder = Scene.Make("Player", "Player");
-        Car prefab = MakeCar();
+        Car prefab = Scene.MakeCar(true);
         foreach (Renderer r in prefab.gameObject.GetComponentsInChildren<Renderer>()) r.sharedMaterial = r.material;
-        prefab.transform.parent = new GameObject("prefabs").transform;
-        prefab.transform.parent.gameObject.SetActive(false);
+        prefab.transform.parent = Scene.Prefab("prefabs").transform;
         CarController cars = Add<CarController>("CarController");
         cars.position = new Vector3(0, 1, 0);
         cars.cars = new[] { prefab.gameObject, prefab.gameObject };
@@ -216,7 +177,7 @@ public class CarTests
         Scene.Reset();
         Scene.MakeAudio();
         MakeGround();
-        Car car = MakeCar();
+        Car car = Scene.MakeCar(true);
         GameObject chassis = GameObject.FindWithTag("ColliderChassis");
         chassis.AddComponent<Chassis>();
         Collider body = GameObject.FindWithTag("ColliderBody").collider;
@@ -258,7 +219,7 @@ public class CarTests
         PlayerPrefs.SetInt("props_ShockAbsorber", 2);
         PlayerPrefs.SetInt("CurrentCar", 3);
         Add<PropertyAppend>("PropertyAppend", null, "PropertyAppend");
-        Car car = MakeCar();
+        Car car = Scene.MakeCar(true);
         GameObject chassis = GameObject.FindWithTag("ColliderChassis");
         chassis.AddComponent<Chassis>();
         Host.Frame();
@@ -280,7 +241,7 @@ public class CarTests
         Scene.MakeAudio();
         Scene.MakeCamera();
         MakeGround();
-        Car car = MakeCar();
+        Car car = Scene.MakeCar(true);
         car.rigidbody.isKinematic = false;
         BtnJump jump = Scene.MakeButton<BtnJump>("BtnJump", "BtnJump");
         jump.transform.position = new Vector3(3, -3, 0);
@@ -307,7 +268,7 @@ public class CarTests
         TempValue.inMidScene = TempValue.inStartFly = TempValue.fillSpeedUp = false;
         Scene.MakeAudio();
         Scene.MakeCamera();
-        Car car = MakeCar();
+        Car car = Scene.MakeCar(true);
         BtnAcc button = Scene.MakeButton<BtnAcc>("BtnAcc", "BtnAcc");
         button.transform.parent = Scene.Make("AccPanel").transform;
         BtnAccMask mask = Add<BtnAccMask>("AccMask");

@@ -4,53 +4,6 @@ using Xunit;
 
 public class GameOverTests
 {
-    static GameObject prefabs;
-
-    // A prefab: a child of an inactive holder.
-    static GameObject Prefab(string name, string tag = null)
-    {
-        if (!prefabs) { prefabs = Scene.Make("Prefabs"); prefabs.SetActive(false); }
-        return Scene.Make(name, tag, prefabs.transform);
-    }
-
-    static Numbers MakeNumbers(string name, string tag = null, Transform parent = null)
-    {
-        GameObject go = Scene.Make(name, tag, parent);
-        go.AddComponent<AudioSource>();
-        Numbers n = go.AddComponent<Numbers>();
-        n.numbersObj = new[] { Scene.Make("digit0", null, go.transform), Scene.Make("digit1", null, go.transform) };
-        return n;
-    }
-
-    // The player's car on the road (no gravity, drives itself), with the parts its flights and respawns use.
-    static Car MakeCar(float z)
-    {
-        GameObject go = Scene.Make("Car", "Player");
-        GameObject Part(string name, string tag = null) { return Scene.Make(name, tag, go.transform); }
-        go.transform.position = new Vector3(0, 0, z);
-        go.AddComponent<Rigidbody>().useGravity = false;
-        foreach (string tag in new[] { "ColiderBottom", "ColliderChassis", "ColliderBody", "CarWhole" })
-            Part(tag, tag).AddComponent<BoxCollider>();
-        GameObject.FindWithTag("CarWhole").layer = 23;
-        Part("Straw_Anim", "Straw_Anim");
-        Part("StrawFlyAnim", "StrawFlyAnim");
-        CharacterAnima driver = Part("Driver").AddComponent<CharacterAnima>();
-        driver.NormalAnima = driver.HappyAnima = new Texture[1];
-        StrawController straws = Part("Straws").AddComponent<StrawController>();
-        straws.straws = Enumerable.Range(0, 7).Select(i => Part("straw").AddComponent<Straw>()).ToArray();
-        straws.StrongerStraw = straws.straws[6];
-        straws.strawTomouse = Part("mouse").AddComponent<StrawForMouse>();
-        Car car = go.AddComponent<Car>();
-        car.wheelShock = new GameObject[0];
-        car.flyAnim = Part("flyAnim");
-        car.flyWheelL = Part("flyWheelL");
-        car.flyWheelR = Part("flyWheelR");
-        GameObject wheel = Part("wheel");
-        car.carWheelF = car.carWheelB = wheel.AddComponent<CarWheel>();
-        car.carWheelF.wheelColider = wheel.AddComponent<WheelCollider>();
-        return car;
-    }
-
     // A run in the Sun's land whose car has fallen 20 behind the camera, with the revive dialog.
     static OtherOpportunityGUI MakeRun(int corn)
     {
@@ -64,19 +17,17 @@ public class GameOverTests
         GameObject hud = Scene.Make("GamingGUI", "GamingGUI");
         hud.AddComponent<GamingGUI>().guis = new[] { Scene.Make("gui0", null, hud.transform) };
         Scene.Make("CoverCloudPS", "CoverCloudPS");
-        GameObject sun = Scene.Make("Sun", "Sun");
-        sun.AddComponent<Rigidbody>().useGravity = false;
-        Sun theSun = sun.AddComponent<Sun>();
+        Sun theSun = Scene.Moving("Sun", "Sun").AddComponent<Sun>();
         theSun.winFrames = theSun.normalFrames = new Texture[1];
         foreach (string boss in new[] { "NightFrost", "GroundPig", "RainCloud" }) Scene.Make(boss, boss);
-        MakeCar(-30);
+        Scene.MakeCar(false, -30);
         OtherOpportunityGUI gui = Scene.Make("OtherOpportunityGUI").AddComponent<OtherOpportunityGUI>();
-        gui.other_ff = MakeNumbers("DisScore", "DisScore").gameObject;
+        gui.other_ff = Scene.MakeNumbers("DisScore", "DisScore").gameObject;
         gui.yumi = Scene.Make("yumi", null, gui.transform);
         gui.textImg = Scene.Make("textImg", null, gui.transform);
         gui.disImg = Scene.Make("disImg", null, gui.transform);
         gui.textLabel = Scene.Make("textLabel", null, gui.transform);
-        MakeNumbers("price", null, gui.transform);
+        Scene.MakeNumbers("price", null, gui.transform);
         return gui;
     }
 
@@ -120,19 +71,19 @@ public class GameOverTests
         PlayerPrefs.SetInt("CurrentCar", 8);
         Scene.Make("PropertyAppend", "PropertyAppend").AddComponent<PropertyAppend>();
         Scene.Make("GameCenter").AddComponent<GameCenter>();
-        Numbers score = MakeNumbers("Score", "Score");
+        Numbers score = Scene.MakeNumbers("Score", "Score");
         score.number = 1300;
         score.addNumber = 200;
-        MakeNumbers("CornScore", "CornScore").number = 100;
+        Scene.MakeNumbers("CornScore", "CornScore").number = 100;
         TempValue.dis = 100;
         TempValue.isAwardCorn = true;
         Scene.Make("HighScorePS", "HighScore");
         Scene.Make("GUICamera", "GUICamera");
         GameOverGUI board = Scene.Make("GameOverGUI").AddComponent<GameOverGUI>();
-        board.score = MakeNumbers("score");
-        board.cornScore = MakeNumbers("corn");
-        board.disScore = MakeNumbers("dis");
-        board.HighScoreTag = Prefab("HighScoreTag");
+        board.score = Scene.MakeNumbers("score");
+        board.cornScore = Scene.MakeNumbers("corn");
+        board.disScore = Scene.MakeNumbers("dis");
+        board.HighScoreTag = Scene.Prefab("HighScoreTag");
         board.HighScoreTag.AddComponent<HighScoreTagAnim>();
         Host.Frame();
         Assert.True(TempValue.willOver);
@@ -152,7 +103,7 @@ public class GameOverTests
     {
         Scene.Reset();
         Scene.MakeAudio();
-        Numbers corn = MakeNumbers("CornScore", "CornScore");
+        Numbers corn = Scene.MakeNumbers("CornScore", "CornScore");
         corn.aduioScore = new AudioClip();
         corn.aduioScoreEnd = new AudioClip();
         Scene.Make("Card").AddComponent<ItemCardAddCorn>();
@@ -177,9 +128,8 @@ public class GameOverTests
         Scene.MakeCamera();
         Scene.Make("GUICamera", "GUICamera");
         Scene.Make("CoverCloudPS", "CoverCloudPS").transform.position = new Vector3(0, 0, 5);
-        car = MakeCar(0);
-        GameObject go = Scene.Make("Sun", "Sun");
-        go.AddComponent<Rigidbody>().useGravity = false;
+        car = Scene.MakeCar();
+        GameObject go = Scene.Moving("Sun", "Sun");
         TeachingSun sun = go.AddComponent<TeachingSun>();
         sun.winFrames = sun.normalFrames = sun.coverSunFrames = new Texture[1];
         sun.childObject = Scene.Make("face", null, go.transform);
@@ -205,7 +155,7 @@ public class GameOverTests
         trees.trees = new[] { Scene.Make("tree0").AddComponent<tree>(), Scene.Make("tree1").AddComponent<tree>() };
         trees.currenttree = trees.trees[0];
         CheckPointController points = Scene.Make("CheckPoints", "CheckPointController").AddComponent<CheckPointController>();
-        points.prefabLearnLand = Prefab("LearnLand");
+        points.prefabLearnLand = Scene.Prefab("LearnLand");
         points.car = car.gameObject;
         points.checkPoints = new[] { Scene.Make("cp0").transform, Scene.Make("cp1").transform };
         points.checkPoints[1].position = new Vector3(0, 0, 200);
@@ -213,18 +163,18 @@ public class GameOverTests
         teach.duskGui = Scene.Make("DuskGUI");
         teach.checkPointController = points;
         teach.teschingSun = sun;
-        teach.tryAgain = Prefab("TryAgain");
+        teach.tryAgain = Scene.Prefab("TryAgain");
         teach.tryAgain.AddComponent<TryAgain>();
         ShowCongratulations finish = Scene.Make("Finish").AddComponent<ShowCongratulations>();
         finish.transform.position = new Vector3(0, 0, 210);
-        finish.congratulations = Prefab("Congratulation");
+        finish.congratulations = Scene.Prefab("Congratulation");
         finish.congratulations.AddComponent<Congratulation>();
         PlayerPrefs.SetInt("AllThrough", 1);
         Host.Frame();
         Assert.Equal(0, PlayerPrefs.GetInt("AllThrough", 1));
         GameObject land = points.learnLand;
         ShowFinishWord word = Scene.Make("ShowFinishWord").AddComponent<ShowFinishWord>();
-        word.word = Prefab("FinishWord", "FinishWord");
+        word.word = Scene.Prefab("FinishWord", "FinishWord");
         word.word.AddComponent<WordAnima>();
         Scene.Make("hit", null, word.word.transform).AddComponent<BoxCollider>();
         Touch(word);
@@ -263,10 +213,10 @@ public class GameOverTests
         Scene.Make("TipHandBlockPS", "TipHandBlockPS").transform.position = new Vector3(1, 2, 3);
         Scene.Make("BtnCloudPS", "BtnCloudPS");
         Scene.MakeButton<BtnCloud>("BtnCloud", "BtnCloud");
-        GameObject hand = Prefab("TipHandBlock");
+        GameObject hand = Scene.Prefab("TipHandBlock");
         AnimateBlock anim = hand.AddComponent<AnimateBlock>();
         anim.frames = new Texture[6];
-        anim.coverTeaching = Prefab("CoverTeaching");
+        anim.coverTeaching = Scene.Prefab("CoverTeaching");
         anim.coverTeaching.AddComponent<CoverTeaching>();
         hand.AddComponent<TipHandBlock>();
         TipShow show = Scene.Make("Position11").AddComponent<TipShow>();

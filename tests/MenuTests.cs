@@ -5,17 +5,6 @@ using Xunit;
 
 public class MenuTests
 {
-    // A Numbers display with three digits, as the menu's score boards hold it.
-    static Numbers MakeNumbers(string name, string tag = null)
-    {
-        GameObject go = Scene.Make(name, tag);
-        go.AddComponent<AudioSource>();
-        Numbers n = go.AddComponent<Numbers>();
-        n.numbersObj = new GameObject[3];
-        for (int i = 0; i < 3; i++) n.numbersObj[i] = Scene.Make("digit" + i, null, go.transform);
-        return n;
-    }
-
     // A menu button tapped in a scene with a camera and the audio; gives the menu's audio source.
     static AudioSource TapButton<T>() where T : Component
     {
@@ -69,9 +58,9 @@ public class MenuTests
         Scene.Reset();
         PlayerPrefs.SetInt("HighestScore", 1234);
         PlayerPrefs.SetInt("BestDis", 567);
-        Numbers score = MakeNumbers("Score");
+        Numbers score = Scene.MakeNumbers("Score");
         score.gameObject.AddComponent<ShowHighestScore>();
-        Numbers dis = MakeNumbers("Dis");
+        Numbers dis = Scene.MakeNumbers("Dis");
         dis.gameObject.AddComponent<ShowBestDis>();
         Host.Frame();
         Assert.Equal(1234, score.number);
@@ -192,7 +181,7 @@ public class MenuTests
         PlayerPrefs.SetInt("achieve35", 40);
         GameCenter center = Scene.Make("GameCenter", "GameCenter").AddComponent<GameCenter>();
         Linker linker = Scene.Make("Linker").AddComponent<Linker>();
-        Numbers board = MakeNumbers("HighestScore", "HighestScore");
+        Numbers board = Scene.MakeNumbers("HighestScore", "HighestScore");
         Host.Frame();
         Assert.Equal(900, Social.reportedScores["score"]);
         Assert.Equal(36, Social.reportedProgress.Count);

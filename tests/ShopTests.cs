@@ -39,7 +39,7 @@ public class ShopTests
 			notePay = Scene.Make("pay", null, note);
 			noteMore = Scene.Make("more", null, note);
 			Scene.Make("equip", null, note).AddComponent<note_equip>();
-			notePrice = Digits<PriceNum>("notePrice", note);
+			notePrice = Scene.MakeNumbers<PriceNum>("notePrice", null, note);
 			more = Btn<BtnMore_shop1>(0, 1);
 			more.goods_camera = goodsCam; more.share_camera = shareCam; more.background_classes = background;
 			back1 = Btn<BtnBack_shop1>(2, 1);
@@ -75,14 +75,6 @@ public class ShopTests
 		return btn;
 	}
 
-	static T Digits<T>(string name, Transform parent = null) where T : Numbers
-	{
-		T num = Scene.Make(name, null, parent).AddComponent<T>();
-		num.numbersObj = Enumerable.Range(0, 6).Select(i => Scene.Make(name + i, null, num.transform)).ToArray();
-		foreach (GameObject digit in num.numbersObj) digit.renderer.sharedMaterial = digit.renderer.material;
-		return num;
-	}
-
 	// A good on the shelf (y = 3) with its price tag, wired to the shop's note as the inspector does.
 	static T Good<T>(Shop s, string name, int price, float x) where T : BtnGoodsBase
 	{
@@ -90,7 +82,7 @@ public class ShopTests
 		good.good_name = name;
 		good.good_price = Scene.Make(name + "Price", null, good.transform);
 		good.good_price.AddComponent<PriceTag>().good_price = price;
-		Digits<PriceNum>("priceNum", good.good_price.transform);
+		Scene.MakeNumbers<PriceNum>("priceNum", null, good.good_price.transform);
 		good.button_up = Scene.Make("button_up");
 		good.note_price = s.notePrice.gameObject; good.note_pay = s.notePay; good.note_more = s.noteMore;
 		typeof(T).GetField("goods_note")?.SetValue(good, Scene.Make("goodsNote"));
@@ -100,13 +92,13 @@ public class ShopTests
 	}
 
 	// J14: the corn tags show the bank, a tab moves the goods camera and swaps the background, the gold page opens
-	// and its back button returns, tips change, the back button loads "menu".
+	// and its back button returns, tips change, a drag scrolls the list, the back button loads "menu".
 	[Fact]
 	public void BrowseShop()
 	{
 		Shop s = Open(1234);
 		CornScore corn = Scene.Make("CornScore").AddComponent<CornScore>();
-		corn.CornScoreTag = new[] { Digits<PriceNum>("c0").gameObject, Digits<PriceNum>("c1").gameObject };
+		corn.CornScoreTag = new[] { Scene.MakeNumbers<PriceNum>("c0").gameObject, Scene.MakeNumbers<PriceNum>("c1").gameObject };
 		ShoppingTip tip = Scene.Make("tip").AddComponent<ShoppingTip>();
 		tip.textrue = Scene.Make("tipText").AddComponent<tk2dTextMesh>();
 		tip.tips = new[] { "tip1", "tip2" };
@@ -133,6 +125,17 @@ public class ShopTests
 
 		Host.Run(7f);
 		Assert.Contains(tip.textrue.text, tip.tips);
+		foreach (bool dialog in new[] { true, false })	// a drag up the list scrolls it, not while a dialog holds the view
+		{
+			TempValue.staticShopView = dialog;
+			Host.PointerDown(new Vector3(Screen.width / 2, 100, 0));
+			Host.Frame();
+			Host.PointerMove(new Vector3(Screen.width / 2, 300, 0));
+			Host.Frame();
+			Assert.Equal(dialog ? -20f : -21.2f, s.goodsCam.transform.position.y, 3);
+			Host.PointerUp();
+			Host.Frame();
+		}
 		Scene.Tap(back.gameObject);
 		Assert.Equal("menu", Application.loadedLevelName);
 	}
@@ -145,7 +148,7 @@ public class ShopTests
 	{
 		Shop s = Open(1000);
 		BtnGoodsConsum prop = Good<BtnGoodsConsum>(s, "Prop_Corn", 100, -6);
-		prop.goods_Num = Digits<Numbers>("count").gameObject;
+		prop.goods_Num = Scene.MakeNumbers("count").gameObject;
 		prop.FadeGoodsNumTag = new GameObject[0];
 		GameObject limit = prop.LimitTag = Scene.Make("limit");
 		limit.transform.position = new Vector3(-6, -1.5f, 0);

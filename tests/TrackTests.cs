@@ -14,36 +14,7 @@ public class TrackTests
 
     static Probe ProbeAt(int id) { Probe p = Scene.Make("Probe").AddComponent<Probe>(); p.SetID(id, p); return p; }
 
-    static Texture[] Frames() { return new Texture[] { new Texture2D(1, 1), new Texture2D(1, 1) }; }
-
-    // An in-run number display (tagged CornScore, Score, DisScore).
-    static Numbers Num(string tag, int number = 0)
-    {
-        GameObject go = Scene.Make(tag, tag);
-        go.AddComponent<AudioSource>();
-        Numbers n = go.AddComponent<Numbers>();
-        n.numbersObj = new[] { Scene.Make("digit", null, go.transform), Scene.Make("digit", null, go.transform) };
-        n.number = number;
-        return n;
-    }
-
-    // A prefab: kept under an inactive holder, as a scene's assets are never live.
-    static GameObject Prefab(string name, string tag = null)
-    {
-        GameObject holder = new GameObject("Prefabs");
-        holder.SetActive(false);
-        return Scene.Make(name, tag, holder.transform);
-    }
-
     static Collider Body(GameObject go, int layer) { go.layer = layer; return go.AddComponent<BoxCollider>(); }
-
-    // A body physics moves but nothing pulls down (nothing collides in the stand-in).
-    static GameObject Moving(string name, string tag = null, Transform parent = null)
-    {
-        GameObject go = Scene.Make(name, tag, parent);
-        go.AddComponent<Rigidbody>().useGravity = false;
-        return go;
-    }
 
     // The in-run scene part every track object plays into: camera, audio, HUD numbers, the straw's animation.
     static void Track(int dis = 5000)
@@ -56,17 +27,17 @@ public class TrackTests
         Scene.MakeCamera();
         Scene.MakeAudio();
         Scene.Make("StrawPosition", "StrawPosition");
-        Moving("Sun", "Sun");
-        Scene.Make("StrawAnim", "Straw_Anim").AddComponent<StrawAnim>().animFrames = Frames();
+        Scene.Moving("Sun", "Sun");
+        Scene.Make("StrawAnim", "Straw_Anim").AddComponent<StrawAnim>().animFrames = Scene.Frames(2);
     }
 
     static Corn MakeCorn(float z)
     {
-        GameObject go = Moving("Corn", null, Scene.Make("Corns").transform);
+        GameObject go = Scene.Moving("Corn", null, Scene.Make("Corns").transform);
         go.transform.position = new Vector3(0, 0, z);
         Body(go, 10);
         Corn c = go.AddComponent<Corn>();
-        c.frames = c.protectedCorn_ready = c.protectedCorn_dusk = Frames();
+        c.frames = c.protectedCorn_ready = c.protectedCorn_dusk = Scene.Frames(2);
         return c;
     }
 
@@ -76,7 +47,7 @@ public class TrackTests
     {
         Track(0);
         Probe car = ProbeAt(4);
-        Numbers corn = Num("CornScore"), score = Num("Score");
+        Numbers corn = Scene.MakeNumbers("CornScore", "CornScore"), score = Scene.MakeNumbers("Score", "Score");
         GameObject straw = Scene.Make("Straw");
         Body(straw, 12);
         straw.AddComponent<Straw>();
@@ -94,48 +65,20 @@ public class TrackTests
         Assert.Equal(new[] { 13, 13 }, car.msgs);
     }
 
-    // The car as a run holds it: body, fly parts, the straws and where a caught animal rides.
-    static Car MakeCar(out StrawController straws)
-    {
-        GameObject go = Moving("Car", "Player");
-        Car car = go.AddComponent<Car>();
-        car.flyAnim = Scene.Make("flyAnim", null, go.transform);
-        car.flyWheelL = Scene.Make("flyWheelL", null, go.transform);
-        car.flyWheelR = Scene.Make("flyWheelR", null, go.transform);
-        car.partOfMouse = Prefab("partOfMouse", "partOfMouse");
-        car.partOfMouse.AddComponent<partOfMouse>().otherFrames = Frames();
-        car.drop_mouse = Moving("dropMouse", null, Prefab("dropMice").transform);
-        car.drop_mouse.AddComponent<DropMouse>().dropFrame = Frames();
-        car.carWheelF = Wheel(go);
-        car.carWheelB = Wheel(go);
-        Scene.Make("MousePosition", "MousePosition", go.transform);
-        straws = Scene.Make("Straws", null, go.transform).AddComponent<StrawController>();
-        straws.straws = new Straw[6];
-        for (int i = 0; i < 6; i++) straws.straws[i] = Scene.Make("straw", null, go.transform).AddComponent<Straw>();
-        straws.StrongerStraw = Scene.Make("strong", null, go.transform).AddComponent<Straw>();
-        straws.strawTomouse = Scene.Make("StrawForMouse", "MouseCollider", go.transform).AddComponent<StrawForMouse>();
-        Body(straws.strawTomouse.gameObject, 12);
-        return car;
-    }
-
-    static CarWheel Wheel(GameObject car)
-    {
-        GameObject go = Scene.Make("wheel", null, car.transform);
-        CarWheel w = go.AddComponent<CarWheel>();
-        w.wheelColider = go.AddComponent<WheelCollider>();
-        return w;
-    }
-
     // J25/J32: the straw grabs a mouse: a half mouse rides the car and the straws are off; 6 s later it drops, straws back.
     [Fact]
     public void StrawCatchesMouse()
     {
         Track();
-        StrawController straws;
-        Car car = MakeCar(out straws);
-        GameObject mouse = Moving("Mouse");
+        Car car = Scene.MakeCar();
+        StrawController straws = car.GetComponentInChildren<StrawController>();
+        car.partOfMouse = Scene.Prefab("partOfMouse", "partOfMouse");
+        car.partOfMouse.AddComponent<partOfMouse>().otherFrames = Scene.Frames(2);
+        car.drop_mouse = Scene.Moving("dropMouse", null, Scene.Prefab("dropMice").transform);
+        car.drop_mouse.AddComponent<DropMouse>().dropFrame = Scene.Frames(2);
+        GameObject mouse = Scene.Moving("Mouse");
         Anim anim = mouse.AddComponent<Anim>();
-        anim.runFrames = anim.otherFrames = Frames();
+        anim.runFrames = anim.otherFrames = Scene.Frames(2);
         mouse.transform.position = new Vector3(0, 0, 1);
         Collider head = Body(Scene.Make("head", null, mouse.transform), 16);
         Host.Frame();
@@ -155,10 +98,10 @@ public class TrackTests
 
     static Sunflower Flower()
     {
-        GameObject go = Moving("Sunflower");
+        GameObject go = Scene.Moving("Sunflower");
         Body(Scene.Make("body", null, go.transform), 13);
         Sunflower f = go.AddComponent<Sunflower>();
-        f.frames = f.hitFrames = f.pressedFrames = Frames();
+        f.frames = f.hitFrames = f.pressedFrames = Scene.Frames(2);
         return f;
     }
 
@@ -172,9 +115,8 @@ public class TrackTests
         Assert.False(early);
         TempValue.dis = 5000;
         TempValue.sunflowerJumped = 0;
-        StrawController straws;
-        Car car = MakeCar(out straws);
-        Scene.Make("Chassis", "ColliderChassis").AddComponent<Chassis>();
+        Car car = Scene.MakeCar();
+        GameObject.FindWithTag("ColliderChassis").AddComponent<Chassis>();
         Sunflower hit = Flower(), pressed = Flower();
         Host.Frame();
         Probe stop = ProbeAt(4);
@@ -199,8 +141,8 @@ public class TrackTests
         GameObject go = Scene.Make("Headlight");
         Collider beam = Body(Scene.Make("beam", null, go.transform), 0);
         Headlight light = go.AddComponent<Headlight>();
-        light.headlights = light.headlights_broken = Frames();
-        light.dis_HeadLight = Prefab("HeadLightDis", "HeadLightDis");
+        light.headlights = light.headlights_broken = Scene.Frames(2);
+        light.dis_HeadLight = Scene.Prefab("HeadLightDis", "HeadLightDis");
         Host.Run(1.6f);
         Assert.Equal(20, PlayerPrefs.GetInt("HeadlightNum", 0));
         Assert.Equal(0, PlayerPrefs.GetInt("props_HeadLight", 0));
@@ -219,12 +161,12 @@ public class TrackTests
     public void ChestGivesCard()
     {
         Track(0);
-        Numbers score = Num("Score");
+        Numbers score = Scene.MakeNumbers("Score", "Score");
         Scene.Make("ChestPS", "ChestPS");
         Scene.Make("ItemCardPS", "ItemCardPS");
-        GameObject card = Prefab("ItemCardHeadLight");
+        GameObject card = Scene.Prefab("ItemCardHeadLight");
         card.AddComponent<ItemCardHeadLight>();
-        GameObject go = Moving("Chest");
+        GameObject go = Scene.Moving("Chest");
         Body(go, 0);
         ChestCollider chest = go.AddComponent<ChestCollider>();
         chest.frames = new Texture[8];
@@ -243,9 +185,9 @@ public class TrackTests
         Assert.Null(Object.FindObjectOfType<ItemCardHeadLight>());
         Assert.Equal(1, PlayerPrefs.GetInt("props_HeadLight", 0));
 
-        GameObject grass = Moving("WindGrass");
+        GameObject grass = Scene.Moving("WindGrass");
         Body(Scene.Make("leaf", null, grass.transform), 13);
-        grass.AddComponent<WindGrass>().normalFrames = Frames();
+        grass.AddComponent<WindGrass>().normalFrames = Scene.Frames(2);
         Host.Frame();
         GameObject stones = Scene.Make("ItemCardStone2Corn");
         stones.AddComponent<ItemCardStone2Corn>();
@@ -262,7 +204,7 @@ public class TrackTests
         for (int i = 0; i < n; i++)
         {
             places[i] = Scene.Make("place").transform;
-            GameObject go = Prefab("btn" + i);
+            GameObject go = Scene.Prefab("btn" + i);
             Scene.Make("count", null, go.transform).AddComponent<tk2dTextMesh>();
             btns[i] = go.AddComponent<T>();
         }
@@ -351,16 +293,15 @@ public class TrackTests
         TempValue.isItemsToSwitchScene = TempValue.propused = false;
         PlayerPrefs.SetInt("props_SkipScene", 1);
         PlayerPrefs.SetInt("ThirdThrough", 1);
-        Numbers corn = Num("CornScore");
-        StrawController straws;
-        Car car = MakeCar(out straws);
+        Numbers corn = Scene.MakeNumbers("CornScore", "CornScore");
+        Car car = Scene.MakeCar();
         Scene.Make("CoverCloudPS", "CoverCloudPS");
         Body(Scene.Make("PigCollider", "PigCollider"), 0);
         GameObject.FindWithTag("Sun").AddComponent<Sun>();
-        NightFrost frost = Moving("NightFrost", "NightFrost").AddComponent<NightFrost>();
-        frost.normalFrames = Frames();
-        Moving("GroundPig", "GroundPig").AddComponent<GroundPig>().childObject = Scene.Make("pigChild");
-        Moving("RainCloud", "RainCloud").AddComponent<RainBoss>();
+        NightFrost frost = Scene.Moving("NightFrost", "NightFrost").AddComponent<NightFrost>();
+        frost.normalFrames = Scene.Frames(2);
+        Scene.Moving("GroundPig", "GroundPig").AddComponent<GroundPig>().childObject = Scene.Make("pigChild");
+        Scene.Moving("RainCloud", "RainCloud").AddComponent<RainBoss>();
         GamingGUI gui = Scene.Make("GamingGUI", "GamingGUI").AddComponent<GamingGUI>();
         gui.guis = Many("gui", 4, gui.transform);
         Dusk_Tree bg = Background();
@@ -368,7 +309,7 @@ public class TrackTests
         sprites.sprites = Many("sprite", 4);
         Banner();
         MidScene mid = Scene.Make("MidScene", "MidScene").AddComponent<MidScene>();
-        mid.switchSceneBtn = Prefab("SwitchSceneBtn");
+        mid.switchSceneBtn = Scene.Prefab("SwitchSceneBtn");
         mid.transform.position = new Vector3(0, 0, 50);
         Host.Frame();
         Camera.main.transform.position = new Vector3(0, 0, 10);
@@ -398,7 +339,8 @@ public class TrackTests
     {
         Track();
         PlayerPrefs.SetInt("BestDis", 600);
-        Numbers dis = Num("DisScore", 400);
+        Numbers dis = Scene.MakeNumbers("DisScore", "DisScore");
+        dis.number = 400;
         RewardInGame rewards = Scene.Make("Rewards").AddComponent<RewardInGame>();
         rewards.rewardlog = Banner();
         rewards.higherdis = Scene.Make("HigherDisTag").AddComponent<HigherDisTag>();
@@ -414,7 +356,7 @@ public class TrackTests
         Assert.Equal(50, PlayerPrefs.GetInt("CornScore", 0));
 
         TempValue.isItemsToSwitchScene = false;
-        Num("Score");
+        Scene.MakeNumbers("Score", "Score");
         Scene.Make("Player", "Player");
         LandsController00 lands = Scene.Make("Lands", "LandController").AddComponent<LandsController00>();
         lands.enabled = false; // its land building is J20's; here it only holds the land types
@@ -434,10 +376,10 @@ public class TrackTests
         Track();
         TempValue.nextLandsType = 1;
         Dusk_Tree bg = Background();
-        Moving("Car", "Player");
+        Scene.Moving("Car", "Player");
         SpritesController sprites = Scene.Make("BgCamera", "CameraPerspective").AddComponent<SpritesController>();
-        GameObject wizard = Prefab("wizard");
-        wizard.AddComponent<NightWizard>().animFrames = Frames();
+        GameObject wizard = Scene.Prefab("wizard");
+        wizard.AddComponent<NightWizard>().animFrames = Scene.Frames(2);
         sprites.sprites = new[] { null, wizard, null, null };
         sprites.wizardPositions = Many("wizardPlace", 1);
         Camera.main.transform.position = new Vector3(0, 0, 110);
