@@ -100,7 +100,7 @@ public static class Scene
         Transform t = car.transform;
         t.position = new Vector3(0, 1, z);
         car.rigidbody.useGravity = car.rigidbody.isKinematic = kinematic;
-        WheelCollider wheel = car.gameObject.AddComponent<WheelCollider>();
+        WheelCollider wheel = Make("WheelCollider", null, t).AddComponent<WheelCollider>();
         wheel.center = new Vector3(0, -0.5f, 0);
         foreach (string tag in new[] { "ColiderBottom", "ColliderChassis", "ColliderBody", "CarWhole" }) Make(tag, tag, t).AddComponent<BoxCollider>();
         t.Find("CarWhole").gameObject.layer = 23;

@@ -66,7 +66,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return parentTransform == null ? localRotation : parentTransform.rotation * localRotation; }
-			set { localRotation = parentTransform == null ? value : Inverse(parentTransform.rotation) * value; }
+			set { value = Unit(value); localRotation = parentTransform == null ? value : Inverse(parentTransform.rotation) * value; }
 		}
 
 		public Vector3 lossyScale
@@ -109,6 +109,13 @@ namespace UnityEngine
 		}
 
 		static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
+
+		// Unity keeps rotations unit length: a quaternion set with other values (CarWheel sets y to 90) is normalized.
+		static Quaternion Unit(Quaternion q)
+		{
+			float m = (float)System.Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+			return m > 0f ? new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m) : Quaternion.identity;
+		}
 		static float Div(float a, float b) { return b == 0f ? 0f : a / b; }
 	}
 }
