@@ -244,7 +244,7 @@ public class CarTests
         Car car = Scene.MakeCar(true);
         car.rigidbody.isKinematic = false;
         BtnJump jump = Scene.MakeButton<BtnJump>("BtnJump", "BtnJump");
-        jump.transform.position = new Vector3(3, -3, 0);
+        jump.transform.position = new Vector3(7, -3, 0);
         Host.Frame();
 
         Scene.Tap(jump.gameObject);

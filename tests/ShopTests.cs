@@ -160,13 +160,18 @@ public class ShopTests
 		pack.goodslist = new[] { "Prop_Corn", "Prop_Light" };
 		pack.goodsnum = new[] { 5, 3 };
 		pack.PackageLimit = limit;
-		TouchCollider blocker = Scene.Make("blocker").AddComponent<TouchCollider>();
+		// The blocker's layer: open, it lies between the list (z 0) and the dialog (z -2.3); closed, behind the camera.
+		Transform layer = Scene.Make("touchLayer").transform;
+		layer.position = new Vector3(0, 0, -6);
+		TouchCollider blocker = Scene.Make("blocker", null, layer).AddComponent<TouchCollider>();
+		blocker.gameObject.AddComponent<BoxCollider>().size = new Vector3(40, 20, 0);
 		blocker.LimitView = limit;
 		Host.Frame();
 
 		Scene.Tap(prop.gameObject);
 		Assert.True(s.notePay.renderer.enabled && !s.noteMore.renderer.enabled);
 		Assert.Equal(5f, blocker.transform.localPosition.z);
+		Scene.Tap(skill.gameObject);
 		Scene.Tap(s.buy.gameObject);
 		Assert.Equal(new[] { 1, 900 }, Prefs("Prop_Corn", "CornScore"));
 		Assert.Equal(1, prop.goods_Num.GetComponent<Numbers>().number);

@@ -33,12 +33,13 @@ public class BtnBase : MonoBehaviour {
 		}
 	}
 
-	// 指针是否在本按钮上（任一摄像机的射线碰到本按钮的碰撞体）
+	// 指针是否在本按钮上（任一摄像机的射线最先碰到的是本按钮的碰撞体，挡在前面的对话框或遮挡板会挡住它）
 	bool PointerOn () {
 		RaycastHit hit;
 		foreach (Camera cam in Camera.allCameras)
 		{
-			if (collider.Raycast(cam.ScreenPointToRay(Input.mousePosition), out hit, Mathf.Infinity))
+			Ray ray = cam.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity) && hit.collider == collider)
 			{
 				return true;
 			}
