@@ -141,7 +141,7 @@ public class BossTests
 
     // J31 (with J26's cover and J30's hint): a tap without a charge throws nothing; 90 smokes fill the collector, whose
     // cloud flies to the button as a charge; the hint animates as the Sun comes close; a tap throws the cloud at the Sun,
-    // which stops for 10 s and then tracks again, the charge used.
+    // which stops for 10 s and then tracks again, the charge used and counted for achievement 24.
     [Fact]
     public void SmokesFillChargeAndCloudCoversSun()
     {
@@ -178,6 +178,7 @@ public class BossTests
         Assert.True(Scene.Played(6) > 0 && Scene.Played(65) > 0);
         Assert.Equal(0f, sun.rigidbody.velocity.z);
         Assert.Equal(blocked + 1, TempValue.blockSunTimes);
+        Assert.Equal(1, PlayerPrefs.GetInt("BlockItemUsedTimes", 0));
         Host.Run(9.8f);
         Assert.Equal(0f, sun.rigidbody.velocity.z);
         Host.Run(0.4f);

@@ -4,17 +4,22 @@ using Xunit;
 
 public class LogoTests
 {
-    // J01: the logo loads "start", then the cartoon on the first run (and remembers it), the menu afterwards.
+    // J01: the logo starts the SDK once and loads "start", then the cartoon on the first run (and remembers it), the
+    // menu afterwards.
     [Fact]
     public void LogoStartRoutesFirstRunToCartoonThenToMenu()
     {
         Scene.Reset();
+        MyApp.myApp = null;
         Assert.Equal(new[] { "start", "cartoon" }, RunLogo());
         Assert.Equal(5, PlayerPrefs.GetInt("fuckfuck", 0));
+        MyApp app = MyApp.myApp;
+        Assert.NotNull(app);
 
         Host.Reset();
         PlayerPrefs.SetInt("fuckfuck", 5);
         Assert.Equal(new[] { "start", "menu" }, RunLogo());
+        Assert.Same(app, MyApp.myApp);
     }
 
     static List<string> RunLogo()

@@ -325,23 +325,34 @@ public class ShopTests
 		Assert.True(price.priceTagOther.renderer.enabled);
 	}
 
-	// The after-game offer: its GUI (shown at x = 7), a prop to offer (the only car is owned), the timer and buttons.
-	static GoodPushGUI Offer(int playNum, int corn)
+	// The after-game offer: its GUI (shown at x = 7), a prop to offer (the only car is owned) or only the car (not
+	// owned), the timer and buttons.
+	static GoodPushGUI Offer(int playNum, int corn, bool car = false)
 	{
 		Scene.Reset();
 		TempValue.isComeBackGameOverScene = false;
 		PlayerPrefs.SetInt("PlayGame_Num", playNum);
 		PlayerPrefs.SetInt("CornScore", corn);
-		PlayerPrefs.SetInt("Car3", 1);
+		PlayerPrefs.SetInt("Car3", car ? 0 : 1);
+		GoodPushGUI push = OfferGUI(car);
+		Host.Frame();
+		Assert.Equal(0f, push.transform.localPosition.y);
+		Assert.True(push.GUI_gift.activeSelf == playNum <= 6 && push.GUI_push.activeSelf == playNum > 6);
+		return push;
+	}
+
+	static GoodPushGUI OfferGUI(bool car)
+	{
 		Scene.MakeCamera();
 		GoodPushGUI push = Scene.Make("GoodPushGUI").AddComponent<GoodPushGUI>();
 		Transform gui = push.transform;
 		push.GUI_gift = Scene.Make("gift", null, gui);
 		push.GUI_push = Scene.Make("push", null, gui);
-		push.goods_name = new[] { "Prop_Corn", "car" };
-		push.goods_price = new[] { 100, 0 };
+		push.goods_name = car ? new[] { "car" } : new[] { "Prop_Corn", "car" };
+		push.goods_price = car ? new[] { 0 } : new[] { 100, 0 };
 		push.equipgoods_name = new[] { "Car3" };
 		push.equipgoods_price = new[] { 900 };
+		push.current_equips = new[] { 3 };
 		GameObject prop = Scene.Make("prop");
 		Scene.Make("discription", null, prop.transform).AddComponent<tk2dTextMesh>();
 		push.good_props = push.good_equip = new[] { prop };
@@ -359,14 +370,12 @@ public class ShopTests
 		thanks.timer = iap.timer = timer;
 		thanks.pushgood = iap.pushgood = push;
 		iap.BuySuccess = success;
-		Host.Frame();
-		Assert.Equal(0f, push.transform.localPosition.y);
-		Assert.True(push.GUI_gift.activeSelf == playNum <= 6 && push.GUI_push.activeSelf == playNum > 6);
 		return push;
 	}
 
 	// J41: up to 6 games the offer is a free gift, later a buy at 70 % (with too little corn: the shop's gold page,
-	// whose back button returns to "gameover"); 60 s untouched close it.
+	// whose back button returns to "gameover", where the car offered is offered again and equipped once bought);
+	// 60 s untouched close it.
 	[Fact]
 	public void AfterGameOffer()
 	{
@@ -382,15 +391,20 @@ public class ShopTests
 		Host.Run(3.5f);
 		Assert.Equal(-20f, push.transform.localPosition.y);
 
-		push = Offer(7, 10);
+		push = Offer(7, 10, true);
 		Shop shop = null;
 		Host.Levels["shop"] = () => shop = new Shop();
+		Host.Levels["gameover"] = () => push = OfferGUI(true);
 		Scene.Tap(push.GetComponentInChildren<BtnGoodPushIAP>().gameObject);
 		Host.Frame();
 		Assert.True(TempValue.gameover_to_shop && shop.shareCam.enabled && !shop.goodsCam.enabled);
 		Scene.Tap(shop.back1.gameObject);
 		Assert.Equal("gameover", Application.loadedLevelName);
-		Assert.Equal(0, Prefs("Prop_Corn")[0]);
+		Assert.Equal(0, Prefs("Car3")[0]);
+		PlayerPrefs.SetInt("CornScore", 1000);	// corn bought in the shop
+		Host.Frame();
+		Scene.Tap(push.GetComponentInChildren<BtnGoodPushIAP>().gameObject);
+		Assert.Equal(new[] { 1, 3, 370 }, Prefs("Car3", "CurrentCar", "CornScore"));
 
 		push = Offer(3, 0);
 		Host.Run(62f);

@@ -66,6 +66,7 @@ public class TrackTests
     }
 
     // J25/J32: the straw grabs a mouse: a half mouse rides the car and the straws are off; 6 s later it drops, straws back.
+    // Caught again, the strongest straw's card takes the half mouse off and gives the straws back as well.
     [Fact]
     public void StrawCatchesMouse()
     {
@@ -76,24 +77,36 @@ public class TrackTests
         car.partOfMouse.AddComponent<partOfMouse>().otherFrames = Scene.Frames(2);
         car.drop_mouse = Scene.Moving("dropMouse", null, Scene.Prefab("dropMice").transform);
         car.drop_mouse.AddComponent<DropMouse>().dropFrame = Scene.Frames(2);
-        GameObject mouse = Scene.Moving("Mouse");
-        Anim anim = mouse.AddComponent<Anim>();
-        anim.runFrames = anim.otherFrames = Scene.Frames(2);
-        mouse.transform.position = new Vector3(0, 0, 1);
-        Collider head = Body(Scene.Make("head", null, mouse.transform), 16);
-        Host.Frame();
-        Host.TriggerEnter(straws.strawTomouse.gameObject, head);
-        Host.TriggerEnter(mouse, straws.strawTomouse.collider);
-        Host.Frame();
-        Assert.Equal(31, head.gameObject.layer);
-        Assert.NotNull(car.GetComponentInChildren<partOfMouse>());
-        Assert.Equal(31, straws.straws[0].gameObject.layer);
+        GameObject mouse = null;
+        Collider head = null;
+        for (int times = 1; times <= 2; times++)
+        {
+            mouse = Scene.Moving("Mouse");
+            Anim anim = mouse.AddComponent<Anim>();
+            anim.runFrames = anim.otherFrames = Scene.Frames(2);
+            mouse.transform.position = new Vector3(0, 0, 1);
+            head = Body(Scene.Make("head", null, mouse.transform), 16);
+            Host.Frame();
+            Host.TriggerEnter(straws.strawTomouse.gameObject, head);
+            Host.TriggerEnter(mouse, straws.strawTomouse.collider);
+            Host.Frame();
+            Assert.Equal(31, head.gameObject.layer);
+            Assert.NotNull(car.GetComponentInChildren<partOfMouse>());
+            Assert.Equal(31, straws.straws[0].gameObject.layer);
+            if (times == 2) break;
+            Host.Run(1f);
+            Assert.False(mouse);
+            Host.Run(5.5f);
+            Assert.Null(car.GetComponentInChildren<partOfMouse>());
+            Assert.Equal(12, straws.straws[0].gameObject.layer);
+            Assert.NotNull(Object.FindObjectOfType<DropMouse>());
+        }
+        Scene.Make("ItemCardStrawStrongest").AddComponent<ItemCardStrawStrongest>();
         Host.Run(1f);
-        Assert.False(mouse);
-        Host.Run(5.5f);
         Assert.Null(car.GetComponentInChildren<partOfMouse>());
+        Host.Run(6f);
+        Assert.Null(Object.FindObjectOfType<ItemCardStrawStrongest>());
         Assert.Equal(12, straws.straws[0].gameObject.layer);
-        Assert.NotNull(Object.FindObjectOfType<DropMouse>());
     }
 
     static Sunflower Flower()

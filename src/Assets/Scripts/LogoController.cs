@@ -14,6 +14,7 @@ public class LogoController : MonoBehaviour {
     // Use this for initialization
     IEnumerator Start()
     {
+        MyApp.Instance();
         yield return new WaitForSeconds(2);
         Application.backgroundLoadingPriority = ThreadPriority.High;
         AsyncOperation async = Application.LoadLevelAsync("start");

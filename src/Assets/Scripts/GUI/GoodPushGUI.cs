@@ -107,6 +107,7 @@ public class GoodPushGUI : MonoBehaviour {
 				good_equip[Temp].transform.FindChild("discription").GetComponent<tk2dTextMesh>().useGradient=false;
 				good_equip[Temp].transform.FindChild("discription").GetComponent<tk2dTextMesh>().color=new Color(64,35,131,255)/255.0f;
 				good_equip[Temp].transform.FindChild("discription").GetComponent<tk2dTextMesh>().Commit();
+				push_equip=current_equips[Temp];
 				current_type = TempValue.pushGoodsType;
 			}
 			Debug.Log("push_name:..."+push_name+".....push_price..."+push_price);

@@ -27,6 +27,7 @@ public class BtnCloud : BtnNormalBase {
 			curCover = (GameObject)Instantiate(cover);
 			curCover.SendMessage("Move");
 			TempValue.blockItemCount--;
+			PlayerPrefs.SetInt("BlockItemUsedTimes", PlayerPrefs.GetInt("BlockItemUsedTimes", 0) + 1);
 		}
 	}
 }
