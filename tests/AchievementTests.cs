@@ -85,8 +85,8 @@ public class AchievementTests
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // J13: the day streak counts; pushed goals progress and award the board, others don't; a done entry plays out
-    // (sounds 71, 73) and a new pushed goal takes its place.
+    // J13: the day streak counts; pushed goals progress and award the board, others don't; at the game over a done
+    // entry plays out (sounds 71, 73) and a new pushed goal takes its place.
     [Fact]
     public void PushedGoalsProgressAwardAndRefill()
     {
@@ -109,19 +109,27 @@ public class AchievementTests
         Assert.Equal("icon_08", board.iconObj.renderer.material.mainTexture.name);
         Assert.Equal("8", board.descriptionObj.renderer.material.mainTexture.name);
 
-        AnimAchievementEntry[] entries = ac.GetAnimAchievementEntry();
-        entries[0].Play(new Vector3(5, 5, 0));
+        // The run ends: the game-over board puts up the three entries; only goal 7's (done) plays out.
+        Scene.MakeNumbers("Score", "Score");
+        Scene.Make("PropertyAppend", "PropertyAppend").AddComponent<PropertyAppend>();
+        GameOverGUI over = Scene.Make("GameOverGUI").AddComponent<GameOverGUI>();
+        over.score = Scene.MakeNumbers("score");
+        over.cornScore = Scene.MakeNumbers("corn");
+        over.disScore = Scene.MakeNumbers("dis");
+        TempValue.gameover = true;
         Host.Run(2f);
         Assert.Equal(new[] { 1, 1 }, new[] { Scene.Played(71), Scene.Played(73) });
+        Assert.Equal(4, over.gameObject.GetComponentsInChildren<AnimAchievementEntry>().Length);
         int next = PlayerPrefs.GetInt("pushingAchievementEntry0");
         Assert.NotEqual(7, next);
+        Assert.Equal(10, PlayerPrefs.GetInt("pushingAchievementEntry1"));
         Assert.Equal(10, PlayerPrefs.GetInt("pushAchieve" + next));
         Assert.Contains("icon_" + (next + 1).ToString("00"), UnityEngine.Object.FindObjectsOfType<AnimAchievementEntry>()
             .Select(e => e.iconObj.renderer.material.mainTexture).Where(t => t != null).Select(t => t.name));
     }
 
-    // J38: the pause board shows the three pushed goals (or the all-done panel), shares through the player's
-    // language's buttons only, and counts "Ready...Go" down to resume.
+    // J38: the HUD's pause button stops time and brings the pause board, which shows the three pushed goals (or the
+    // all-done panel), shares through the player's language's buttons only; resume counts "Ready...Go" down.
     [Fact]
     public void PauseShowsGoalsSharesAndCountsDown()
     {
@@ -131,14 +139,24 @@ public class AchievementTests
         Push(0, 1, 2);
         AchievementController ac = MakeController();
         Host.Frame();
-        Time.timeScale = 0;
         PauseGUI pause = Pause();
+        pause.transform.localPosition = new Vector3(0, -80, 0);
         LanguageControllerInPause lang = Scene.Make("Language").AddComponent<LanguageControllerInPause>();
         lang.BtnSina = Share(-4); lang.BtnTencent = Share(-2); lang.BtnWeChat = Share(0);
         lang.BtnFacebook = Share(2); lang.BtnTwitter = Share(4);
         TimeTicker ticker = Scene.Make("Ticker", null, pause.transform).AddComponent<TimeTicker>();
         ticker.numberAnim = new Texture[18];
+        BtnPause btnPause = Scene.MakeButton<BtnPause>("BtnPause", "BtnPause");
+        btnPause.transform.position = new Vector3(6, 4, 0);
+        btnPause.pauseGUI = pause.gameObject;
+        BtnResume resume = Scene.MakeButton<BtnResume>("BtnResume");
+        resume.transform.parent = pause.transform;
+        resume.transform.localPosition = new Vector3(0, -3, 0);
+        resume.ticker = ticker;
         Host.Frame();
+        Scene.Tap(btnPause.gameObject);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Equal(Vector3.zero, pause.transform.localPosition);
         Assert.True(pause.NormalPauseGUI[0].renderer.enabled);
         Assert.False(pause.NoPushGUI.renderer.enabled);
         PushAchievementEntry[] shown = pause.gameObject.GetComponentsInChildren<PushAchievementEntry>();
@@ -150,7 +168,7 @@ public class AchievementTests
         Scene.Tap(lang.BtnFacebook);
         Assert.Equal(1, Scene.Played(Sound.BTN));
 
-        ticker.play();
+        Scene.Tap(resume.gameObject);
         Host.Run(3f);
         Assert.Equal(new[] { 3, 1 }, new[] { Scene.Played(88), Scene.Played(87) });
         Assert.Equal(1f, Time.timeScale);

@@ -98,6 +98,20 @@ public class GameOverGUI : MonoBehaviour
 		cornScore.setNumber();
 		
 		this.transform.localPosition = new Vector3(3.2f,0,0);
+
+		// award the pushed achievements done in this run: each done entry plays out and pushes the next one
+		GameObject acObj = GameObject.FindWithTag("AchievementController");
+		if(acObj){
+			AchievementController ac = acObj.GetComponent<AchievementController>();
+			AnimAchievementEntry[] entries = ac.GetAnimAchievementEntry();
+			for(int i=0; i<3; i++){
+				if(!entries[i]) continue;
+				entries[i].transform.parent = this.transform;
+				entries[i].transform.localPosition = ac.PushAchievementEntryPSs[i].localPosition;
+				if(PublicClass.AchieveIs100Percent(PlayerPrefs.GetInt("pushingAchievementEntry"+i)))
+					entries[i].Play(cornScore.transform.position);
+			}
+		}
 	}
 	#region AppRate
 	private void GetAppRateCorn(){
