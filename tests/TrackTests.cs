@@ -197,55 +197,119 @@ public class TrackTests
         Assert.False(stones);
     }
 
-    static T[] Btns<T>(int n, out Transform[] places) where T : ItemBtnBase
+    // Button prefabs as the controllers' Btns, with the props each names and its count text; their places in a row.
+    static T[] Btns<T>(string[] props, out Transform[] places) where T : ItemBtnBase
     {
-        T[] btns = new T[n];
-        places = new Transform[n];
-        for (int i = 0; i < n; i++)
+        T[] btns = new T[props.Length];
+        places = new Transform[props.Length];
+        for (int i = 0; i < props.Length; i++)
         {
             places[i] = Scene.Make("place").transform;
+            places[i].position = new Vector3(2 * i - 3, 0, 0);
             GameObject go = Scene.Prefab("btn" + i);
+            go.AddComponent<BoxCollider>();
             Scene.Make("count", null, go.transform).AddComponent<tk2dTextMesh>();
             btns[i] = go.AddComponent<T>();
+            btns[i].props = props[i];
         }
         return btns;
     }
 
     static string Count(Component btn) { return btn.GetComponentInChildren<tk2dTextMesh>().text; }
 
-    // J35: the item buttons show the counts bought; the start boosters show for 5 s (skip-scene only once the third land
-    // was reached); corn protection without a card keeps the boss from popping corn while it works.
+    // J35: the item buttons show the counts bought. A tap on corn protection spends one and starts protection without a
+    // card (the buttons then show the rest): while it works the boss pops no corn. Corn rescue names no effect for a tap.
     [Fact]
-    public void ItemButtonsAndBoosters()
+    public void ItemButtonsUseCornProtection()
     {
         Track();
+        PlayerPrefs.SetInt("props_CornRescue", 1);
         PlayerPrefs.SetInt("props_CornProtection", 2);
-        PlayerPrefs.SetInt("props_HeadStart", 1);
-        PlayerPrefs.SetInt("props_SkipScene", 1);
         Scene.Make("ItemCardPS", "ItemCardPS");
         ItemsController items = Scene.Make("Items").AddComponent<ItemsController>();
-        items.Btns = Btns<ItemBtnBase>(4, out items.BtnPSs);
-        StartItemsController boosters = Scene.Make("Boosters").AddComponent<StartItemsController>();
-        boosters.Btns = Btns<StartItemBtnBase>(2, out boosters.BtnPSs);
-        Scene.Make("NoCardAddCornProtected").AddComponent<NoCardAddCornProtected>();
+        items.Btns = Btns<ItemBtnBase>(new[] { "props_CornRescue", "props_CornProtection", "props_ShockAbsorber", "props_RescueCar" }, out items.BtnPSs);
+        items.Btns[1].itemCard = Scene.Prefab("NoCardAddCornProtected");
+        items.Btns[1].itemCard.AddComponent<NoCardAddCornProtected>();
         Host.Frame();
         ItemBtnBase[] shown = items.gameObject.GetComponentsInChildren<ItemBtnBase>();
         Assert.Equal(4, shown.Length);
         Assert.Equal("2", Count(shown[1]));
-        Assert.Equal("1", Count(boosters.GetComponentInChildren<StartItemBtnBase>()));
-        Assert.Single(boosters.gameObject.GetComponentsInChildren<StartItemBtnBase>());
+        Scene.Tap(shown[0].gameObject);
+        Assert.Equal(1, PlayerPrefs.GetInt("props_CornRescue"));
+        Scene.Tap(shown[1].gameObject);
+        Assert.Equal(1, PlayerPrefs.GetInt("props_CornProtection"));
+        Assert.Equal("1", Count(items.gameObject.GetComponentsInChildren<ItemBtnBase>()[1]));
+        Assert.Equal(1, Scene.Played(43));
         Corn corn = MakeCorn(1);
         Collider popper = Body(Scene.Make("SunPopper"), 19);
         Host.Run(1f);
         Assert.True(TempValue.isProtected);
         Host.TriggerEnter(corn.gameObject, popper);
         Assert.Equal(10, corn.gameObject.layer);
-        Host.Run(4.5f);
-        Assert.False(boosters);
-        Host.Run(0.5f);
+        Host.Run(5f);
         Assert.False(TempValue.isProtected);
         Host.TriggerEnter(corn.gameObject, popper);
         Assert.Equal(20, corn.gameObject.layer);
+    }
+
+    // A run's start with the car, the numbers controller in land 1 and the start boosters.
+    static StartItemsController Boosters(int headStart, int skipScene, int corn, int thirdThrough)
+    {
+        Track();
+        PlayerPrefs.SetInt("props_HeadStart", headStart);
+        PlayerPrefs.SetInt("props_SkipScene", skipScene);
+        PlayerPrefs.SetInt("CornScore", corn);
+        PlayerPrefs.SetInt("ThirdThrough", thirdThrough);
+        TempValue.isItemsToSwitchScene = false;
+        Scene.MakeCar();
+        Scene.MakeNumbers("DisScore", "DisScore");
+        Scene.MakeNumbers("Score", "Score");
+        LandsController00 lands = Scene.Make("Lands", "LandController").AddComponent<LandsController00>();
+        lands.enabled = false; // its land building is J20's; here it only holds the land types
+        lands.curLandsType = lands.nextLandsType = 1;
+        Scene.Make("Numbers").AddComponent<NumbersController>();
+        StartItemsController boosters = Scene.Make("Boosters").AddComponent<StartItemsController>();
+        boosters.Btns = Btns<StartItemBtnBase>(new[] { "props_HeadStart", "props_SkipScene" }, out boosters.BtnPSs);
+        Host.Frame();
+        return boosters;
+    }
+
+    // J35: the start boosters show for 5 s (skip-scene only once the third land was reached); a tap spends one, or pays
+    // its corn when there is none, and the booster goes. Skip-scene makes the next land another and counts for its
+    // achievement; head start flies the car 700 m. With neither the item nor the corn a tap does nothing.
+    [Fact]
+    public void StartBoostersSkipSceneAndHeadStart()
+    {
+        StartItemsController boosters = Boosters(0, 1, 9000, 1);
+        Transform car = GameObject.FindWithTag("Player").transform;
+        StartItemBtnBase[] shown = boosters.gameObject.GetComponentsInChildren<StartItemBtnBase>();
+        Assert.Equal(2, shown.Length);
+        Assert.Equal("0", Count(shown[0]));
+        Scene.Tap(shown[1].gameObject);
+        Assert.Equal(0, PlayerPrefs.GetInt("props_SkipScene"));
+        Assert.Equal(9000, PlayerPrefs.GetInt("CornScore"));
+        Assert.Equal(2, GameObject.FindWithTag("LandController").GetComponent<LandsController00>().nextLandsType);
+        Assert.True(TempValue.isItemsToSwitchScene);
+        Assert.Equal(1, PlayerPrefs.GetInt("SwitchSceneItemUsedTimes"));
+        Assert.False(shown[1]);
+        Collider body = GameObject.FindWithTag("ColliderBody").collider;
+        float start = car.position.z;
+        Scene.Tap(shown[0].gameObject);
+        Assert.Equal(7000, PlayerPrefs.GetInt("CornScore"));
+        Assert.False(shown[0]);
+        Assert.False(body.enabled);
+        while (!body.enabled) Host.Frame();
+        Assert.InRange(car.position.z - start, 700, 720);
+        Assert.False(boosters);
+
+        shown = Boosters(0, 0, 9000, 1).gameObject.GetComponentsInChildren<StartItemBtnBase>();
+        Scene.Tap(shown[1].gameObject);
+        Assert.Equal(1000, PlayerPrefs.GetInt("CornScore"));
+        Scene.Tap(shown[0].gameObject);
+        Assert.Equal(1000, PlayerPrefs.GetInt("CornScore"));
+        Assert.True(shown[0]);
+        Assert.True(GameObject.FindWithTag("ColliderBody").collider.enabled);
+        Assert.Single(Boosters(1, 1, 9000, 0).gameObject.GetComponentsInChildren<StartItemBtnBase>());
     }
 
     static GameObject[] Many(string name, int n, Transform parent = null)
@@ -333,9 +397,8 @@ public class TrackTests
     }
 
     // J36: distance milestones show a banner and pay corn once (500 m: 50); reaching the record shows its tag.
-    // The skip-scene button's message makes the next land the one after this.
     [Fact]
-    public void DistanceRewardsAndSkipScene()
+    public void DistanceRewards()
     {
         Track();
         PlayerPrefs.SetInt("BestDis", 600);
@@ -354,18 +417,6 @@ public class TrackTests
         Host.Frame();
         Assert.True(rewards.higherdis.renderer.enabled);
         Assert.Equal(50, PlayerPrefs.GetInt("CornScore", 0));
-
-        TempValue.isItemsToSwitchScene = false;
-        Scene.MakeNumbers("Score", "Score");
-        Scene.Make("Player", "Player");
-        LandsController00 lands = Scene.Make("Lands", "LandController").AddComponent<LandsController00>();
-        lands.enabled = false; // its land building is J20's; here it only holds the land types
-        lands.curLandsType = 1;
-        Scene.Make("Numbers").AddComponent<NumbersController>();
-        Host.Frame();
-        MessageDispatcher.Instance().DispatchMessage(0, 0, (int)TypeID.TYPE_CONTROLLER, MessageType.Msg_ChangeSceneDistance, null);
-        Assert.Equal(2, lands.nextLandsType);
-        Assert.True(TempValue.isItemsToSwitchScene);
     }
 
     // J37: the background tiles leap-frog ahead of the camera; in the night land a wizard comes to the car, then flies
