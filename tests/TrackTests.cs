@@ -311,7 +311,7 @@ public class TrackTests
         Assert.Equal(7000, PlayerPrefs.GetInt("CornScore"));
         Assert.False(shown[0]);
         Assert.False(body.enabled);
-        while (!body.enabled) Host.Frame();
+        for (int f = 0; f < 5000 && !body.enabled; f++) Host.Frame();
         Assert.InRange(car.position.z - start, 700, 720);
         Assert.False(boosters);
 
