@@ -1,5 +1,4 @@
 // The four bosses (J26-J29), the boss warning (J30), the block charge and its cover (J31), and the dispatcher they rest on.
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -7,20 +6,19 @@ public class BossTests
 {
     static Audio audio;
 
-    // J26: the Sun waits, then tracks from 150 behind, races the car on coming within 32, and wins the run.
+    // J26: the Sun tracks from 150 behind, races the running car on coming within 32, passes it and, the camera turned
+    // to it and no corn for a revive, wins the run.
     [Fact]
     public void SunTracksRacesAndWins()
     {
-        World();
-        Chase(Boss<Sun>("Sun").gameObject, 63);
+        Chase<Sun>("Sun", 0, 63);
     }
 
     // J27: the night frost does the same with its own sounds.
     [Fact]
     public void NightFrostTracksRacesAndWins()
     {
-        World();
-        Chase(Boss<NightFrost>("NightFrost").gameObject, 26);
+        Chase<NightFrost>("NightFrost", 1, 26);
     }
 
     // J28: the pig, close behind the car, warns for 4.5 s and then fires a carrot; a carrot hit makes the car stumble hard.
@@ -31,7 +29,7 @@ public class BossTests
         Collider body = GameObject.FindWithTag("CarWhole").collider;
         car.rigidbody.velocity = new Vector3(0, 0, MyValues.topSpeedX);
         Scene.Make("hitByCarrotPS", "hitByCarrotPS");
-        GroundPig pig = Boss<GroundPig>("GroundPig");
+        GroundPig pig = Scene.MakeBoss<GroundPig>("GroundPig");
         pig.pigCollider = Scene.Make("PigCollider", "PigCollider");
         pig.pigCollider.AddComponent<BoxCollider>();
         pig.fireTransform = pig.transform;
@@ -69,7 +67,7 @@ public class BossTests
         Collider body = GameObject.FindWithTag("CarWhole").collider;
         PlayerPrefs.SetInt("pushingAchievementEntry0", 16);
         Scene.Make("hitByCarrotPS", "hitByCarrotPS");
-        RainBoss rain = Boss<RainBoss>("RainCloud");
+        RainBoss rain = Scene.MakeBoss<RainBoss>("RainCloud");
         rain.Lightn = Scene.Prefab("LightnObj");
         rain.Lightn.AddComponent<BoxCollider>();
         LightnObj bolt = rain.Lightn.AddComponent<LightnObj>();
@@ -146,7 +144,7 @@ public class BossTests
     public void SmokesFillChargeAndCloudCoversSun()
     {
         World();
-        Sun sun = Boss<Sun>("Sun");
+        Sun sun = Scene.MakeBoss<Sun>("Sun");
         BtnCloud btn = Scene.MakeButton<BtnCloud>("BtnCloud", "BtnCloud");
         btn.transform.position = new Vector3(3, -3, 0);
         btn.cover = Scene.Prefab("CoverCloud");
@@ -200,24 +198,26 @@ public class BossTests
         Assert.Equal(MyValues.topSpeedX * 0.8f, car.maxSpeed);
     }
 
-    // The boss of J26/J27 through its land: set to track, racing, then winning.
-    static void Chase(GameObject boss, int winLoop)
+    // The boss of J26/J27 in its land, the car running as the game keeps it: tracking, racing, past the car, winning.
+    static void Chase<T>(string tag, int land, int winLoop) where T : Component
     {
+        Scene.MakeChase<T>(tag, land);
+        audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
+        Transform boss = GameObject.FindWithTag(tag).transform, car = GameObject.FindWithTag("Player").transform;
         Rigidbody body = boss.rigidbody;
         Host.Frame();
-        Assert.Equal(0f, body.velocity.z);
-        boss.SendMessage("setTrack", true);
-        Host.Frame();
-        Assert.InRange(boss.transform.position.z, -161f, -159f);
+        Assert.InRange(boss.position.z, -161f, -159f);
         Assert.Equal(MyValues.topSpeedX + 5, body.velocity.z);
-        Host.Run(9f);
+        Host.Run(15f);
         Assert.Equal(MyValues.topSpeedX + 3, body.velocity.z);
         Host.Run(3f);
         Assert.Equal(MyValues.topSpeedX, body.velocity.z);
-        boss.SendMessage("setWinState", true);
-        Host.Run(1.9f);
+        Assert.True(boss.position.z < car.position.z);
+        for (int i = 0; i < 500 && !TempValue.willOver; i++) Host.Frame();
+        Assert.True(Camera.main.transform.position.z - car.position.z > 15);
         Assert.Equal(30f, body.velocity.z);
         Assert.True(Looping(winLoop));
+        Host.Run(1.9f);
         Assert.False(TempValue.gameover);
         Host.Run(0.2f);
         Assert.True(TempValue.gameover);
@@ -236,20 +236,6 @@ public class BossTests
         if (car) return Scene.MakeCar();
         Scene.Make("Player", "Player");
         return null;
-    }
-
-    // A boss as its prefab holds it: a body without gravity, a child with the collider its covered state hides,
-    // one frame for each animation.
-    static T Boss<T>(string tag) where T : Component
-    {
-        GameObject go = Scene.Moving(tag, tag);
-        GameObject child = Scene.Make("child", null, go.transform);
-        Scene.Make("popper", null, child.transform).AddComponent<BoxCollider>();
-        T boss = go.AddComponent<T>();
-        foreach (FieldInfo f in typeof(T).GetFields())
-            if (f.FieldType == typeof(Texture[])) f.SetValue(boss, Scene.Frames(1));
-            else if (f.Name.StartsWith("child")) f.SetValue(boss, child);
-        return boss;
     }
 
     // The block button's hint for the dusk land.

@@ -65,12 +65,7 @@ public class CarTests
         PlayerPrefs.SetInt("CurrentWheels", 3);
         TempValue.curLandsType = TempValue.dis = 0;
         Scene.MakeAudio();
-        Dusk_Tree bg = Add<Dusk_Tree>("BackGround", null, "BackGround");
-        bg.trees = new[] { Add<tree>("tree0"), Add<tree>("tree1") };
-        bg.currenttree = bg.trees[0];
-        bg.child_bg1 = bg.child_bg2 = Scene.Make("bg");
-        bg.child_other1 = bg.child_other2 = new GameObject[0];
-        bg.bg_dusk = "Background/dusk";
+        Dusk_Tree bg = Scene.MakeBackground();
         Scene.Make("CoverCloudPS", "CoverCloudPS");
         Sun sun = Scene.Moving("Sun", "Sun").AddComponent<Sun>();
         sun.normalFrames = new Texture[1];

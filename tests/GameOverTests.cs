@@ -4,40 +4,24 @@ using Xunit;
 
 public class GameOverTests
 {
-    // A run in the Sun's land whose car has fallen 20 behind the camera, with the revive dialog.
+    // A run in the Sun's land with the revive dialog and the player's corn.
     static OtherOpportunityGUI MakeRun(int corn)
     {
-        Scene.Reset();
+        OtherOpportunityGUI gui = Scene.MakeChase<Sun>("Sun", 0);
         PlayerPrefs.SetInt("CornScore", corn);
-        TempValue.curLandsType = TempValue.nextLandsType = 0;
-        TempValue.willOverTime = -1;
-        TempValue.willOver = TempValue.gameover = false;
-        Scene.MakeAudio();
-        Scene.MakeCamera();
-        GameObject hud = Scene.Make("GamingGUI", "GamingGUI");
-        hud.AddComponent<GamingGUI>().guis = new[] { Scene.Make("gui0", null, hud.transform) };
-        Scene.Make("CoverCloudPS", "CoverCloudPS");
-        Sun theSun = Scene.Moving("Sun", "Sun").AddComponent<Sun>();
-        theSun.winFrames = theSun.normalFrames = new Texture[1];
-        foreach (string boss in new[] { "NightFrost", "GroundPig", "RainCloud" }) Scene.Make(boss, boss);
-        Scene.MakeCar(false, -30);
-        OtherOpportunityGUI gui = Scene.Make("OtherOpportunityGUI").AddComponent<OtherOpportunityGUI>();
-        gui.other_ff = Scene.MakeNumbers("DisScore", "DisScore").gameObject;
-        gui.yumi = Scene.Make("yumi", null, gui.transform);
-        gui.textImg = Scene.Make("textImg", null, gui.transform);
-        gui.disImg = Scene.Make("disImg", null, gui.transform);
-        gui.textLabel = Scene.Make("textLabel", null, gui.transform);
-        Scene.MakeNumbers("price", null, gui.transform);
         return gui;
     }
 
-    // J39: with corn enough the dialog pauses the game asking 500; its continue button (enabled by its animation) pays,
-    // closes it, resumes; the revive flight ends 50 m on (ReviveCount 2, the Sun restarts far behind).
+    // J39: with corn enough, the Sun passing the running car turns the camera to it and the dialog pauses the game
+    // asking 500; its continue button, shown with the price text and enabled by its animation, pays, closes it,
+    // resumes; the revive flight ends 50 m on (ReviveCount 2, the Sun restarts far behind, the dialog stays shut).
     [Fact]
     public void ReviveFromDialog()
     {
         OtherOpportunityGUI gui = MakeRun(1500);
-        GameObject go = Scene.Make("BtnContinueGameOver", null, gui.transform);
+        Camera guiCamera = Scene.MakeCamera("GUICamera");
+        gui.textImg.SetActive(false);
+        GameObject go = Scene.Make("BtnContinueGameOver", null, gui.textImg.transform);
         go.AddComponent<BoxCollider>();
         BtnContinueGameOver btn = go.AddComponent<BtnContinueGameOver>();
         btn.otherOpportunityGUI = gui;
@@ -45,25 +29,28 @@ public class GameOverTests
         AnimateBtn anim = go.AddComponent<AnimateBtn>();
         anim.frames = new Texture[2];
         anim.hideAferPlay = false;
-        Host.Run(0.5f);
+        Host.Run(25f);
         Assert.Equal(0f, Time.timeScale);
+        Assert.False(TempValue.willOver);
         Assert.Equal(5f, gui.transform.localPosition.x);
         Assert.Equal(500, gui.GetComponentInChildren<Numbers>().number);
         Assert.True(btn.enabled);
-        Scene.Tap(go);
+        Host.Tap(guiCamera.WorldToScreenPoint(go.transform.position));
         Assert.Equal(1000, PlayerPrefs.GetInt("CornScore"));
         Assert.Equal(-35f, gui.transform.localPosition.y);
         Assert.Equal(1f, Time.timeScale);
         Assert.True(TempValue.timlyRevive);
-        Assert.False(GameObject.FindWithTag("Player").rigidbody.useGravity);
+        Transform car = GameObject.FindWithTag("Player").transform;
+        Assert.False(car.rigidbody.useGravity);
         Host.Run(2f);
         Assert.False(TempValue.willOver);
         Assert.Equal(2, TempValue.ReviveCount);
-        Assert.InRange(GameObject.FindWithTag("Sun").transform.position.z, -160, -100);
+        Assert.InRange(GameObject.FindWithTag("Sun").transform.position.z - car.position.z, -160, -100);
+        Assert.Equal(-35f, gui.transform.localPosition.y);
     }
 
-    // J39 with too little corn, then J40: the Sun wins; the board shows score, corn, distance with car 8's multipliers
-    // (x1.1, x1.19), reports the score, keeps the records, pays the corn once.
+    // J39 with too little corn, then J40: the Sun passes the running car and wins; the board shows score, corn, distance
+    // with car 8's multipliers (x1.1, x1.19), reports the score, keeps the records, pays the corn once.
     [Fact]
     public void BossWinsResultsBoard()
     {
@@ -85,10 +72,10 @@ public class GameOverTests
         board.disScore = Scene.MakeNumbers("dis");
         board.HighScoreTag = Scene.Prefab("HighScoreTag");
         board.HighScoreTag.AddComponent<HighScoreTagAnim>();
-        Host.Frame();
+        Host.Run(24.5f);
         Assert.True(TempValue.willOver);
         Assert.Equal(-100f, GameObject.FindWithTag("GamingGUI").transform.localPosition.y);
-        Assert.True(GameObject.FindWithTag("Sun").GetComponent<Sun>().track);
+        Assert.Equal(30f, GameObject.FindWithTag("Sun").rigidbody.velocity.z);
         Host.Run(2.5f);
         Assert.Equal(new[] { 1650, 119, 100 }, new[] { board.score.number, board.cornScore.number, board.disScore.number });
         Assert.Equal(3.2f, board.transform.localPosition.x);

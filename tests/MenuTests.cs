@@ -171,7 +171,8 @@ public class MenuTests
         Assert.Equal("menu", Application.loadedLevelName);
     }
 
-    // J09: signing in uploads the best score and the 36 achievements; the score board shows the leaderboard's score.
+    // J09: signing in uploads the best score and the 36 achievements; the score board shows the leaderboard's score,
+    // the best it was given (a later sign-in after a progress reset uploads 0).
     [Fact]
     public void GameCenterUpload()
     {
@@ -189,6 +190,9 @@ public class MenuTests
 
         linker.LoadScore("777");
         Assert.Equal(777, board.number);
+        PlayerPrefs.SetInt("HighestScore", 0);
+        Scene.Make("GameCenter").AddComponent<GameCenter>();
+        Host.Frame();
         center.LoadScore("score");
         Assert.Equal(900, board.number);
         linker.UserAuthenticated("true");

@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public static class Scene
@@ -122,6 +123,62 @@ public static class Scene
         shock.frames = new Texture[1];
         car.wheelShock = new[] { shock.gameObject };
         return car;
+    }
+
+    // A boss as its prefab holds it: a body without gravity, a child with the collider its covered state hides,
+    // one frame for each animation.
+    public static T MakeBoss<T>(string tag) where T : Component
+    {
+        GameObject go = Moving(tag, tag);
+        GameObject child = Make("child", null, go.transform);
+        Make("popper", null, child.transform).AddComponent<BoxCollider>();
+        T boss = go.AddComponent<T>();
+        foreach (FieldInfo f in typeof(T).GetFields())
+            if (f.FieldType == typeof(Texture[])) f.SetValue(boss, Frames(1));
+            else if (f.Name.StartsWith("child")) f.SetValue(boss, child);
+        return boss;
+    }
+
+    // The background whose images the run's controller sets for the land: two trees, the big images.
+    public static Dusk_Tree MakeBackground()
+    {
+        Dusk_Tree bg = Make("BackGround", "BackGround").AddComponent<Dusk_Tree>();
+        bg.trees = new[] { Make("tree0").AddComponent<tree>(), Make("tree1").AddComponent<tree>() };
+        bg.currenttree = bg.trees[0];
+        bg.child_bg1 = bg.child_bg2 = Make("bg");
+        bg.child_other1 = bg.child_other2 = new GameObject[0];
+        bg.bg_dusk = "Background/dusk";
+        bg.bg_night = "Background/night";
+        return bg;
+    }
+
+    // A run in the land of boss T as the game scene holds it: the boss (made first, so that it has started when the
+    // camera's controller sets it tracking), the other bosses, the HUD, the background, the camera with its controller,
+    // the car at the origin (no wheel drives it here: the game keeps it running at 0.6 of its top speed) and the revive
+    // dialog.
+    public static OtherOpportunityGUI MakeChase<T>(string bossTag, int land) where T : Component
+    {
+        Reset();
+        TempValue.curLandsType = TempValue.nextLandsType = land;
+        TempValue.dis = 0;
+        MakeAudio();
+        Make("CoverCloudPS", "CoverCloudPS");
+        MakeBoss<T>(bossTag);
+        foreach (string boss in new[] { "Sun", "NightFrost", "GroundPig", "RainCloud" })
+            if (boss != bossTag) Make(boss, boss);
+        GameObject hud = Make("GamingGUI", "GamingGUI");
+        hud.AddComponent<GamingGUI>().guis = Enumerable.Range(0, 4).Select(i => Make("gui" + i, null, hud.transform)).ToArray();
+        MakeBackground();
+        MakeCamera().gameObject.AddComponent<controller>();
+        MakeCar();
+        OtherOpportunityGUI gui = Make("OtherOpportunityGUI").AddComponent<OtherOpportunityGUI>();
+        gui.other_ff = MakeNumbers("DisScore", "DisScore").gameObject;
+        gui.yumi = Make("yumi", null, gui.transform);
+        gui.textImg = Make("textImg", null, gui.transform);
+        gui.disImg = Make("disImg", null, gui.transform);
+        gui.textLabel = Make("textLabel", null, gui.transform);
+        MakeNumbers("price", null, gui.transform);
+        return gui;
     }
 
     // How many times the last made Audio played sound id once (kept past a level load).

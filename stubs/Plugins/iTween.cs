@@ -2,7 +2,9 @@
 // A tween is an iTween component added to the target GameObject. Each frame it advances by Time.deltaTime (by real
 // time with "ignoretimescale"); after its delay it moves, scales, rotates or fades the target (or counts a value)
 // along its ease type, loops if asked, and calls its callbacks (onstart, onupdate, oncomplete) by name on the
-// target's scripts. Punch* and Shake* move the target and bring it back. Hash keys are case-insensitive.
+// target's scripts. Punch* and Shake* move the target and bring it back. MoveUpdate adds no component: called each
+// frame, it moves the object itself, keeping it close behind a target that may be moving. Hash keys are
+// case-insensitive.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -51,12 +53,15 @@ public class iTween : MonoBehaviour
 	public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, args, "shakeposition", "amount", false); }
 	public static void ShakeRotation(GameObject target, Hashtable args) { Launch(target, args, "shakerotation", "amount", false); }
 
-	// Meant to be called every frame: one step of the way to the position, taking about "time" seconds.
+	// Meant to be called every frame with a target that may move: closes the gap exponentially, 1/20 of "time" being
+	// its time constant, so a still target is all but reached in a quarter of "time" and a target moving at v is
+	// trailed by about v * time / 20 (the camera, 1.3 s, some 2 m behind its aim 5.5 m ahead of a car at 30 m/s).
 	public static void MoveUpdate(GameObject target, Vector3 position, float time) { MoveUpdate(target, Hash("position", position, "time", time)); }
 	public static void MoveUpdate(GameObject target, Hashtable args)
 	{
 		Vector3 position = target.transform.position;
-		target.transform.position = position + (Values(args, position, "position") - position) * Math.Min(1f, Time.deltaTime / Number(args, "time", 1f));
+		float step = 1f - (float)Math.Exp(-20f * Time.deltaTime / Number(args, "time", 1f));
+		target.transform.position = position + (Values(args, position, "position") - position) * step;
 	}
 
 	public static void Stop(GameObject target)

@@ -1,7 +1,7 @@
 // Stand-in for Unity's Social API on Game Center (UnityEngine.Social and the UnityEngine.SocialPlatforms interfaces):
-// a plain sign-in. The local user authenticates at once; reported scores and achievement progress are kept here
-// (reportedScores, reportedProgress) and a leaderboard's LoadScores gives the local user's score back. The Show*UI
-// calls show nothing.
+// a plain sign-in. The local user authenticates at once; the best score reported to each leaderboard and achievement
+// progress are kept here (reportedScores, reportedProgress) and a leaderboard's LoadScores gives the local user's best
+// score back. The Show*UI calls show nothing.
 using System;
 using System.Collections.Generic;
 using UnityEngine.SocialPlatforms;
@@ -57,7 +57,9 @@ namespace UnityEngine
 
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
-			reportedScores[board] = score;
+			long best;
+			if (!reportedScores.TryGetValue(board, out best) || score > best)
+				reportedScores[board] = score;
 			callback(true);
 		}
 
