@@ -5,14 +5,11 @@ using UnityEngine;
 public class StartItemBtnBase : ItemBtnBase {
 
 	public override void PushFunction () {
-		if (props == "props_HeadStart")
+		if (props == "props_HeadStart" && SpendOrPay(2000))
 		{
-			if (SpendOrPay(2000))
-			{
-				// 不带卡片：车飞 700 米
-				MessageDispatcher.Instance().DispatchMessage(0, 0, MsgSender.myCar, MessageType.FLY, null);
-				Destroy(gameObject);
-			}
+			// 不带卡片：车飞 700 米
+			MessageDispatcher.Instance().DispatchMessage(0, 0, MsgSender.myCar, MessageType.FLY, null);
+			Destroy(gameObject);
 		}
 		else if (props == "props_SkipScene" && SpendOrPay(8000))
 		{
