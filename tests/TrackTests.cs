@@ -77,15 +77,13 @@ public class TrackTests
         car.partOfMouse.AddComponent<partOfMouse>().otherFrames = Scene.Frames(2);
         car.drop_mouse = Scene.Moving("dropMouse", null, Scene.Prefab("dropMice").transform);
         car.drop_mouse.AddComponent<DropMouse>().dropFrame = Scene.Frames(2);
-        GameObject mouse = null;
-        Collider head = null;
         for (int times = 1; times <= 2; times++)
         {
-            mouse = Scene.Moving("Mouse");
+            GameObject mouse = Scene.Moving("Mouse");
             Anim anim = mouse.AddComponent<Anim>();
             anim.runFrames = anim.otherFrames = Scene.Frames(2);
             mouse.transform.position = new Vector3(0, 0, 1);
-            head = Body(Scene.Make("head", null, mouse.transform), 16);
+            Collider head = Body(Scene.Make("head", null, mouse.transform), 16);
             Host.Frame();
             Host.TriggerEnter(straws.strawTomouse.gameObject, head);
             Host.TriggerEnter(mouse, straws.strawTomouse.collider);
