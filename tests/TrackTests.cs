@@ -431,7 +431,7 @@ public class TrackTests
     }
 
     // J37: the background tiles leap-frog ahead of the camera; in the night land a wizard comes to the car, then flies
-    // off and is gone once far above the background camera.
+    // off and is gone once far above the background camera; in the rain land a dragonfly falls behind it and is gone.
     [Fact]
     public void BackgroundAndWizard()
     {
@@ -451,5 +451,27 @@ public class TrackTests
         Assert.NotNull(flying);
         Host.Run(10f);
         Assert.False(flying);
+
+        // The rain land: a dragonfly that turns to fly ahead drifts slower than the car, so the background camera,
+        // at the car's 11 m/s, passes it and it is gone.
+        Track();
+        TempValue.nextLandsType = 3;
+        GameObject bgCamera = Scene.Moving("BgCamera", "CameraPerspective");
+        bgCamera.rigidbody.velocity = new Vector3(0, 0, 11);
+        sprites = bgCamera.AddComponent<SpritesController>();
+        GameObject dragonfly = Scene.Prefab("dragonfly");
+        dragonfly.AddComponent<RainDragonfly>().animFrames = Scene.Frames(2);
+        sprites.sprites = new[] { null, null, null, dragonfly };
+        sprites.dragonflyPositions = Many("dragonflyPlace", 1, bgCamera.transform);
+        sprites.dragonflyPositions[0].transform.localPosition = new Vector3(0, 0, 20);
+        RainDragonfly ahead = null;
+        for (int f = 0; f < 6000 && !ahead; f++)
+        {
+            Host.Frame();
+            ahead = System.Array.Find(Object.FindObjectsOfType<RainDragonfly>(), d => (d.transform.rotation * Vector3.forward).z < 0);
+        }
+        Assert.NotNull(ahead);
+        Host.Run(20f);
+        Assert.False(ahead);
     }
 }

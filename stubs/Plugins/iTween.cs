@@ -53,14 +53,16 @@ public class iTween : MonoBehaviour
 	public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, args, "shakeposition", "amount", false); }
 	public static void ShakeRotation(GameObject target, Hashtable args) { Launch(target, args, "shakerotation", "amount", false); }
 
-	// Meant to be called every frame with a target that may move: closes the gap exponentially, 1/20 of "time" being
-	// its time constant, so a still target is all but reached in a quarter of "time" and a target moving at v is
-	// trailed by about v * time / 20 (the camera, 1.3 s, some 2 m behind its aim 5.5 m ahead of a car at 30 m/s).
+	// Meant to be called every frame with a target that may move: closes the gap exponentially at 13/time² per second,
+	// so a still target is all but reached in time²/4, and a target moving at v is trailed by about v * time² / 13 (the
+	// camera, 1.3 s: some 4 m behind its aim 5.5 m ahead of a car at 30 m/s; a dragonfly, 3 s, aiming
+	// some 5 m ahead of itself each frame, drifts at about 7 m/s).
 	public static void MoveUpdate(GameObject target, Vector3 position, float time) { MoveUpdate(target, Hash("position", position, "time", time)); }
 	public static void MoveUpdate(GameObject target, Hashtable args)
 	{
 		Vector3 position = target.transform.position;
-		float step = 1f - (float)Math.Exp(-20f * Time.deltaTime / Number(args, "time", 1f));
+		float time = Number(args, "time", 1f);
+		float step = 1f - (float)Math.Exp(-13f * Time.deltaTime / (time * time));
 		target.transform.position = position + (Values(args, position, "position") - position) * step;
 	}
 
