@@ -139,16 +139,22 @@ public static class Scene
         return boss;
     }
 
-    // The background whose images the run's controller sets for the land: two trees, the big images.
+    // The background whose images the run's controller or the land change sets: two tree tiles 100 apart, each with a
+    // big image and another, and the image names of the dusk and night lands.
     public static Dusk_Tree MakeBackground()
     {
         Dusk_Tree bg = Make("BackGround", "BackGround").AddComponent<Dusk_Tree>();
         bg.trees = new[] { Make("tree0").AddComponent<tree>(), Make("tree1").AddComponent<tree>() };
+        bg.trees[1].transform.position = new Vector3(0, 0, 100);
         bg.currenttree = bg.trees[0];
-        bg.child_bg1 = bg.child_bg2 = Make("bg");
-        bg.child_other1 = bg.child_other2 = new GameObject[0];
+        bg.child_bg1 = bg.trees[0].gameObject;
+        bg.child_bg2 = bg.trees[1].gameObject;
+        bg.child_other1 = new[] { Make("other0", null, bg.trees[0].transform) };
+        bg.child_other2 = new[] { Make("other0", null, bg.trees[1].transform) };
         bg.bg_dusk = "Background/dusk";
-        bg.bg_night = "Background/night";
+        bg.other_dusk = "Background/duskHills";
+        bg.bg_night = "night";
+        bg.other_night = "nightHills";
         return bg;
     }
 

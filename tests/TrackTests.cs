@@ -330,22 +330,6 @@ public class TrackTests
         return all;
     }
 
-    // The background of J37: two tree tiles, each with a big picture and another.
-    static Dusk_Tree Background()
-    {
-        Dusk_Tree bg = Scene.Make("BackGround", "BackGround").AddComponent<Dusk_Tree>();
-        bg.trees = new[] { Scene.Make("tree0").AddComponent<tree>(), Scene.Make("tree1").AddComponent<tree>() };
-        bg.trees[1].transform.position = new Vector3(0, 0, 100);
-        bg.currenttree = bg.trees[0];
-        bg.child_bg1 = bg.trees[0].gameObject;
-        bg.child_bg2 = bg.trees[1].gameObject;
-        bg.child_other1 = Many("other", 1, bg.trees[0].transform);
-        bg.child_other2 = Many("other", 1, bg.trees[1].transform);
-        bg.bg_night = "night";
-        bg.other_night = "nightHills";
-        return bg;
-    }
-
     // The reward banner on the GUI camera.
     static AnimReward Banner()
     {
@@ -379,7 +363,7 @@ public class TrackTests
         Scene.Moving("RainCloud", "RainCloud").AddComponent<RainBoss>();
         GamingGUI gui = Scene.Make("GamingGUI", "GamingGUI").AddComponent<GamingGUI>();
         gui.guis = Many("gui", 4, gui.transform);
-        Dusk_Tree bg = Background();
+        Dusk_Tree bg = Scene.MakeBackground();
         SpritesController sprites = Scene.Make("Sprites", "CameraPerspective").AddComponent<SpritesController>();
         sprites.sprites = Many("sprite", 4);
         Banner();
@@ -437,7 +421,7 @@ public class TrackTests
     {
         Track();
         TempValue.nextLandsType = 1;
-        Dusk_Tree bg = Background();
+        Dusk_Tree bg = Scene.MakeBackground();
         Scene.Moving("Car", "Player");
         SpritesController sprites = Scene.Make("BgCamera", "CameraPerspective").AddComponent<SpritesController>();
         GameObject wizard = Scene.Prefab("wizard");
