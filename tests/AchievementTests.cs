@@ -85,7 +85,7 @@ public class AchievementTests
         Assert.Equal(1f, Time.timeScale);
     }
 
-    // J13: the day streak counts; pushed goals progress and award the board, others don't; at the game over a done
+    // J13: the day streak counts, and a broken one keeps the goal it earned; pushed goals progress and award the board, others don't; at the game over a done
     // entry plays out (sounds 71, 73) and a new pushed goal takes its place.
     [Fact]
     public void PushedGoalsProgressAwardAndRefill()
@@ -93,7 +93,7 @@ public class AchievementTests
         Scene.Reset();
         Scene.MakeCamera();
         Scene.MakeAudio();
-        PlayerPrefs.SetInt("lastDay", DateTime.Now.DayOfYear - 1);
+        PlayerPrefs.SetInt("lastDay", DateTime.Now.AddDays(-1).DayOfYear);
         PlayerPrefs.SetInt("continueDay", 2);
         PlayerPrefs.SetInt("StrawedHideCorn", 250);
         Push(7, 10, 16);
@@ -126,6 +126,14 @@ public class AchievementTests
         Assert.Equal(10, PlayerPrefs.GetInt("pushAchieve" + next));
         Assert.Contains("icon_" + (next + 1).ToString("00"), UnityEngine.Object.FindObjectsOfType<AnimAchievementEntry>()
             .Select(e => e.iconObj.renderer.material.mainTexture).Where(t => t != null).Select(t => t.name));
+
+        Scene.Reset();
+        PlayerPrefs.SetInt("lastDay", DateTime.Now.AddDays(-3).DayOfYear);
+        PlayerPrefs.SetInt("achieve28", 100);
+        MakeController();
+        Host.Frame();
+        Assert.Equal(0, PlayerPrefs.GetInt("continueDay"));
+        Assert.Equal(100, PlayerPrefs.GetInt("achieve28"));
     }
 
     // J38: the HUD's pause button stops time and brings the pause board, which shows the three pushed goals (or the

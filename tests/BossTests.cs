@@ -22,6 +22,7 @@ public class BossTests
     }
 
     // J28: the pig, close behind the car, warns for 4.5 s and then fires a carrot; a carrot hit makes the car stumble hard.
+    // Covered, the pig plays its cover frames from the first.
     [Fact]
     public void PigFiresCarrotThatHitsCar()
     {
@@ -43,6 +44,8 @@ public class BossTests
         Carrot carrotPrefab = warning.carrot.AddComponent<Carrot>();
         carrotPrefab.hitByCarrot = Scene.Prefab("HitByCarrot");
         carrotPrefab.hitByCarrot.AddComponent<HitByCarrot>().frames = Scene.Frames(3);
+        pig.normalFrames = Scene.Frames(8);
+        pig.coverGroundPigFrames = Scene.Frames(10);
         Host.Frame();
         pig.setTrack(true);
 
@@ -56,6 +59,11 @@ public class BossTests
         Assert.Equal(MyValues.topSpeedX * 0.5f, car.maxSpeed);
         Assert.True(Scene.Played(35) > 0);
         Assert.False(Looping(33));
+
+        while (pig.renderer.material.mainTexture == pig.normalFrames[0]) Host.Frame();
+        pig.state_set_CloudCovered(true);
+        Host.Run(0.1f);
+        Assert.Same(pig.coverGroundPigFrames[0], pig.renderer.material.mainTexture);
     }
 
     // J29: lightning strikes a car in the rain cloud's zone, again after 7 s, but not a lightning-rod car;

@@ -166,6 +166,7 @@ public class CarTests
     }
 
     // J22 (issue 4): stop 1.5+2 s (msg 10), puddle stumble 0.8 for 3 s, big stumble 0.5 for 10 s (msg 12), fall-out.
+    // The wheels keep their collider turned 90 degrees about y.
     [Fact]
     public void SpeedStates()
     {
@@ -177,6 +178,7 @@ public class CarTests
         chassis.AddComponent<Chassis>();
         Collider body = GameObject.FindWithTag("ColliderBody").collider;
         Host.Frame();
+        Assert.Equal(90f, car.carWheelF.wheelColider.transform.rotation.eulerAngles.y, 1);
         MessageDispatcher.Instance().DispatchMessage(0, 0, 4, 10, null);
         Host.Run(0.5f);
         Assert.Equal(0f, car.maxSpeed);
@@ -206,7 +208,8 @@ public class CarTests
         Assert.Equal(0f, car.maxSpeed);
     }
 
-    // J22 (issue 8): a bought shock absorber gives 3 uses and takes a wind grass; car 3 ignores puddles.
+    // J22 (issue 8): a bought shock absorber gives 3 uses and takes a wind grass, its shock playing again at its own
+    // pace; car 3 ignores puddles.
     [Fact]
     public void ShockAbsorberAndPuddleProofCar()
     {
@@ -221,8 +224,11 @@ public class CarTests
         Assert.Equal(3, PlayerPrefs.GetInt("ShockAbsorberNum", 0));
         Assert.Equal(1, PlayerPrefs.GetInt("props_ShockAbsorber", 0));
 
+        Host.Run(1f);
         Host.TriggerEnter(chassis, Hazard(14));
         Host.TriggerEnter(chassis, Hazard(15));
+        Host.Frame();
+        Assert.True(car.wheelShock[0].renderer.enabled);
         Host.Run(0.5f);
         Assert.Equal(2, PlayerPrefs.GetInt("ShockAbsorberNum", 0));
         Assert.Equal(MyValues.topSpeedX, car.maxSpeed);

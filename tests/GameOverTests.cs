@@ -188,7 +188,7 @@ public class GameOverTests
     }
 
     // J43: tip "07" slides in for 2 s with the block hand, whose demo cloud covers the sun on arrival and is gone after
-    // 10 s; other triggers show the dash button, fill the dusk board's count, the cloud's words, the tap icon for 1.5 s.
+    // 10 s, spending the block charge; other triggers show the dash button, fill the dusk board's count, the cloud's words, the tap icon for 1.5 s.
     [Fact]
     public void TutorialHints()
     {
@@ -199,7 +199,8 @@ public class GameOverTests
         tip.Collection.spriteNames.AddRange(new[] { "01", "07" });
         Scene.Make("TipHandBlockPS", "TipHandBlockPS").transform.position = new Vector3(1, 2, 3);
         Scene.Make("BtnCloudPS", "BtnCloudPS");
-        Scene.MakeButton<BtnCloud>("BtnCloud", "BtnCloud");
+        BtnCloud block = Scene.MakeButton<BtnCloud>("BtnCloud", "BtnCloud");
+        block.Num_coverCloud = 1;
         GameObject hand = Scene.Prefab("TipHandBlock");
         AnimateBlock anim = hand.AddComponent<AnimateBlock>();
         anim.frames = new Texture[6];
@@ -228,6 +229,7 @@ public class GameOverTests
         Assert.Equal(-118f, tips.transform.position.z, 2);
         Host.Run(9f);
         Assert.Null(Object.FindObjectOfType<CoverTeaching>());
+        Assert.Equal(0, block.Num_coverCloud);
 
         Touch(Scene.Make("AccMask").AddComponent<AccMaskShow>());
         Assert.Equal(0f, GameObject.FindWithTag("TeachingBtnAcc").transform.localPosition.y);

@@ -167,7 +167,7 @@ public class TrackTests
     }
 
     // J34: the car opens a chest: score +1000 and a card at frame 5; the headlight card gives a headlight item.
-    // The stones-to-corn card clears the grass out of sight while it works.
+    // The stones-to-corn card clears the grass out of sight while it works, its time its own beside a later card's.
     [Fact]
     public void ChestGivesCard()
     {
@@ -204,8 +204,12 @@ public class TrackTests
         stones.AddComponent<ItemCardStone2Corn>();
         Host.Frame();
         Assert.False(grass);
-        Host.Run(6f);
+        Host.Run(2f);
+        GameObject doubled = Scene.Make("ItemCardDoubleCorn");
+        doubled.AddComponent<ItemCardDoubleCorn>();
+        Host.Run(4f);
         Assert.False(stones);
+        Assert.True(doubled);
     }
 
     // Button prefabs as the controllers' Btns, with the props each names and its count text; their places in a row.

@@ -26,6 +26,7 @@ public class Audio : MonoBehaviour {
 	public void StopLoop(int id) {
 		if(loops.ContainsKey(id)) {
 			loops[id].Stop();
+			pausedLoops.Remove(loops[id]);
 		}
 	}
 

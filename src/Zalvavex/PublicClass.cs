@@ -50,7 +50,7 @@ public class PublicClass {
 	
 	//返回距离成就完成还相差多少项,返回-1表示完成,返回-2表示不能完成
 	public static int GetAchieveLeftValue(int achieveNum){
-		if(AchieveIsFinishInOnce(achieveNum))
+		if(AchieveIs100Percent(achieveNum))
 			return -1;
 		switch(achieveNum){
 		case 0:

@@ -13,5 +13,7 @@ namespace UnityEngine
 		public WebCamTexture(string deviceName) { name = deviceName; }
 
 		public void Play() { }
+
+		public void Stop() { }
 	}
 }

@@ -34,7 +34,7 @@ public class CoverTeaching : MonoBehaviour {
 				Covered_Sun(true);
 			}
 			if(Time.time - creatTime >= 10) {
-				Destroy(gameObject);
+				Destroy();
 			}
 		}
 	}

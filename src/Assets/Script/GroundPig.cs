@@ -21,7 +21,7 @@ public class GroundPig : MonoBehaviour {
 	
 	public GameObject childObject;
 	public float framesPerSecond;
-	int index = 0;
+	public int index = 0;
 	
 	public bool hitPig = false;
 	public bool track = true;

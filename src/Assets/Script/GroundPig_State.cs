@@ -173,6 +173,8 @@ public class GroundPig_Covered_State : State<GroundPig>
 		Entity.pigCollider.collider.isTrigger = false;//设置碰撞体的碰撞状态
 		Entity.rigidbody.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
 		enterTime = Time.time;
+		Entity.index = 0;
+		Entity.dTime = 0;
 		
 		Vector3 lpos = Entity.rigidbody.velocity;
 		lpos.z = MyValues.topSpeedX * 0;

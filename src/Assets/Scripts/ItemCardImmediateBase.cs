@@ -9,7 +9,7 @@ public class ItemCardImmediateBase : MonoBehaviour {
     protected void BaseStart()
     {
         m_pStateMachine = new StateMachine<ItemCardImmediateBase>(this);
-        m_pStateMachine.SetCurrentState(ItemCardImmediateBase_NormalState.Instance());
+        m_pStateMachine.SetCurrentState(new ItemCardImmediateBase_NormalState());
     }
 
     protected void BaseUpdate()

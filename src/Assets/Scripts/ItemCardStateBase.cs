@@ -13,7 +13,7 @@ public class ItemCardStateBase : MonoBehaviour {
     protected void BaseStart()
     {
         m_pStateMachine = new StateMachine<ItemCardStateBase>(this);
-        m_pStateMachine.SetCurrentState(ItemCardStateBase_NormalState.Instance());
+        m_pStateMachine.SetCurrentState(new ItemCardStateBase_NormalState());
     }
 
     protected void BaseUpdate()
@@ -72,7 +72,7 @@ public class ItemCardStateBase_NormalState : State<ItemCardStateBase>
     {
         if (Time.time - enterTime > 0.8)
         {
-            Entity.GetFSM().ChangeState(ItemCardStateBase_WorkingState.Instance());
+            Entity.GetFSM().ChangeState(new ItemCardStateBase_WorkingState());
         }
     }
 

@@ -216,7 +216,7 @@ public class MyMethods
             GameObject[] tempBtns = GameObject.FindGameObjectsWithTag(MyValues.btnTags[i]);
             for (int j = 0; j < tempBtns.Length; j++)
             {
-                tempBtns[j].tag = string.Empty;
+                tempBtns[j].tag = "Untagged";
             }
         }
     }

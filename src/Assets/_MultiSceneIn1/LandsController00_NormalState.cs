@@ -62,7 +62,7 @@ public class LandsController00_NormalState : State<LandsController00>
 						}
 				
 						int len = curLandsArr.Length;
-						int nextInd = (int)(UnityEngine.Random.value * len / 1);
+						int nextInd = UnityEngine.Random.Range(0, len);
 						nextLand = curLandsArr [nextInd];
 						if (Entity.curLandsType == Entity.nextLandsType) {   //如果不是中转场景
 								nextLand = Entity.newLand (nextLand);
@@ -92,7 +92,7 @@ public class LandsController00_NormalState : State<LandsController00>
 								}
 				
 								len = curLandsArr.Length;
-								nextInd = (int)(UnityEngine.Random.value * len / 1);
+								nextInd = UnityEngine.Random.Range(0, len);
 								nextLand = curLandsArr [nextInd];
 								nextLand = Entity.newLand (nextLand);
 						} else {  //如果是中转场景且当前场景也不是中转场景，则生成中转场景。此后Game不会变速。

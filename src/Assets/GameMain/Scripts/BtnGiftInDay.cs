@@ -8,14 +8,14 @@ public class BtnGiftInDay : BtnNormalBase {
 	private bool isF = false;
 	void Start () {
 
-				if (DateTime.Now.DayOfYear == PlayerPrefs.GetInt ("RewardInDay", 366)) {
+				if (DateTime.Now.DayOfYear == PlayerPrefs.GetInt ("RewardInDay", -1)) {
 						MenuViewKEY.isHaveGift = false;
 				} else {
 						MenuViewKEY.isHaveGift = true;
 				}
 		
 
-		if (DateTime.Now.DayOfYear == PlayerPrefs.GetInt("RewardInDay", 366)) {
+		if (DateTime.Now.DayOfYear == PlayerPrefs.GetInt("RewardInDay", -1)) {
 						GameObject.Destroy (this.transform.parent.gameObject);
 		}
 

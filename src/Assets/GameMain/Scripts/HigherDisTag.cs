@@ -28,6 +28,7 @@ public class HigherDisTag : MonoBehaviour
 	private void ResetHigherDisTag ()
 	{
 		renderer.enabled = false;
+		iTween.FadeTo (gameObject, 1, 0);
 		transform.localPosition = new Vector3 (0.535f, 1.4f, 37.558f);
 	}
 }

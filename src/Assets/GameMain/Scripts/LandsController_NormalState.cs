@@ -42,7 +42,7 @@ public class LandsController_NormalState : State<LandsController>
 			GameObject disObj = GameObject.FindWithTag ("DisScore");
 			Numbers disScript = disObj.GetComponent<Numbers> ();
 			int curDis = disScript.number;
-			int rule_level = 0;
+			int rule_level = (Entity.landRule.Length)/6 - 1;
 			for (int i=0; i<(Entity.landRule.Length)/6; i++) {
 				if (Entity.landRule [i, 0] > curDis) {
 					rule_level = i;
@@ -62,7 +62,7 @@ public class LandsController_NormalState : State<LandsController>
 			}
 			
 			int len = curLandsArr.Length;
-			int nextInd = (int)(UnityEngine.Random.value * len / 1);
+			int nextInd = UnityEngine.Random.Range(0, len);
 			nextLand = curLandsArr [nextInd];
 			if (Entity.curLandsType == Entity.nextLandsType) {   //如果不是中转场景
 				nextLand = Entity.newLand (nextLand);
@@ -72,7 +72,7 @@ public class LandsController_NormalState : State<LandsController>
 				disObj = GameObject.FindWithTag ("DisScore");
 				disScript = disObj.GetComponent<Numbers> ();
 				curDis = disScript.number;
-				rule_level = 0;
+				rule_level = (Entity.landRule.Length)/6 - 1;
 				for (int i=0; i<(Entity.landRule.Length)/6; i++) {
 					if (Entity.landRule [i, 0] > curDis) {
 						rule_level = i;
@@ -92,7 +92,7 @@ public class LandsController_NormalState : State<LandsController>
 				}
 				
 				len = curLandsArr.Length;
-				nextInd = (int)(UnityEngine.Random.value * len / 1);
+				nextInd = UnityEngine.Random.Range(0, len);
 				nextLand = curLandsArr [nextInd];
 				nextLand = Entity.newLand (nextLand);
 			} else {  //如果是中转场景且当前场景也不是中转场景，则生成中转场景。此后Game不会变速。

@@ -11,12 +11,14 @@ public class SpritesController : MonoBehaviour {
 	
 	public float enterTime;
 	private int tempDelter = 0;
+	private int delay;
 	
 	// Use this for initialization
 	void Start () {
 		enterTime = Time.time;
 		tempDelter = 0;
 		AddSpritesInLevel(TempValue.nextLandsType);
+		delay = Random.Range(3,6) + tempDelter;
 	}
 	
 	// Update is called once per frame
@@ -53,9 +55,9 @@ public class SpritesController : MonoBehaviour {
 	}
 	
 	void CreatSprites () {
-		int t = Random.Range(3,6) + tempDelter;
-		if(Time.time - enterTime >= t){
+		if(Time.time - enterTime >= delay){
 			enterTime = Time.time;
+			delay = Random.Range(3,6) + tempDelter;
 			GameObject bird = (GameObject)Instantiate(currSprite);
 			int index = Mathf.RoundToInt(Random.Range(0,currSpritePositions.Length));
 			bird.transform.position = currSpritePositions[index].transform.position;

@@ -21,7 +21,7 @@ public class Smoke : MonoBehaviour
 		//cycle square
 		int nThisRun = 40;
 		float fTreatAs = 2.0f;
-		int nRand = (int)Mathf.Round((UnityEngine.Random.value*nThisRun))*(100/nThisRun);
+		int nRand = (int)Mathf.Round((UnityEngine.Random.value*nThisRun))*100/nThisRun;
 		float fRealSpeed = (float)nRand/100.0f*fTreatAs;
 		
 		framesPerSecond += fRealSpeed;
@@ -36,6 +36,7 @@ public class Smoke : MonoBehaviour
 	{
 		if(Time.time - bornTime>5.0f){
 			DestroyMe();
+			return;
 		}
 		
 		int index1 = (int)(Time.time * framesPerSecond) % frames.Length;

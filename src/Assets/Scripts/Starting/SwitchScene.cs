@@ -62,6 +62,7 @@ public class SwitchScene : MonoBehaviour {
          FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
          byte[] buffer = new byte[fs.Length];
          fs.Read(buffer, 0, (int)fs.Length);
+         fs.Close();
          Texture2D texture = new Texture2D(Screen.width, Screen.height, TextureFormat.ARGB32, false);
           texture.LoadImage(buffer);
           GGView.renderer.material.mainTexture = texture;

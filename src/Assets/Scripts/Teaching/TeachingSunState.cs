@@ -33,7 +33,7 @@ public class TeachingSun_TrackState: State<TeachingSun> {
 		float sum = car.transform.position.z - Entity.transform.position.z;
 		if( sum < 0 )
 		{
-			if( GameObject.FindWithTag("Audio") )
+			if( GameObject.FindWithTag("SingleAudio") )
 			{
 				AudioSingle script = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>() as AudioSingle;
                 if (!playstate)

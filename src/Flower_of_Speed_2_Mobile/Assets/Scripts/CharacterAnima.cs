@@ -79,6 +79,7 @@ public class CharacterAnima : MonoBehaviour {
 	{
 		state_character=CharacterState;
 		index=0;
+		enterTime=-1;
 	}
 
 

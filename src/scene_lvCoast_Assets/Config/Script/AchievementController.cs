@@ -23,10 +23,10 @@ public class AchievementController : MonoBehaviour {
 		DontDestroyOnLoad(this);
 		
 		int lastDay = PlayerPrefs.GetInt("lastDay", 0);
-		if(System.DateTime.Now.DayOfYear - lastDay == 1){
+		if(System.DateTime.Now.AddDays(-1).DayOfYear == lastDay){
 			PlayerPrefs.SetInt("continueDay", PlayerPrefs.GetInt("continueDay", 0)+1);
 			PlayerPrefs.SetInt("lastDay", System.DateTime.Now.DayOfYear);
-		}else if(System.DateTime.Now.DayOfYear - lastDay > 1){
+		}else if(System.DateTime.Now.DayOfYear != lastDay){
 			PlayerPrefs.SetInt("continueDay", 0);
 			PlayerPrefs.SetInt("lastDay", System.DateTime.Now.DayOfYear);
 		}
@@ -407,12 +407,17 @@ public class AchievementController : MonoBehaviour {
 				showAchievement(num);
 			}
 		}
-		PlayerPrefs.SetInt(playerPref, theValue);
+		if(PlayerPrefs.GetInt(playerPref, 0) < 100){
+			PlayerPrefs.SetInt(playerPref, theValue);
+		}
 	}
 	
 	private void showAchievement(int num){
 		GameObject achievementBoardObj = GameObject.FindWithTag("AchievementBoard");
 		if(achievementBoardObj){
+			AchievementBoard oldBoard = achievementBoardObj.GetComponent<AchievementBoard>();
+			Destroy(oldBoard.iconObj.renderer.material);
+			Destroy(oldBoard.descriptionObj.renderer.material);
 			Destroy(achievementBoardObj);
 			if(achievementBoardObj.renderer){
 				Destroy(achievementBoardObj.renderer.material);

@@ -152,7 +152,7 @@ public class Pumpkin : MonoBehaviour
     // frame
     void LoopPressedFrame()
     {
-        framesPerSecond = 12f;
+        float framesPerSecond = 12f;
         dTime += Time.deltaTime;
         // Basic frame rate stepping
         if (dTime >= 1f / framesPerSecond)

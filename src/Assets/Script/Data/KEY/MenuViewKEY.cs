@@ -101,7 +101,7 @@ public class MenuViewKEY : MonoBehaviour {
 			if(Input.GetKey(KeyCode.A) && isK==false){
 				orgVol--;
 				if(orgVol<0){
-					orgVol=2;
+					orgVol=3;
 				}
 				AboutKey.homeVMusicCode=orgVol;
 				Debug.Log("QQQQQQQ = = "+AboutKey.homeVMusicCode);

@@ -49,7 +49,7 @@ public class Corn : MonoBehaviour
 		}
 		int tempTime = 40;
 		float changeValue = 2F;
-		int i = (int)(Mathf.Round(Random.value * tempTime))*(100/tempTime);
+		int i = (int)(Mathf.Round(Random.value * tempTime))*100/tempTime;
 		float temp = ((float)(i)/100)*changeValue;
 		framesPerSecond += temp;
 

@@ -83,12 +83,14 @@ public class Car : BaseGameEntity {
 				dTime+=Time.deltaTime;
 			     if(dTime>0.15f){
 								dTime-=0.15f;
+								CarVisible();
 				}
 			}
 			else{
 				TempValue.noHarm = false;
 				dTime = 0;
 				carVisible=true;
+				CarVisible();
 			}
 		}
 		if(transform.position.y<-40){

@@ -109,6 +109,7 @@ public class Car_SpeedReduceState_Acc: State<Car>
 	{
 		if(entity.rigidbody.transform.position.y <= -7){
 			entity.GetFSM_Acc().ChangeState(Car_SpeedNormalState_Acc.Instance());
+			return;
 		}
 		nowSpeed = Vector3.Lerp(nowSpeed, endSpeed, Time.deltaTime * MyValues.accReduceSmooth);
 		entity.maxSpeed = nowSpeed.x;

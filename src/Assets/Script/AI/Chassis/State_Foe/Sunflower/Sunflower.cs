@@ -150,7 +150,7 @@ public class Sunflower : MonoBehaviour
 	
 	void LoopPressedFrame()
 	{
-		framesPerSecond = 12f;
+		float framesPerSecond = 12f;
 		dTime += Time.deltaTime;
 		if ( dTime >= 1.0f / framesPerSecond)
 		{

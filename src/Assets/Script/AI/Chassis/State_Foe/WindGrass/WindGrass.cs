@@ -114,7 +114,7 @@ public class WindGrass : MonoBehaviour
 	
 	void LoopPressedFrame()
 	{
-		framesPerSecond = 5f;
+		float framesPerSecond = 5f;
 		dTime += Time.deltaTime;
 		if ( dTime >= 1.0f / framesPerSecond)
 		{

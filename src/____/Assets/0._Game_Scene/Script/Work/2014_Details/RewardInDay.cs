@@ -20,7 +20,7 @@ public class RewardInDay : MonoBehaviour {
 	//show selected GiftSet and record its gainer
 	public void ShowRewardInDay()
 	{
-		if(System.DateTime.Now.DayOfYear!=PlayerPrefs.GetInt("RewardInDay",366))
+		if(System.DateTime.Now.DayOfYear!=PlayerPrefs.GetInt("RewardInDay",-1))
 		{
 			SelectGiftToShow();
 			this.transform.position=Vector3.zero;

@@ -22,7 +22,7 @@ public class CarWheel : MonoBehaviour
 	void FixedUpdate()
 	{
 		tempRotation = wheelColider.transform.rotation;
-		tempRotation.y = 90.0f;
+		tempRotation.eulerAngles = new Vector3(tempRotation.eulerAngles.x, 90.0f, tempRotation.eulerAngles.z);
 		wheelColider.transform.rotation = tempRotation;
 	}  
 	

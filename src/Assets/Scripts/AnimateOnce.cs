@@ -52,6 +52,7 @@ public class AnimateOnce : MonoBehaviour {
 	public void play(){
 		renderer.enabled = true;
 		dTime = 0 ;
+		lastTime = Time.realtimeSinceStartup;
 		renderer.material.mainTexture = frames[0];
 		index = 0;
 		pause = false;

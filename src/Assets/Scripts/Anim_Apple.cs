@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Anim : MonoBehaviour 
+public class Anim_Apple : MonoBehaviour 
 {
 	public float framesPerSecond = 12f;
 	
@@ -20,10 +20,10 @@ public class Anim : MonoBehaviour
 	
 	void Start () 
 	{
-		if (TempValue.dis < 4000 && !TempValue.isTeachScene)
+		if (TempValue.dis < 4000)
 		{
 			Object.Destroy(gameObject);
-			Debug.Log("destroy Anim");
+			Debug.Log("destroy Anim_Apple");
 		}
 		
 		transform.parent = null;
@@ -31,7 +31,7 @@ public class Anim : MonoBehaviour
 		int maxSpeedRand = 40;
 		float sumSpeed = 2.0f;
 		
-		int speedInterpolation = (int)Mathf.Round(Random.value*maxSpeedRand)*(100/maxSpeedRand);
+		int speedInterpolation = (int)Mathf.Round(Random.value*maxSpeedRand)*100/maxSpeedRand;
 		float addSpeed = (speedInterpolation/100.0f)*sumSpeed;
 		
 		framesPerSecond += addSpeed;
@@ -73,8 +73,6 @@ public class Anim : MonoBehaviour
 			velocity.z = MyValues.sunFlowerSpeed;
 			gameObject.rigidbody.velocity = velocity;
 			break;
-
-
 		case 2:
 			
 			GameObject straw = GameObject.FindWithTag("StrawPosition");		
@@ -88,14 +86,17 @@ public class Anim : MonoBehaviour
 
 				}
 			}
+			
 			loopframe(otherFrames);
+			
 			break;
 	
 			//die step begain
 		case 3:
 			loopframe(dropFrames);
 			
-			localPosZ = gameObject.transform.localPosition.z;			
+			localPosZ = gameObject.transform.localPosition.z;
+			
 			disZ = localPosZ-Camera.main.transform.position.z;
 			
 			if (disZ < MyValues.foeDestroyDis)
@@ -120,21 +121,13 @@ public class Anim : MonoBehaviour
 		//hit a car
 		if(other.gameObject.tag.Equals("MouseCollider"))
 		{
-			if(GameObject.FindWithTag("Audio")){
-				
-				Audio audioCtl = GameObject.FindWithTag("Audio").GetComponent("Audio") as Audio;
-				if (TempValue.curLandsType == 0)
-				{
-					audioCtl.PlayOneShot((int)SoundType.Anim_MouseHurtIceCar);
-				}
-				if (TempValue.curLandsType == 1)
-				{
-					audioCtl.PlayOneShot((int)SoundType.Anim_Quite);				
-				}
-				
-			}
-			
 			HitACar();
+			
+			Audio audioCtl = GameObject.FindWithTag("Audio").GetComponent("Audio") as Audio;
+			
+			audioCtl.PlayOneShot((int)SoundType.Anim_MouseHurt);
+
+			
 		}
 	}
 	
@@ -156,11 +149,10 @@ public class Anim : MonoBehaviour
 
 		iTween.MoveTo(this.gameObject, straw.transform.position, 0.9f);
 		
-		
 		iTween.FadeTo(this.gameObject,0.0f,0.2f);
 		
 		foeState = 2;
-
+					
 	}
 	
 	//smash yourself to dog 

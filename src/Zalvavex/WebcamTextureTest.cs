@@ -30,4 +30,9 @@ public class WebcamTextureTest : MonoBehaviour {
 	void Update () {
 		
 	}
+	
+	void OnDestroy () {
+		if( WCT != null )
+			WCT.Stop();
+	}
 }

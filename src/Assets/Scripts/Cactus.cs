@@ -161,7 +161,7 @@ public class Cactus : MonoBehaviour {
 	
 	void LoopPressedFrame()
 	{		
-		framesPerSecond = 12;
+		float framesPerSecond = 12;
 		
         dTime += Time.deltaTime;
         if (dTime >= 1.0 / framesPerSecond)

@@ -292,7 +292,7 @@ public class CartoonDirector : MonoBehaviour {
 		
 		iTween.ScaleTo(SpriteInstance[1].gameObject,
 			iTween.Hash("delay",0.6f,
-			"scale",SpriteInstance[0].transform.localScale * 0.01f,
+			"scale",SpriteInstance[1].transform.localScale * 0.01f,
 			"time",0.5f,"islocal",true,"easetype", iTween.EaseType.linear));
 		
 		iTween.MoveTo(SpriteInstance[1].gameObject,
