@@ -15,12 +15,12 @@ public static class Program
         director.AddComponent<NoDestroy>();
         GameObject logo = Sprite("logo", director);
         GameObject logoBack = Sprite("logoBack", director);
-        GameObject ixviZo = Sprite("ixviZo", director);
-        ixviZo.AddComponent<IxviZo>();
+        GameObject logoSweepLight = Sprite("logoSweepLight", director);
+        logoSweepLight.AddComponent<LogoSweepLight>();
         LogoController logoController = director.AddComponent<LogoController>();
         logoController.logo = logo;
         logoController.logoBack = logoBack;
-        logoController.ixviZo = ixviZo;
+        logoController.logoSweepLight = logoSweepLight;
 
         GameObject loading = new GameObject("LoadingLogo");
         LoadingLogo loadingLogo = loading.AddComponent<LoadingLogo>();

@@ -32,8 +32,8 @@ public class LogoTests
         LogoController logo = director.AddComponent<LogoController>();
         logo.logo = Scene.Make("logo", null, director.transform);
         logo.logoBack = Scene.Make("logoBack", null, director.transform);
-        logo.ixviZo = Scene.Make("ixviZo", null, director.transform);
-        logo.ixviZo.AddComponent<IxviZo>();
+        logo.logoSweepLight = Scene.Make("logoSweepLight", null, director.transform);
+        logo.logoSweepLight.AddComponent<LogoSweepLight>();
         LoadingLogo loading = Scene.Make("LoadingLogo").AddComponent<LoadingLogo>();
         loading.logoStart = Scene.Make("logoStart");
         loading.logoBack = Scene.Make("logoBack").AddComponent<SweepLightOrig>();

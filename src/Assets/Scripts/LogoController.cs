@@ -5,7 +5,7 @@ public class LogoController : MonoBehaviour {
 
     public GameObject logo;
     public GameObject logoBack;
-    public GameObject ixviZo;
+    public GameObject logoSweepLight;
 
     private bool loadFinish = false;
     private bool sweepTwice = false;

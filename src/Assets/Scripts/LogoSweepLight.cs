@@ -1,10 +1,10 @@
 using UnityEngine;
 
-public class IxviZo : MonoBehaviour {
+public class LogoSweepLight : MonoBehaviour {
 
     public float sweepTime = 1.2f;
 
-    public IxviZo()
+    public LogoSweepLight()
     {
     }
 
