@@ -17,7 +17,7 @@ public class PerfectIsShit : BtnNormalBase {
     public override void PushFunction()
     {
 		Audio audioScript = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audioScript.PlayOneShot(74);
+		audioScript.PlayOneShot((int)sound_type.ui_menu_button_01);
     }
 	
 	

@@ -20,6 +20,6 @@ public class BtnCancel_Share : BtnNormalBase {
 	
 	public override void ReleaseFunction(){
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-		audio.PlayOneShot(74);
+		audio.PlayOneShot((int)sound_type.ui_menu_button_01);
 	}
 }

@@ -33,7 +33,7 @@ public class AnimAchievementEntry : PushAchievementEntry {
 
 	void PlayBackAnim(){
 		Audio audioScript=GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audioScript.PlayOneShot(71);
+		audioScript.PlayOneShot((int)sound_type.ui_achievement_Stats_01);
 
 		iconBackAnim.play();
 	}
@@ -53,7 +53,7 @@ public class AnimAchievementEntry : PushAchievementEntry {
 	
 	void ShowStuff(){
 		Audio audioScript=GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audioScript.PlayOneShot(73);
+		audioScript.PlayOneShot((int)sound_type.ui_achievement_Stats_03);
 
 		AchievementController achievementController = GameObject.FindWithTag("AchievementController").GetComponent<AchievementController>();
 		AnimAchievementEntry animAchievementEntryIns = achievementController.GetAnimAchievementEntry(pushingAchieveNum);

@@ -45,7 +45,7 @@ public class BtnBuyForever_shop : BtnNormalBase {
 					CurrForeverGood.tag="Untagged";
 					if(PlayerPrefs.GetInt ("CornScore",0)-tempprice.good_price>=0)
 					{
-						audio.PlayOneShot(77);
+						audio.PlayOneShot((int)sound_type.ui_purchasing_success);
 						PlayerPrefs.SetInt(TempValue.good_name, 1);
 						temp.hasBuyed = true;
 						if(temp.objectType==0)
@@ -62,7 +62,7 @@ public class BtnBuyForever_shop : BtnNormalBase {
 			}
 			else
 			{
-				audio.PlayOneShot(94);
+				audio.PlayOneShot((int)sound_type.ui_equip);
 				temp.SetCurrentPlayer();
 				CurrForeverGood.tag="Untagged";
 			}

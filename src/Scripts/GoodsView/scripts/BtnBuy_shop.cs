@@ -29,7 +29,7 @@ public class BtnBuy_shop : BtnNormalBase {
 			PriceTag tempprice = temp.good_price.GetComponent<PriceTag> ();
 			if(PlayerPrefs.GetInt ("CornScore",0)-tempprice.good_price>=0)
 			{
-				audio.PlayOneShot(77);
+				audio.PlayOneShot((int)sound_type.ui_purchasing_success);
 				PlayerPrefs.SetInt(TempValue.good_name, PlayerPrefs.GetInt(TempValue.good_name, 0)+1);
 				Debug.Log("================"+PlayerPrefs.GetInt(TempValue.good_name) + "===="+TempValue.good_name);
 				PlayerPrefs.SetInt("CornScore",PlayerPrefs.GetInt ("CornScore",0)-tempprice.good_price);
@@ -49,7 +49,7 @@ public class BtnBuy_shop : BtnNormalBase {
 			PriceTag skillstp = skillst.good_price.GetComponent<PriceTag> ();
 			if(PlayerPrefs.GetInt ("CornScore",0)-skillstp.good_price>=0)
 			{
-				audio.PlayOneShot(77);
+				audio.PlayOneShot((int)sound_type.ui_purchasing_success);
 				PlayerPrefs.SetInt(TempValue.good_name, PlayerPrefs.GetInt(TempValue.good_name, 0)+1);
 				PlayerPrefs.SetInt("CornScore",PlayerPrefs.GetInt ("CornScore",0)-skillstp.good_price);
 			}
@@ -75,7 +75,7 @@ public class BtnBuy_shop : BtnNormalBase {
 			PriceTag btnPriceTag = btnGoodsPG.good_price.GetComponent<PriceTag>();
 			if(PlayerPrefs.GetInt ("CornScore",0)-btnPriceTag.good_price>=0)
 			{
-				audio.PlayOneShot(77);
+				audio.PlayOneShot((int)sound_type.ui_purchasing_success);
 				PlayerPrefs.SetInt("CornScore",PlayerPrefs.GetInt ("CornScore",0)-btnPriceTag.good_price);
 				for(int i = 0; i < btnGoodsPG.goodslist.Length; i++)
 				{

@@ -21,7 +21,7 @@ public class BtnCancel_shop : BtnNormalBase {
 	
 	public override void ReleaseFunction(){
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-		audio.PlayOneShot(74);
+		audio.PlayOneShot((int)sound_type.ui_menu_button_01);
 		TempValue.staticShopView =false;
 		GameObject goods = GameObject.FindWithTag ("GoodsDialogue");
 		if(goods)

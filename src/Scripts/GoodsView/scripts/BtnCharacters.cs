@@ -19,7 +19,7 @@ public class BtnCharacters : BtnNormalBase {
 	
 	public override void PushFunction(){
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-		audio.PlayOneShot(74);
+		audio.PlayOneShot((int)sound_type.ui_menu_button_01);
 		
 		TempValue.staticShopView =false;
 		GameObject goods = GameObject.FindWithTag ("GoodsDialogue");

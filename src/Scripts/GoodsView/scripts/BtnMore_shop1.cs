@@ -29,7 +29,7 @@ public class BtnMore_shop1 : BtnNormalBase {
 	
 	public override void PushFunction(){
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-		audio.PlayOneShot(75);
+		audio.PlayOneShot((int)sound_type.ui_menu_button_02);
 	}
 	
 	public override void ReleaseFunction(){
