@@ -89,32 +89,32 @@ public class CharacterAnima : MonoBehaviour {
 		switch(characterType)
 		{
 		case 0:
-			audioDash = 20;
-			audioDrop = 21;
+			audioDash = (int)sound_type.driver_uncle_dash;
+			audioDrop = (int)sound_type.driver_uncle_drop;
 			break;
 		case 1:
-			audioDash = 12;
-			audioDrop = 13;
+			audioDash = (int)sound_type.driver_et_dash;
+			audioDrop = (int)sound_type.driver_et_drop;
 			break;
 		case 2:
-			audioDash = 20;
-			audioDrop = 21;
+			audioDash = (int)sound_type.driver_uncle_dash;
+			audioDrop = (int)sound_type.driver_uncle_drop;
 			break;
 		case 3:
-			audioDash = 14;
-			audioDrop = 15;
+			audioDash = (int)sound_type.driver_girl_dash;
+			audioDrop = (int)sound_type.driver_girl_drop;
 			break;
 		case 4:
-			audioDash = 16;
-			audioDrop = 17;
+			audioDash = (int)sound_type.driver_panda_dash;
+			audioDrop = (int)sound_type.driver_panda_drop;
 			break;
 		case 5:
-			audioDash = 18;
-			audioDrop = 19;
+			audioDash = (int)sound_type.driver_santa_dash;
+			audioDrop = (int)sound_type.driver_santa_drop;
 			break;
 		default:
-			audioDash = 20;
-			audioDrop = 21;
+			audioDash = (int)sound_type.driver_uncle_dash;
+			audioDrop = (int)sound_type.driver_uncle_drop;
 			break;
 		}
 	}

@@ -23,7 +23,7 @@ public class CornEmergencyAnim : MonoBehaviour {
 			if(index >= frames.Length)
 			{
 				Audio aduio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-				aduio.PlayOneShot(5);
+				aduio.PlayOneShot((int)sound_type.cloud_ready);
 
 				GameObject gO = GameObject.FindWithTag("BtnCloud");
 				BtnCloud BtnCloud=gO.GetComponent<BtnCloud>();

@@ -5,6 +5,6 @@ public class Mushroom : MonoBehaviour {
 
 	public void MushRoomPressed () {
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(42);
+		audio.PlayOneShot((int)sound_type.mushroom);
 	}
 }

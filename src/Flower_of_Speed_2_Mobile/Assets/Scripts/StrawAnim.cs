@@ -40,7 +40,7 @@ public class StrawAnim : MonoBehaviour {
 
 		if (Num_corn > 0) {
 						Audio aduio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-						aduio.PlayOneShot (85);
+						aduio.PlayOneShot ((int)sound_type.corn_getin);
 						MyValues.carRenderers.Add (renderer);
 						renderer.enabled = true;
 				}

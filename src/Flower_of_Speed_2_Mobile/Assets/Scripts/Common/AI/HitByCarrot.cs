@@ -15,7 +15,7 @@ public class HitByCarrot : MonoBehaviour {
 		transform.localPosition = hitByCarrotPS.transform.localPosition;
 
 		Audio aduio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		aduio.PlayOneShot(35);
+		aduio.PlayOneShot((int)sound_type.hog_radish_hit);
 	}
 	
 	// Update is called once per frame

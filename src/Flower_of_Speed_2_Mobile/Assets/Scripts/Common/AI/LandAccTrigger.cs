@@ -35,7 +35,7 @@ public class LandAccTrigger : BaseGameEntity
 			m_pStateMachine.ChangeState (LandAccTrigger_SpeedUpState.Instance ());
                       
 			Audio aduio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-			aduio.PlayOneShot(59);
+			aduio.PlayOneShot((int)sound_type.road_speedup);
 
 			AccLandFlash currentFlash = (AccLandFlash)Instantiate(flash);
 			currentFlash.transform.parent = other.transform.root;
