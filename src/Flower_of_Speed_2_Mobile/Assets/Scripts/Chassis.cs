@@ -44,7 +44,7 @@ public class Chassis :MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.layer == 10) {
+		if (other.gameObject.layer == (int)EPhysicsLayer.STATIC) {
 			GameObject objCollLand = other.gameObject;
 			if (objCollLand.transform.parent != null) {
 				Transform objParent = objCollLand.transform.parent;
@@ -52,7 +52,7 @@ public class Chassis :MonoBehaviour
 				int childCount = objParent.childCount;
 				for (int i = 0; i < childCount; i++) {
 					GameObject objChildCollLand = objParent.GetChild (i).gameObject;
-					if (objChildCollLand.rigidbody == null || objChildCollLand.layer != 10)
+					if (objChildCollLand.rigidbody == null || objChildCollLand.layer != (int)EPhysicsLayer.STATIC)
 						continue;
 					objChildCollLand.rigidbody.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
 					objChildCollLand.rigidbody.WakeUp();
@@ -62,7 +62,7 @@ public class Chassis :MonoBehaviour
 		{
 			GameObject propertyObj = GameObject.FindWithTag("PropertyAppend");
 			if(!propertyObj || propertyObj.GetComponent<PropertyAppend>().append_feature != CarFeatures.feature_shelterpuddle)
-				MessageDispatcher.Instance().DispatchMessage(0 , 0, 4, 11, null);
+				MessageDispatcher.Instance().DispatchMessage(0 , 0, MsgSender.myCar, (int)CarNormalAccMsgType.stumple, null);
 		}else if (other.gameObject.layer == 15)
 		{
 			int num = PlayerPrefs.GetInt("ShockAbsorberNum" , 0);
@@ -81,7 +81,7 @@ public class Chassis :MonoBehaviour
 			}
 			else
 			{
-				MessageDispatcher.Instance().DispatchMessage(0 , 0, 4, 11, null);
+				MessageDispatcher.Instance().DispatchMessage(0 , 0, MsgSender.myCar, (int)CarNormalAccMsgType.stumple, null);
 			}
 		}
 		else if(other.gameObject.layer == 16)
@@ -98,7 +98,7 @@ public class Chassis :MonoBehaviour
 				}
 			}
 		}
-		else if (other.gameObject.layer == 25)
+		else if (other.gameObject.layer == (int)EPhysicsLayer.APPEND)
 		{
 			Transform objParent = other.transform.parent;
 			
