@@ -15,7 +15,7 @@ public class Straw : MonoBehaviour {
 		
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.gameObject.layer == 10) {
+		if (other.gameObject.layer == (int)EPhysicsLayer.STATIC) {
 			GameObject objCollLand = other.gameObject;
 			if (objCollLand.transform.parent != null) {
 				Transform objParent = objCollLand.transform.parent;
@@ -23,7 +23,7 @@ public class Straw : MonoBehaviour {
 				int childCount = objParent.childCount;
 				for (int i = 0; i < childCount; i++) {
 					GameObject objChildCollLand = objParent.GetChild (i).gameObject;
-					if (objChildCollLand.rigidbody == null || objChildCollLand.layer != 10)
+					if (objChildCollLand.rigidbody == null || objChildCollLand.layer != (int)EPhysicsLayer.STATIC)
 						continue;
 					objChildCollLand.rigidbody.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezeRotationZ;
 					objChildCollLand.rigidbody.WakeUp();
