@@ -71,7 +71,7 @@ public class BtnBuyForever_shop : BtnNormalBase {
 	
 	private void FunctionBtnMore()
 	{
-		BtnMore_shop1 cancel = GetMore.GetComponent<BtnMore_shop1>();
-		cancel.ReleaseFunction ();
+		BtnMore_shop1 more = GetMore.GetComponent<BtnMore_shop1>();
+		more.ReleaseFunction ();
 	}
 }

@@ -93,8 +93,8 @@ public class BtnBuy_shop : BtnNormalBase {
 	
 	private void FunctionBtnMore()
 	{
-		BtnMore_shop1 cancel = GetMore.GetComponent<BtnMore_shop1>();
-		cancel.ReleaseFunction ();
+		BtnMore_shop1 more = GetMore.GetComponent<BtnMore_shop1>();
+		more.ReleaseFunction ();
 		AboutKey.isMoreGoldV = true;
 	}
 }
