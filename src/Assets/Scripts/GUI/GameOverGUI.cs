@@ -74,7 +74,7 @@ public class GameOverGUI : MonoBehaviour
 		if (score.number > PlayerPrefs.GetInt("HighestScore", 0))
 		{
 			Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-			audio.PlayOneShot(76);		
+			audio.PlayOneShot((int)sound_type.ui_new_high_score);		
 		
 			Instantiate(this.HighScoreTag);
 			PlayerPrefs.SetInt("HighestScore", score.number);

@@ -27,11 +27,11 @@ public class TimeTicker : MonoBehaviour {
 			lastTime = Time.realtimeSinceStartup;
 			if(index==0||index==5||index==10){
 				Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-				audio.PlayOneShot(88);
+				audio.PlayOneShot((int)sound_type.ready);
 			}
 			if(index==16){
 				Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-				audio.PlayOneShot(87);
+				audio.PlayOneShot((int)sound_type.go);
 			}
 			renderer.material.mainTexture = numberAnim[++index];
 			if(index+1>=numberAnim.Length)
