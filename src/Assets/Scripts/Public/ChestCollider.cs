@@ -86,7 +86,7 @@ public class ChestCollider : MonoBehaviour
 			//play music
 			GameObject GO_Audio = GameObject.FindWithTag("Audio");
 			Audio tempAudio = GO_Audio.GetComponent<Audio>();
-			tempAudio.PlayOneShot(1);
+			tempAudio.PlayOneShot((int)sound_type.box_open);
 
 			GameObject GO_Score = GameObject.FindWithTag("Score");
 			Numbers tempScore = GO_Score.GetComponent<Numbers>();

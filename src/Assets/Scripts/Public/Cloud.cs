@@ -20,7 +20,7 @@ public class Cloud : MonoBehaviour
 		{
 			GameObject GO_Audio = GameObject.FindWithTag("Audio");
 			Audio tempAudio = GO_Audio.GetComponent<Audio>();
-			tempAudio.PlayOneShot(5);
+			tempAudio.PlayOneShot((int)sound_type.cloud_ready);
 		}
 
 

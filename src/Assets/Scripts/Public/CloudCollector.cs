@@ -129,7 +129,7 @@ public class CloudCollector : MonoBehaviour
 		{
 			GameObject GO_Audio = GameObject.FindWithTag("Audio");
 			Audio tempAudio = GO_Audio.GetComponent<Audio>();
-			tempAudio.PlayOneShot(4);
+			tempAudio.PlayOneShot((int)sound_type.cloud_fill);
 		}
 
 

@@ -90,7 +90,7 @@ public class Corn : MonoBehaviour
 			forceY *= baseForce;
 			forceZ *= baseForce;
 			CornAnimInBoss(popCorn,forceY,forceZ);
-			tempAudio.PlayOneShot(10);
+			tempAudio.PlayOneShot((int)sound_type.corn_popcorn);
 		}break;
 		case 1:{
 			float forceZ = ((Random.value-0.5f))*2 * 10/100;
@@ -100,15 +100,15 @@ public class Corn : MonoBehaviour
 			forceZ *= baseForce;
 			CornAnimInBoss(frozenCorn,forceY,forceZ);
 			TempValue.cornFreezed ++;
-			tempAudio.PlayOneShot(9);
+			tempAudio.PlayOneShot((int)sound_type.corn_ice);
 		}break;
 		case 2:{
 			PigTrack();
-			tempAudio.PlayOneShot(7);
+			tempAudio.PlayOneShot((int)sound_type.corn_be_eaten);
 		}break;
 		case 3:{
 			CornAnimInBoss(rootCorn,0,0);
-			tempAudio.PlayOneShot(8);
+			tempAudio.PlayOneShot((int)sound_type.corn_growth);
 		}break;
 		}
 	}

@@ -9,7 +9,7 @@ public class CoverCloud : MonoBehaviour
 	void Start () 
 	{
 		Audio tempAudio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		tempAudio.PlayOneShot(6);
+		tempAudio.PlayOneShot((int)sound_type.cloud_use);
 
 		GameObject GO_CloudBtn = GameObject.FindWithTag("BtnCloudPS");
 		transform.position = GO_CloudBtn.transform.position;

@@ -10,7 +10,7 @@ public class CoverMoon : MonoBehaviour
 
 	void Start () {
 		Audio tempAudio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		tempAudio.PlayOneShot(41);
+		tempAudio.PlayOneShot((int)sound_type.moon_use);
 
 		transform.parent = Camera.mainCamera.transform;
 		GameObject GO_Moon = GameObject.FindWithTag("MoonPosition");
