@@ -67,7 +67,7 @@ public class Corn : MonoBehaviour
 		if (isHideCorn && other.gameObject.layer == 27)
 		{
 			renderer.enabled = true;
-			gameObject.layer = 10;
+			gameObject.layer = (int)EPhysicsLayer.STATIC;
 		}
 		
 		if (!TempValue.isProtected && other.gameObject.layer == 19)
@@ -123,7 +123,7 @@ public class Corn : MonoBehaviour
 			for(int i=0;i<len;i++)
 			{
 				GameObject go=tf.GetChild(i).gameObject;
-				if(go.rigidbody == null || go.layer != 10)
+				if(go.rigidbody == null || go.layer != (int)EPhysicsLayer.STATIC)
 				{
 					continue;
 				}
