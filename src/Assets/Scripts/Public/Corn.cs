@@ -249,7 +249,7 @@ public class Corn : MonoBehaviour
 		StrawAnim tempAnim = GO_Straw_anim.GetComponent<StrawAnim>();
 		tempAnim.StrawAnimPlusControl();
 
-		MessageDispatcher.Instance().DispatchMessage(0, 0, 4, 13, null);
+		MessageDispatcher.Instance().DispatchMessage(0, 0, MsgSender.myCar, MsgReceiver.setSmoke, null);
 
 		int tempTimeDouble = 1;
 		if (GameObject.FindWithTag("DoubleCorn"))
