@@ -60,8 +60,7 @@ public class GameOverGUI : MonoBehaviour
 		TempValue.gameover = false;
 		
 		// handle score
-		int tmpScore = System.Convert.ToInt32((TempValue.score_gameover + TempValue.score_add_gameover) * this.propertyScore);
-		this.score.number = tmpScore;
+		this.score.number = System.Convert.ToInt32((TempValue.score_gameover + TempValue.score_add_gameover) * this.propertyScore);
 		this.score.setNumber();
 
 		// Report to the Leaderboard

@@ -93,8 +93,7 @@ public class OtherOpportunityGUI : MonoBehaviour {
             textImg.SetActive(false);
             disImg.SetActive(true);
 
-            Vector3 newPos1 = new Vector3(textLabel.transform.localPosition.x,textLabel.transform.localPosition.y, 4.36f);
-            textLabel.transform.localPosition = newPos1;
+            textLabel.transform.localPosition = new Vector3(textLabel.transform.localPosition.x,textLabel.transform.localPosition.y, 4.36f);
 
             Numbers number = this.GetComponentInChildren<Numbers>();
             
@@ -110,8 +109,7 @@ public class OtherOpportunityGUI : MonoBehaviour {
             yumi.SetActive(true);
             textImg.SetActive(true);
             disImg.SetActive(false);
-            Vector3 newPos2 = new Vector3(textLabel.transform.localPosition.x, textLabel.transform.localPosition.y, -0.72f);
-            textLabel.transform.localPosition = newPos2;
+            textLabel.transform.localPosition = new Vector3(textLabel.transform.localPosition.x, textLabel.transform.localPosition.y, -0.72f);
 
             Numbers number = this.GetComponentInChildren<Numbers>();
 
