@@ -121,11 +121,11 @@ public class BtnGoodsConsum : BtnGoodsBase {
 		}
 	}
 	
-	private void FadeGameObjects(GameObject[] gameObjects,bool isFade)
+	private void FadeGameObjects(GameObject[] gameObjects,bool visible)
 	{
 		for (int i = 0; i <= gameObjects.Length-1; i++)
 		{
-			gameObjects[i].renderer.enabled = isFade;
+			gameObjects[i].renderer.enabled = visible;
 		}
 	}
 	
