@@ -60,8 +60,7 @@ public class GameOverGUI : MonoBehaviour
 		TempValue.gameover = false;
 		
 		// handle score
-		int tmpScore = System.Convert.ToInt32((TempValue.score_gameover + TempValue.score_add_gameover) * this.propertyScore);
-		this.score.number = tmpScore;
+		this.score.number = System.Convert.ToInt32((TempValue.score_gameover + TempValue.score_add_gameover) * this.propertyScore);
 		this.score.setNumber();
 
 		// Report to the Leaderboard
@@ -74,7 +73,7 @@ public class GameOverGUI : MonoBehaviour
 		if (score.number > PlayerPrefs.GetInt("HighestScore", 0))
 		{
 			Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-			audio.PlayOneShot(76);		
+			audio.PlayOneShot((int)sound_type.ui_new_high_score);		
 		
 			Instantiate(this.HighScoreTag);
 			PlayerPrefs.SetInt("HighestScore", score.number);

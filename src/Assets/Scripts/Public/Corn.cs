@@ -67,7 +67,7 @@ public class Corn : MonoBehaviour
 		if (isHideCorn && other.gameObject.layer == 27)
 		{
 			renderer.enabled = true;
-			gameObject.layer = 10;
+			gameObject.layer = (int)EPhysicsLayer.STATIC;
 		}
 		
 		if (!TempValue.isProtected && other.gameObject.layer == 19)
@@ -90,7 +90,7 @@ public class Corn : MonoBehaviour
 			forceY *= baseForce;
 			forceZ *= baseForce;
 			CornAnimInBoss(popCorn,forceY,forceZ);
-			tempAudio.PlayOneShot(10);
+			tempAudio.PlayOneShot((int)sound_type.corn_popcorn);
 		}break;
 		case 1:{
 			float forceZ = ((Random.value-0.5f))*2 * 10/100;
@@ -100,15 +100,15 @@ public class Corn : MonoBehaviour
 			forceZ *= baseForce;
 			CornAnimInBoss(frozenCorn,forceY,forceZ);
 			TempValue.cornFreezed ++;
-			tempAudio.PlayOneShot(9);
+			tempAudio.PlayOneShot((int)sound_type.corn_ice);
 		}break;
 		case 2:{
 			PigTrack();
-			tempAudio.PlayOneShot(7);
+			tempAudio.PlayOneShot((int)sound_type.corn_be_eaten);
 		}break;
 		case 3:{
 			CornAnimInBoss(rootCorn,0,0);
-			tempAudio.PlayOneShot(8);
+			tempAudio.PlayOneShot((int)sound_type.corn_growth);
 		}break;
 		}
 	}
@@ -123,7 +123,7 @@ public class Corn : MonoBehaviour
 			for(int i=0;i<len;i++)
 			{
 				GameObject go=tf.GetChild(i).gameObject;
-				if(go.rigidbody == null || go.layer != 10)
+				if(go.rigidbody == null || go.layer != (int)EPhysicsLayer.STATIC)
 				{
 					continue;
 				}
@@ -249,7 +249,7 @@ public class Corn : MonoBehaviour
 		StrawAnim tempAnim = GO_Straw_anim.GetComponent<StrawAnim>();
 		tempAnim.StrawAnimPlusControl();
 
-		MessageDispatcher.Instance().DispatchMessage(0, 0, 4, 13, null);
+		MessageDispatcher.Instance().DispatchMessage(0, 0, MsgSender.myCar, MsgReceiver.setSmoke, null);
 
 		int tempTimeDouble = 1;
 		if (GameObject.FindWithTag("DoubleCorn"))
