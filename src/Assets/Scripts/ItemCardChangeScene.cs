@@ -5,7 +5,7 @@ public class ItemCardChangeScene : ItemCardImmediateBase {
 	// Use this for initialization
 	void Start () {
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot(48);
+        audio.PlayOneShot((int)sound_type.prop_skip_scene);
         BaseStart();
 	}
 	

@@ -19,7 +19,7 @@ public class ItemCardDoubleCorn : ItemCardStateBase {
     public override void StartWorking()
     {
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot(46);
+        audio.PlayOneShot((int)sound_type.prop_power);
     }
 
     public override void UpdateWorking()

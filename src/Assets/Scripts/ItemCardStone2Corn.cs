@@ -5,7 +5,7 @@ public class ItemCardStone2Corn : ItemCardStateBase {
 	// Use this for initialization
 	void Start () {
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot(43);
+        audio.PlayOneShot((int)sound_type.prop_corn_protection);
 
         this.tag = "Stone2Corn";
         BaseStart();

@@ -18,7 +18,7 @@ public class ItemCardStrawStrongest : ItemCardStateBase {
     public override void StartWorking()
     {
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot(46);
+        audio.PlayOneShot((int)sound_type.prop_power);
 
         GameObject player = GameObject.FindWithTag("Player");
         strawControl = player.GetComponentInChildren<StrawController>();

@@ -8,7 +8,7 @@ public class NoCardAddCornProtected : ItemCardStateBase {
 	void Start () {
         enterTime = Time.time;
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot(43);
+        audio.PlayOneShot((int)sound_type.prop_corn_protection);
 
         BaseStart();
 	}

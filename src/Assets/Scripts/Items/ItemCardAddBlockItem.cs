@@ -7,7 +7,7 @@ public class ItemCardAddBlockItem : ItemCardImmediateBase
 	void Start ()
 	{
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(49);
+		audio.PlayOneShot((int)sound_type.prop_stop);
 		renderer.material.mainTexture=cards[TempValue.curLandsType];
 		BaseStart();
 	}

@@ -7,7 +7,7 @@ public class ItemCardAddCorn : ItemCardImmediateBase
 	void Start ()
 	{
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(44);
+		audio.PlayOneShot((int)sound_type.prop_corns);
 		BaseStart();
 	}
 	

@@ -6,7 +6,7 @@ public class ItemCardAddCornProtected : ItemCardStateBase
 	void Start ()
 	{
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(43);
+		audio.PlayOneShot((int)sound_type.prop_corn_protection);
 		BaseStart();
 	}
 	

@@ -6,7 +6,7 @@ public class ItemCardAddheadLight : ItemCardImmediateBase
 	void Start ()
 	{
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(45);
+		audio.PlayOneShot((int)sound_type.prop_headlight);
 		BaseStart();
 	}
 	

@@ -200,7 +200,7 @@ public class TeachingSun_Win_State : State<TeachingSun> {
     public override void  Enter(TeachingSun Entity)
     {
 		Audio script = GameObject.FindWithTag("Audio").GetComponent<Audio>() as Audio;
-		script.PlayLoop(63);
+		script.PlayLoop((int)sound_type.sun_laugh);
 		
 		enterTime = Time.time;
 		
@@ -220,6 +220,6 @@ public class TeachingSun_Win_State : State<TeachingSun> {
     public override void  Exit(TeachingSun Entity)
     {		
 		Audio script = GameObject.FindWithTag("Audio").GetComponent<Audio>() as Audio;
-		script.StopLoop(63);
+		script.StopLoop((int)sound_type.sun_laugh);
 	}
 }
