@@ -18,6 +18,6 @@ public class ItemCardAddCarfly : ItemCardImmediateBase
 
 	public override void StartWorking()
 	{
-		MessageDispatcher.Instance().DispatchMessage(0,0,4,MessageType.FLY,this);
+		MessageDispatcher.Instance().DispatchMessage(0,0,MsgSender.myCar,MessageType.FLY,this);
 	}
 }

@@ -19,7 +19,7 @@ public class TeachingBtnAcc : MonoBehaviour {
 	
 	public void Show()
 	{
-        MessageDispatcher.Instance().DispatchMessage(0f, 0, 15, 21, null);
+        MessageDispatcher.Instance().DispatchMessage(0f, 0, (int)ID.ID_ACCMASK, (int)MSG.MSG_MIDEND, null);
 
 		transform.localPosition = new Vector3(0, 0, 0);
 		if( Camera.mainCamera.aspect > 1.6f )

@@ -23,7 +23,7 @@ public class TeachingController : MonoBehaviour {
             Audio script = GameObject.FindWithTag ("Audio").GetComponent<Audio>() as Audio;
             script.PauseLoop(false);
         }
-        MessageDispatcher.Instance().DispatchMessage (0.0f, 0, 4, 19, null);
+        MessageDispatcher.Instance().DispatchMessage (0.0f, 0, MsgSender.myCar, MsgReceiver.jumpGrounded, null);
 		
 	    car = GameObject.FindWithTag ("Player");
 		
