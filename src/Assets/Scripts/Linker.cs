@@ -38,7 +38,7 @@ public class Linker : MonoBehaviour {
         if (scoreBoard)
         {
             Numbers numScoreBoard = scoreBoard.GetComponent<Numbers>();
-            numScoreBoard.number = (int)score;
+            numScoreBoard.number = score;
             numScoreBoard.setNumber();
         }
     }
