@@ -158,8 +158,7 @@ public class Anim_Apple : MonoBehaviour
 	//smash yourself to dog 
 	public void MouseDie()
 	{
-		Vector3 velocity = new Vector3(0,20,0);
-		this.rigidbody.velocity = velocity;
+		this.rigidbody.velocity = new Vector3(0,20,0);
 		
 		foeState = 3;
 	}

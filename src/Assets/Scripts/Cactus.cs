@@ -255,8 +255,7 @@ public class Cactus : MonoBehaviour {
         dTime = 0;
 		renderer.material.mainTexture = hitFrames[index];
 
-		Vector3 velocity = new Vector3(0,20,13);
-		this.rigidbody.velocity = velocity;
+		this.rigidbody.velocity = new Vector3(0,20,13);
 
 
 		int count = gameObject.transform.childCount;

@@ -80,8 +80,7 @@ public class ItemsController : MonoBehaviour {
         {
             // 防止reward场景不显示
             showBtns[itemBtn_type] = (ItemBtnBase)Instantiate(Btns[itemBtn_type]);
-            Vector3 tempPs = BtnPSs[itemBtn_type].position;
-            showBtns[itemBtn_type].transform.position = tempPs;
+            showBtns[itemBtn_type].transform.position = BtnPSs[itemBtn_type].position;
             btnCount += 1;
 
             showBtns[itemBtn_type].transform.parent = this.transform;
@@ -93,8 +92,7 @@ public class ItemsController : MonoBehaviour {
     {
         if (count > 0)
         {
-            ItemBtnBase tempItemBtnBase = this.GetBtn(itemBtn_type);
-            tempItemBtnBase.SetCount(count);
+            this.GetBtn(itemBtn_type).SetCount(count);
         }
         else
         {

@@ -30,9 +30,8 @@ public class TipShow : MonoBehaviour
 			
 			
         }
-        string lName = name;
         string lTip = null;
-        switch (lName)
+        switch (name)
         {
             case "Position02":
                 Debug.Log("shuang ji");
