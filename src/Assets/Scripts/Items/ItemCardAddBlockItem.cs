@@ -20,20 +20,20 @@ public class ItemCardAddBlockItem : ItemCardImmediateBase
 
 	public override void StartWorking()
 	{
-		GameObject gameLogic = GameObject.FindWithTag("BtnCloud");
-		BtnCloud btnCloud = gameLogic.GetComponent<BtnCloud>();
+		GameObject btnObj = GameObject.FindWithTag("BtnCloud");
+		BtnCloud btnCloud = btnObj.GetComponent<BtnCloud>();
 		btnCloud.AddCloud();
 
-		gameLogic = GameObject.FindWithTag("BtnMoon");
-		BtnMoon btnMoon = gameLogic.GetComponent<BtnMoon>();
+		btnObj = GameObject.FindWithTag("BtnMoon");
+		BtnMoon btnMoon = btnObj.GetComponent<BtnMoon>();
 		btnMoon.AddCloud();
 
-		gameLogic = GameObject.FindWithTag("BtnRock");
-		BtnRock btnRock = gameLogic.GetComponent<BtnRock>();
+		btnObj = GameObject.FindWithTag("BtnRock");
+		BtnRock btnRock = btnObj.GetComponent<BtnRock>();
 		btnRock.AddCloud();
 
-		gameLogic = GameObject.FindWithTag("BtnRain");
-		BtnRain btnRain = gameLogic.GetComponent<BtnRain>();
+		btnObj = GameObject.FindWithTag("BtnRain");
+		BtnRain btnRain = btnObj.GetComponent<BtnRain>();
 		btnRain.AddCloud();
 	}
 }

@@ -22,11 +22,11 @@ public class ItemCardAddCornProtected : ItemCardStateBase
 	}
 
 	void SetAnim(){
-		GameObject gameLogic = GameObject.FindWithTag("ItemPS2");
+		GameObject itemPs = GameObject.FindWithTag("ItemPS2");
 
 			iTween.MoveTo(this.gameObject,
 							iTween.Hash("delay",0.3f,
-										"position",gameLogic.transform.position,
+										"position",itemPs.transform.position,
 										"time",0.4f,
 										"EaseType","linear",
 										"oncomplete",

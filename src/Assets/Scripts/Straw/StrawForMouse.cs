@@ -24,13 +24,13 @@ public class StrawForMouse : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
-        GameObject male = other.gameObject;
+        GameObject otherObj = other.gameObject;
 
 		// when adult car state and the straw collider with a mouse head collider
-        if (male.layer == 16 && this.tag.Equals("MouseCollider") ){
+        if (otherObj.layer == 16 && this.tag.Equals("MouseCollider") ){
 
             // kill whole mouse 
-            GameObject mouse = male.gameObject.transform.parent.gameObject;
+            GameObject mouse = otherObj.gameObject.transform.parent.gameObject;
             int count = mouse.transform.childCount;
             for (int i = 0; i < count; i++)
             {
