@@ -10,7 +10,7 @@ public class CoverRain : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(83);
+		audio.PlayOneShot((int)sound_type.wind_use);
 
 		GameObject movePS = GameObject.FindWithTag("BtnCloudPS");
 		transform.position = movePS.transform.position;

@@ -11,7 +11,7 @@ public class CoverRock : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(62);
+		audio.PlayOneShot((int)sound_type.stone_use);
 
 		GameObject movePS = GameObject.FindWithTag("BtnCloudPS");
 		transform.position = movePS.transform.position;

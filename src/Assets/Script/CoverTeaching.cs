@@ -8,7 +8,7 @@ public class CoverTeaching : MonoBehaviour {
 	void Start () {
 		if(GameObject.FindWithTag("Audio")) {
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(6);}
+		audio.PlayOneShot((int)sound_type.cloud_use);}
 
 		GameObject movePS = GameObject.FindWithTag("BtnCloudPS");
 		transform.position = movePS.transform.position;

@@ -47,7 +47,7 @@ public class GroundBone : MonoBehaviour {
 	{
 		if(other.gameObject.layer.Equals(18)) {
 			Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-			audio.PlayOneShot(78);
+			audio.PlayOneShot((int)sound_type.vehicle_bump);
 			
 			GameObject EffectObj = (GameObject)Instantiate(EffectAniam);
 			EffectObj.transform.parent = transform;

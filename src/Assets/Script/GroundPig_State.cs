@@ -101,7 +101,7 @@ public class GroundPig_RacingState : State<GroundPig>
 			if(!audioPlay && Entity.isRendering) {
 				audioPlay = true;
 				Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-				audio.PlayOneShot(32);
+				audio.PlayOneShot((int)sound_type.hog_pursue);
 			}
 			Entity.loopframe(Entity.trackFrames);
 			tempVec3.z = MyValues.topSpeedX + 3;
@@ -165,7 +165,7 @@ public class GroundPig_Covered_State : State<GroundPig>
 	public override void Enter(GroundPig Entity)
 	{
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(36);
+		audio.PlayOneShot((int)sound_type.hog_surprise);
 		
 		TempValue.bossCovered = true;
 		//判断碰撞的标志位

@@ -23,7 +23,7 @@ public class GroundPig_Win_State : State<GroundPig>
 
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-        audio.PlayLoop(31);
+        audio.PlayLoop((int)sound_type.hog_laugh);
         enterTime = Time.time;
 
         tempVec3 = Entity.rigidbody.velocity;
@@ -48,6 +48,6 @@ public class GroundPig_Win_State : State<GroundPig>
     public override void Exit(GroundPig Entity)
     {
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.StopLoop(31);
+        audio.StopLoop((int)sound_type.hog_laugh);
     }
 }

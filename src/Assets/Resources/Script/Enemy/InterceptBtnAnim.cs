@@ -56,7 +56,7 @@ public class InterceptBtnAnim : MonoBehaviour {
 			if(index%5 == 0){
 				Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
 				
-				audio.PlayOneShot (11);
+				audio.PlayOneShot ((int)sound_type.dash);
 			}
 		}
 	}

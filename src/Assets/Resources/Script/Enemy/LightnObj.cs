@@ -17,7 +17,7 @@ public class LightnObj : MonoBehaviour
     void Start()
     {
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot(38);
+        audio.PlayOneShot((int)sound_type.lightning);
 
         GameObject rainCloud = GameObject.FindWithTag("RainCloud");
 

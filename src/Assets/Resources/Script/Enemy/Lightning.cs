@@ -28,7 +28,7 @@ public class Lightning : MonoBehaviour
             enterTime = Time.time;
 
             Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-            audio.PlayOneShot(55);
+            audio.PlayOneShot((int)sound_type.rain_lightning);
         }
 
     }

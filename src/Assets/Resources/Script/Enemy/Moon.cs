@@ -23,7 +23,7 @@ public class Moon : MonoBehaviour {
 
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-        audio.PlayOneShot(5);
+        audio.PlayOneShot((int)sound_type.cloud_ready);
 
         Destroy(gameObject);
     }

@@ -151,7 +151,7 @@ public class MoonCollector : MonoBehaviour
 
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
         
-        audio.PlayOneShot(39);
+        audio.PlayOneShot((int)sound_type.moon_fill);
 
         moonCount += 1;
 

@@ -23,7 +23,7 @@ public class NightFrost_Covered_State : State<NightFrost>
 
         TempValue.bossCovered = true;
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot(28);
+        audio.PlayOneShot((int)sound_type.frost_surprise);
 
         enterTime = Time.time;
 

@@ -74,7 +74,7 @@ public class NightFrost_RacingState : State<NightFrost>
             {
                 audioPlay = true;
                 Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-                audio.PlayOneShot(27);
+                audio.PlayOneShot((int)sound_type.frost_pursue);
             }
 
 

@@ -25,7 +25,7 @@ public class NightFrost_Win_State : State<NightFrost>
 
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-        audio.PlayLoop(26);
+        audio.PlayLoop((int)sound_type.frost_laugh);
 
         enterTime = Time.time;
 
@@ -52,6 +52,6 @@ public class NightFrost_Win_State : State<NightFrost>
     {
 
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.StopLoop(26);
+        audio.StopLoop((int)sound_type.frost_laugh);
     }
 }

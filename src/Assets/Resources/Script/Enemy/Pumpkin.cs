@@ -202,7 +202,7 @@ public class Pumpkin : MonoBehaviour
             {
                 Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-                audio.PlayOneShot(52);
+                audio.PlayOneShot((int)sound_type.pumpkin_happyness);
             }
 
         }
@@ -212,7 +212,7 @@ public class Pumpkin : MonoBehaviour
 
             Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-            audio.PlayOneShot(51);
+            audio.PlayOneShot((int)sound_type.pumpkin_hit);
         }
 
         if (other.gameObject.layer.Equals(18) && Time.time - TempValue.noHarmTime >= 2f)
@@ -221,7 +221,7 @@ public class Pumpkin : MonoBehaviour
 
             Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-            audio.PlayOneShot(51);
+            audio.PlayOneShot((int)sound_type.pumpkin_hit);
         }
 
     }

@@ -20,7 +20,7 @@ public class Sun_Covered_State : State<Sun>
 	public override void Enter (Sun Entity)
 	{
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(65);
+		audio.PlayOneShot((int)sound_type.sun_surprise);
 		TempValue.bossCovered = true;
 		//增加黑板次数累加
 		TempValue.blockSunTimes++;

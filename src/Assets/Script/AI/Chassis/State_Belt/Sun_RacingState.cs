@@ -63,7 +63,7 @@ public class Sun_RacingState : State<Sun>
 				{
 					audioPlay = true;
 					Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-					audio.PlayOneShot(64);
+					audio.PlayOneShot((int)sound_type.sun_pursue);
 				}
 				Entity.loopframe (Entity.trackFrames);
 				

@@ -21,7 +21,7 @@ public class Sun_Win_State : State<Sun>
 	public override void Enter (Sun Entity)
 	{
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-		audio.PlayLoop(63);
+		audio.PlayLoop((int)sound_type.sun_laugh);
 		
 		enterTime = Time.time;
 		
@@ -43,7 +43,7 @@ public class Sun_Win_State : State<Sun>
 	public override void Exit (Sun Entity)
 	{
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-		audio.StopLoop(63);
+		audio.StopLoop((int)sound_type.sun_laugh);
 	}
 	
 }

@@ -199,7 +199,7 @@ public class Sunflower : MonoBehaviour
 			if(isRendering)
 			{
 				Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-				audio.PlayOneShot(67);
+				audio.PlayOneShot((int)sound_type.sunflower_happyness);
 			}
 		}
 		
@@ -218,7 +218,7 @@ public class Sunflower : MonoBehaviour
 				if(GameObject.FindWithTag ("Audio"))
 				{
 					Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-					audio.PlayOneShot(68);
+					audio.PlayOneShot((int)sound_type.sunflower_hit);
 				}
 				
 			}
@@ -231,7 +231,7 @@ public class Sunflower : MonoBehaviour
 			TempValue.sunflowerJumped ++;
 			
 			Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-			audio.PlayOneShot(68);
+			audio.PlayOneShot((int)sound_type.sunflower_hit);
 		}
 	}
 	void rootingFrame()

@@ -42,7 +42,7 @@ public class TryAgain : MonoBehaviour
 	public void comeOutScreenTry()
 	{
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(92);
+		audio.PlayOneShot((int)sound_type.tutorial_word);
 		
 		
 		iTween.MoveTo(gameObject, iTween.Hash("x",36f, "y",-100f, "z",-82.5f, "time",0.5f, "ignoretimescale", true, "oncomplete","ScreenFade"));

@@ -24,7 +24,7 @@ public class WarningAndFire_Left : MonoBehaviour
 	void Start ()
 	{
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(34);
+		audio.PlayOneShot((int)sound_type.hog_radish_warning);
 		
 		target = GameObject.FindWithTag("Player");
 		transform.parent = Camera.mainCamera.transform;

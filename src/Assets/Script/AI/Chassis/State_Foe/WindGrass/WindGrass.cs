@@ -148,7 +148,7 @@ public class WindGrass : MonoBehaviour
 			HitACar();
 			
 			Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-			audio.PlayOneShot(30);
+			audio.PlayOneShot((int)sound_type.grass_hit);
 		}
 	}
 	

@@ -21,7 +21,7 @@ public class AnimReward : MonoBehaviour {
 	void SoundPlay()
 	{
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(43);
+		audio.PlayOneShot((int)sound_type.prop_corn_protection);
 	}
 	public void SetDistanceLog(int distance)
 	{
