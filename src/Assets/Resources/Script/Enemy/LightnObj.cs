@@ -87,7 +87,7 @@ public class LightnObj : MonoBehaviour
         if (other.gameObject.layer == 23)
         {
             // message concerning
-            MessageDispatcher.Instance().DispatchMessage(0f, 0, 4, 12, null);
+            MessageDispatcher.Instance().DispatchMessage(0f, 0, MsgSender.myCar, (int)CarNormalAccMsgType.bigStumpled, null);
             Instantiate(hitByLightn);
 
             Destroy(gameObject);

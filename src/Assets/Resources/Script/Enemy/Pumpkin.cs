@@ -267,6 +267,6 @@ public class Pumpkin : MonoBehaviour
             }
         }
 
-        MessageDispatcher.Instance().DispatchMessage(0f, 0, 4, 10, null);        // 太阳花碰撞后的效果变成了一个消息
+        MessageDispatcher.Instance().DispatchMessage(0f, 0, MsgSender.myCar, (int)CarNormalAccMsgType.stop, null);        // 太阳花碰撞后的效果变成了一个消息
     }
 }

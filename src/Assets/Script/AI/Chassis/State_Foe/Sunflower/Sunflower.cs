@@ -271,7 +271,7 @@ public class Sunflower : MonoBehaviour
 			}
 		}
 		
-		MessageDispatcher.Instance().DispatchMessage(0, 0, 4, 10, null);
+		MessageDispatcher.Instance().DispatchMessage(0, 0, MsgSender.myCar, (int)CarNormalAccMsgType.stop, null);
 	}
 	
 }

@@ -31,7 +31,7 @@ public class partOfApple : MonoBehaviour
 		{
 			mouseDis = true;
 			GameObject.Destroy(gameObject);
-			MessageDispatcher.Instance ().DispatchMessage (0, 0, 4, 17, null);
+			MessageDispatcher.Instance ().DispatchMessage (0, 0, MsgSender.myCar, MsgReceiver.strawRecover, null);
 		}
 	}
 	void OnDestroy()
