@@ -44,7 +44,7 @@ public class MoonCollector : MonoBehaviour
 
         frames = (Texture[])allFrames[curframs];
 
-        framChangeCount = (int)(MyValues.smokesPerOneCloud / 5) +1 ;
+        framChangeCount = MyValues.smokesPerOneCloud / 5 +1 ;
     }
 
     // Update is called once per frame
