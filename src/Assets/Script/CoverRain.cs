@@ -88,18 +88,16 @@ public class CoverRain : MonoBehaviour {
 	public void Move()
     {
 		const float stop_RatioTime = 0.8f;
-        float endTime = stop_RatioTime;
 		float multi = 12;
 		
-		iTween.ScaleTo(gameObject, iTween.Hash("time", endTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear", "oncomplete", "scaleTail"));
+		iTween.ScaleTo(gameObject, iTween.Hash("time", stop_RatioTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear", "oncomplete", "scaleTail"));
 	}
 	
 	void scaleTail()
     {
 		const float stop_RatioTime = 0.8f;
-        float endTime = stop_RatioTime;
 		float multi = 0.4f;
 		
-		iTween.ScaleTo(gameObject, iTween.Hash("time", endTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
+		iTween.ScaleTo(gameObject, iTween.Hash("time", stop_RatioTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
 	}
 }

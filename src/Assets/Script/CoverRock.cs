@@ -125,9 +125,8 @@ public class CoverRock : MonoBehaviour {
 	public void Move()
     {
 		const float stop_RatioTime = 0.8f;
-        float endTime = stop_RatioTime;
 		float multi = 2.5f;
 		
-        iTween.ScaleTo(gameObject, iTween.Hash("time", endTime*0.9f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
+        iTween.ScaleTo(gameObject, iTween.Hash("time", stop_RatioTime*0.9f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
 	}
 }

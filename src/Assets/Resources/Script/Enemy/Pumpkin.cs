@@ -254,8 +254,7 @@ public class Pumpkin : MonoBehaviour
         dTime = 0f;
         renderer.material.mainTexture = hitFrames[index];
 
-        Vector3 tempVec3 = new Vector3(0f, 20f, 13f);
-        rigidbody.velocity = tempVec3;
+        rigidbody.velocity = new Vector3(0f, 20f, 13f);
 
         int childCount = gameObject.transform.childCount;
         for (int i = 0; i < childCount; i++)

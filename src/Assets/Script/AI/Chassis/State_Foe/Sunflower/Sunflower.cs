@@ -258,8 +258,7 @@ public class Sunflower : MonoBehaviour
 		dTime = 0;
 		GetComponent<Renderer>().material.mainTexture = hitFrames [index];
 		
-		Vector3 tempVec3 = new Vector3(0, 20, 13);
-		GetComponent<Rigidbody>().velocity = tempVec3;
+		GetComponent<Rigidbody>().velocity = new Vector3(0, 20, 13);
 		
 		int childCount = gameObject.transform.childCount;
 		for(int i=0; i<childCount; i++)
