@@ -79,9 +79,9 @@ public class CoverRain : MonoBehaviour {
 		BtnRain btn = obj.GetComponent<BtnRain>();
 		if(btn.Num_coverCloud == 0 || isCovered) {
 			GameObject obj2 = GameObject.FindWithTag("RainCloud");
-			RainBoss sun = obj2.GetComponent<RainBoss>();
+			RainBoss rainBoss = obj2.GetComponent<RainBoss>();
 			
-			sun.state_set_CloudCovered(isCovered);
+			rainBoss.state_set_CloudCovered(isCovered);
 		}
 	}
 	

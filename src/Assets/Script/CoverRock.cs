@@ -115,9 +115,9 @@ public class CoverRock : MonoBehaviour {
 		BtnRock btn = obj.GetComponent<BtnRock>();
 		if(btn.Num_coverRock == 0 || isCovered) {
 			GameObject obj2 = GameObject.FindWithTag("GroundPig");
-			GroundPig sun = obj2.GetComponent<GroundPig>();
+			GroundPig pig = obj2.GetComponent<GroundPig>();
 			
-			sun.state_set_CloudCovered(isCovered);
+			pig.state_set_CloudCovered(isCovered);
 		}
 	}
 	
