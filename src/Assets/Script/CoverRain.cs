@@ -10,7 +10,7 @@ public class CoverRain : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(83);
+		audio.PlayOneShot((int)sound_type.wind_use);
 
 		GameObject movePS = GameObject.FindWithTag("BtnCloudPS");
 		transform.position = movePS.transform.position;
@@ -79,27 +79,25 @@ public class CoverRain : MonoBehaviour {
 		BtnRain btn = obj.GetComponent<BtnRain>();
 		if(btn.Num_coverCloud == 0 || isCovered) {
 			GameObject obj2 = GameObject.FindWithTag("RainCloud");
-			RainBoss sun = obj2.GetComponent<RainBoss>();
+			RainBoss rainBoss = obj2.GetComponent<RainBoss>();
 			
-			sun.state_set_CloudCovered(isCovered);
+			rainBoss.state_set_CloudCovered(isCovered);
 		}
 	}
 	
 	public void Move()
     {
 		const float stop_RatioTime = 0.8f;
-        float endTime = stop_RatioTime;
 		float multi = 12;
 		
-		iTween.ScaleTo(gameObject, iTween.Hash("time", endTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear", "oncomplete", "scaleTail"));
+		iTween.ScaleTo(gameObject, iTween.Hash("time", stop_RatioTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear", "oncomplete", "scaleTail"));
 	}
 	
 	void scaleTail()
     {
 		const float stop_RatioTime = 0.8f;
-        float endTime = stop_RatioTime;
 		float multi = 0.4f;
 		
-		iTween.ScaleTo(gameObject, iTween.Hash("time", endTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
+		iTween.ScaleTo(gameObject, iTween.Hash("time", stop_RatioTime*0.5f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
 	}
 }

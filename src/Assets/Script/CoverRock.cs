@@ -11,7 +11,7 @@ public class CoverRock : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		audio.PlayOneShot(62);
+		audio.PlayOneShot((int)sound_type.stone_use);
 
 		GameObject movePS = GameObject.FindWithTag("BtnCloudPS");
 		transform.position = movePS.transform.position;
@@ -115,9 +115,9 @@ public class CoverRock : MonoBehaviour {
 		BtnRock btn = obj.GetComponent<BtnRock>();
 		if(btn.Num_coverRock == 0 || isCovered) {
 			GameObject obj2 = GameObject.FindWithTag("GroundPig");
-			GroundPig sun = obj2.GetComponent<GroundPig>();
+			GroundPig pig = obj2.GetComponent<GroundPig>();
 			
-			sun.state_set_CloudCovered(isCovered);
+			pig.state_set_CloudCovered(isCovered);
 		}
 	}
 	
@@ -125,9 +125,8 @@ public class CoverRock : MonoBehaviour {
 	public void Move()
     {
 		const float stop_RatioTime = 0.8f;
-        float endTime = stop_RatioTime;
 		float multi = 2.5f;
 		
-        iTween.ScaleTo(gameObject, iTween.Hash("time", endTime*0.9f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
+        iTween.ScaleTo(gameObject, iTween.Hash("time", stop_RatioTime*0.9f, "x", gameObject.transform.localScale.x*multi, "z", gameObject.transform.localScale.z*multi, "EaseType","linear"));
 	}
 }

@@ -44,7 +44,7 @@ public class MoonCollector : MonoBehaviour
 
         frames = (Texture[])allFrames[curframs];
 
-        framChangeCount = (int)(MyValues.smokesPerOneCloud / 5) +1 ;
+        framChangeCount = MyValues.smokesPerOneCloud / 5 +1 ;
     }
 
     // Update is called once per frame
@@ -151,7 +151,7 @@ public class MoonCollector : MonoBehaviour
 
         Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
         
-        audio.PlayOneShot(39);
+        audio.PlayOneShot((int)sound_type.moon_fill);
 
         moonCount += 1;
 

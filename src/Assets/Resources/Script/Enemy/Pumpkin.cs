@@ -202,7 +202,7 @@ public class Pumpkin : MonoBehaviour
             {
                 Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-                audio.PlayOneShot(52);
+                audio.PlayOneShot((int)sound_type.pumpkin_happyness);
             }
 
         }
@@ -212,7 +212,7 @@ public class Pumpkin : MonoBehaviour
 
             Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-            audio.PlayOneShot(51);
+            audio.PlayOneShot((int)sound_type.pumpkin_hit);
         }
 
         if (other.gameObject.layer.Equals(18) && Time.time - TempValue.noHarmTime >= 2f)
@@ -221,7 +221,7 @@ public class Pumpkin : MonoBehaviour
 
             Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 
-            audio.PlayOneShot(51);
+            audio.PlayOneShot((int)sound_type.pumpkin_hit);
         }
 
     }
@@ -254,8 +254,7 @@ public class Pumpkin : MonoBehaviour
         dTime = 0f;
         renderer.material.mainTexture = hitFrames[index];
 
-        Vector3 tempVec3 = new Vector3(0f, 20f, 13f);
-        rigidbody.velocity = tempVec3;
+        rigidbody.velocity = new Vector3(0f, 20f, 13f);
 
         int childCount = gameObject.transform.childCount;
         for (int i = 0; i < childCount; i++)
@@ -267,6 +266,6 @@ public class Pumpkin : MonoBehaviour
             }
         }
 
-        MessageDispatcher.Instance().DispatchMessage(0f, 0, 4, 10, null);        // 太阳花碰撞后的效果变成了一个消息
+        MessageDispatcher.Instance().DispatchMessage(0f, 0, MsgSender.myCar, (int)CarNormalAccMsgType.stop, null);        // 太阳花碰撞后的效果变成了一个消息
     }
 }

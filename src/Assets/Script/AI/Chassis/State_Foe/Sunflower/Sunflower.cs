@@ -199,7 +199,7 @@ public class Sunflower : MonoBehaviour
 			if(isRendering)
 			{
 				Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-				audio.PlayOneShot(67);
+				audio.PlayOneShot((int)sound_type.sunflower_happyness);
 			}
 		}
 		
@@ -218,7 +218,7 @@ public class Sunflower : MonoBehaviour
 				if(GameObject.FindWithTag ("Audio"))
 				{
 					Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-					audio.PlayOneShot(68);
+					audio.PlayOneShot((int)sound_type.sunflower_hit);
 				}
 				
 			}
@@ -231,7 +231,7 @@ public class Sunflower : MonoBehaviour
 			TempValue.sunflowerJumped ++;
 			
 			Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
-			audio.PlayOneShot(68);
+			audio.PlayOneShot((int)sound_type.sunflower_hit);
 		}
 	}
 	void rootingFrame()
@@ -258,8 +258,7 @@ public class Sunflower : MonoBehaviour
 		dTime = 0;
 		GetComponent<Renderer>().material.mainTexture = hitFrames [index];
 		
-		Vector3 tempVec3 = new Vector3(0, 20, 13);
-		GetComponent<Rigidbody>().velocity = tempVec3;
+		GetComponent<Rigidbody>().velocity = new Vector3(0, 20, 13);
 		
 		int childCount = gameObject.transform.childCount;
 		for(int i=0; i<childCount; i++)
@@ -271,7 +270,7 @@ public class Sunflower : MonoBehaviour
 			}
 		}
 		
-		MessageDispatcher.Instance().DispatchMessage(0, 0, 4, 10, null);
+		MessageDispatcher.Instance().DispatchMessage(0, 0, MsgSender.myCar, (int)CarNormalAccMsgType.stop, null);
 	}
 	
 }
