@@ -55,7 +55,7 @@ public class Car : BaseGameEntity {
 			continueShockWheels();
 		}
 		
-		SetID(4,this);
+		SetID(MsgSender.myCar,this);
 		//====================================================
 		m_pStateMachine_Acc = new StateMachine<Car>(this);
         m_pStateMachine_Acc.SetGlobalStateState(Car_GlobalState_Acc.Instance());
@@ -236,7 +236,7 @@ public class Car : BaseGameEntity {
 	
 	public void Reset(){
 		m_pStateMachine_Acc.ChangeState(Car_SpeedNormalState_Acc.Instance());
-		MessageDispatcher.Instance().DispatchMessage(0.0f,0,15,MsgReceiver.CarRunReset,null);
+		MessageDispatcher.Instance().DispatchMessage(0.0f,0,(int)global::ID.ID_ACCMASK,MsgReceiver.CarRunReset,null);
 	}
 	
 	public void HitSth(){

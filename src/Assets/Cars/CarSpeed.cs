@@ -121,7 +121,7 @@ public class Car_SpeedReduceState_Acc: State<Car>
 	
 	public override void  Exit(Car entity)
 	{
-		MessageDispatcher.Instance().DispatchMessage(0.0f, entity.ID(), 15, MsgReceiver.CarFlyRecover, entity);
+		MessageDispatcher.Instance().DispatchMessage(0.0f, entity.ID(), (int)ID.ID_ACCMASK, MsgReceiver.CarFlyRecover, entity);
 	}
 	
 	public override bool  OnMessage(Car entity, Telegram telegram)
