@@ -206,7 +206,7 @@ public class Car_SpeedUpState_Acc: State<Car>
 		AudioSingle singleAudioScript = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>();
 		singleAudioScript.StopAudio();
 		CharacterAnima characterScript = entity.GetComponentInChildren<CharacterAnima>();
-		characterScript.SetCharacterState(0);
+		characterScript.SetCharacterState((int)skeleton_animation.SJKNIGHT.RUN);
 		iTween.Stop(entity.gameObject);
 		MessageDispatcher.Instance().DispatchMessage(0.0f,0,MsgSender.myCar,MsgReceiver.jumpGrounded,null);
 		entity.rigidbody.useGravity = true;
