@@ -43,7 +43,7 @@ public class BtnGiftInDay : BtnNormalBase {
 	public override void PushFunction(){
 
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-		audio.PlayOneShot (74);
+		audio.PlayOneShot ((int)sound_type.ui_menu_button_01);
 	}
 
 	public override void ReleaseFunction() {

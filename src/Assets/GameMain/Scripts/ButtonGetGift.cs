@@ -17,7 +17,7 @@ public class ButtonGetGift : BtnNormalBase {
 	public override void PushFunction(){
 		
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-		audio.PlayOneShot (74);
+		audio.PlayOneShot ((int)sound_type.ui_menu_button_01);
 		
 	}
 	
