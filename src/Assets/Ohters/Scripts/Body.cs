@@ -49,8 +49,7 @@ public class Body : MonoBehaviour {
 				}
 			}
 		}else if(other.gameObject.layer == (int)EPhysicsLayer.APPEND){
-			GameObject car2 = other.gameObject;
-			GameObject append = car2.transform.parent.gameObject;
+			GameObject append = other.gameObject.transform.parent.gameObject;
 			int childCount = append.transform.childCount;
 					
 			for(int i = 0; i < childCount; i++){
