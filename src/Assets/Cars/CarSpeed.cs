@@ -72,7 +72,7 @@ public class Car_GlobalState_Acc: State<Car>
 			case MsgReceiver.CarFlyOfItemCard:{
 				int flyDistance=700;
 				if(telegram._Behaviour!=null)
-					flyDistance=(int)((ItemCardAddCarfly)telegram._Behaviour).flyDistance;
+					flyDistance=((ItemCardAddCarfly)telegram._Behaviour).flyDistance;
 			    
 				Car_SpeedUpState_AccInChest.Instance().distance = flyDistance;
 				entity.GetFSM_Acc().ChangeState(Car_SpeedUpState_AccInChest.Instance());
