@@ -72,7 +72,7 @@ public class Car_GlobalState_Acc: State<Car>
 			case MsgReceiver.CarFlyOfItemCard:{
 				int flyDistance=700;
 				if(telegram._Behaviour!=null)
-					flyDistance=(int)((ItemCardAddCarfly)telegram._Behaviour).flyDistance;
+					flyDistance=((ItemCardAddCarfly)telegram._Behaviour).flyDistance;
 			    
 				Car_SpeedUpState_AccInChest.Instance().distance = flyDistance;
 				entity.GetFSM_Acc().ChangeState(Car_SpeedUpState_AccInChest.Instance());
@@ -121,7 +121,7 @@ public class Car_SpeedReduceState_Acc: State<Car>
 	
 	public override void  Exit(Car entity)
 	{
-		MessageDispatcher.Instance().DispatchMessage(0.0f, entity.ID(), 15, MsgReceiver.CarFlyRecover, entity);
+		MessageDispatcher.Instance().DispatchMessage(0.0f, entity.ID(), (int)ID.ID_ACCMASK, MsgReceiver.CarFlyRecover, entity);
 	}
 	
 	public override bool  OnMessage(Car entity, Telegram telegram)
@@ -206,7 +206,7 @@ public class Car_SpeedUpState_Acc: State<Car>
 		AudioSingle singleAudioScript = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>();
 		singleAudioScript.StopAudio();
 		CharacterAnima characterScript = entity.GetComponentInChildren<CharacterAnima>();
-		characterScript.SetCharacterState(0);
+		characterScript.SetCharacterState((int)skeleton_animation.SJKNIGHT.RUN);
 		iTween.Stop(entity.gameObject);
 		MessageDispatcher.Instance().DispatchMessage(0.0f,0,MsgSender.myCar,MsgReceiver.jumpGrounded,null);
 		entity.rigidbody.useGravity = true;
