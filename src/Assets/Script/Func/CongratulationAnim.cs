@@ -30,11 +30,11 @@ public class CongratulationAnim : MonoBehaviour
 
 			if(index==4){
 				Audio a = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-				a.PlayOneShot(89);
+				a.PlayOneShot((int)sound_type.tutorial_congratulations_01);
 			}
 			if(index==6||index==8||index==10){
 				Audio a = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-				a.PlayOneShot(91);
+				a.PlayOneShot((int)sound_type.tutorial_congratulations_03);
 			}
 
 			if(index+1 >= frames.Length)

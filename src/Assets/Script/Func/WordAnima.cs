@@ -15,7 +15,7 @@ public class WordAnima : MonoBehaviour {
 	{
 		
 		Audio a = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		a.PlayOneShot(92);
+		a.PlayOneShot((int)sound_type.tutorial_word);
 
 		iTween.MoveTo(this.gameObject,iTween.Hash("x", 36.67f,"y",-100f,"z",-100f,"time",1f,"ignoretimescale",true));
 	}
@@ -28,7 +28,7 @@ public class WordAnima : MonoBehaviour {
 	{
 		
 		Audio a = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		a.PlayOneShot(92);
+		a.PlayOneShot((int)sound_type.tutorial_word);
 
 		iTween.MoveTo(this.gameObject,iTween.Hash("x", 36f,"y",-100f,"z",-82.5f,"time",0.5f,"ignoretimescale",true));
 	}

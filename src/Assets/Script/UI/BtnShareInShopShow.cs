@@ -18,7 +18,7 @@ public class BtnShareInShopShow : BtnNormalBase {
 	public override void PushFunction () {
 		GameObject audio = GameObject.FindWithTag("Audio");
 		Audio audioObj = audio.GetComponent<Audio>();
-		audioObj.PlayOneShot( 75 );
+		audioObj.PlayOneShot( (int)sound_type.ui_menu_button_02 );
 	}
 	
 	public override void ReleaseFunction(){

@@ -15,7 +15,7 @@ public class BtnAboutUs : BtnNormalBase{
 
 	public override void PushFunction(){
 		Audio a = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-		a.PlayOneShot(75);
+		a.PlayOneShot((int)sound_type.ui_menu_button_02);
 	}
 	
 	public override void ReleaseFunction(){

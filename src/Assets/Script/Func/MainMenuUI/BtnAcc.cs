@@ -33,7 +33,7 @@ public class BtnAcc : BtnNormalBase{
 	public void Show(){
 		if(this.transform.parent.transform.localPosition.y>=0){
 			Audio a = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-			a.PlayOneShot(11);
+			a.PlayOneShot((int)sound_type.dash);
 		}
 		this.transform.localPosition=position;
 	}
