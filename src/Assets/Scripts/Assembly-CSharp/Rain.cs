@@ -20,7 +20,7 @@ public class Rain : MonoBehaviour
 		btn.AddCloud ();
 		
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().PlayOneShot(5);
+		Audio.GetComponent<Audio>().PlayOneShot((int)sound_type.cloud_ready);
 		
 		Destroy(gameObject);
 	}

@@ -234,7 +234,7 @@ public class RainBoss_RacingState : State<RainBoss>
 			if(audioPlay==false && Entity.isRendering){
 			audioPlay = true;
 			GameObject Audio = GameObject.FindWithTag("Audio");
-			Audio.GetComponent<Audio>().PlayOneShot(53);
+			Audio.GetComponent<Audio>().PlayOneShot((int)sound_type.rain_hum);
 			}
 			tempVec3.z = MyValues.topSpeedX + 3;
 			tempVec3.z += MyValues.addSpeedX;
@@ -301,7 +301,7 @@ public class RainBoss_Covered_State : State<RainBoss>
 		TempValue.bossCovered = true;
 		
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().PlayOneShot(56);
+		Audio.GetComponent<Audio>().PlayOneShot((int)sound_type.rain_surprise);
 		if(PublicClass.IsPushingTheAchievement(16)){
 			PlayerPrefs.SetInt("blockRainCloudTimes",PlayerPrefs.GetInt("blockRainCloudTimes",0) + 1);
 		}
@@ -356,7 +356,7 @@ public class RainBoss_Win_State  : State<RainBoss>
 	public override void Enter (RainBoss Entity) 
 	{
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().PlayLoop(54);
+		Audio.GetComponent<Audio>().PlayLoop((int)sound_type.rain_laugh);
 	
 		enterTime = Time.time;
 		tempVec3 = Entity.rigidbody.velocity;
@@ -375,6 +375,6 @@ public class RainBoss_Win_State  : State<RainBoss>
 	public override void Exit (RainBoss Entity)
 	{
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().StopLoop(54);
+		Audio.GetComponent<Audio>().StopLoop((int)sound_type.rain_laugh);
 	}
 }

@@ -112,7 +112,7 @@ public class RainCollector : MonoBehaviour {
 	
 	public void HaveOneSmoke(){
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().PlayOneShot(82);//rainPopCollect
+		Audio.GetComponent<Audio>().PlayOneShot((int)sound_type.wind_fill);//rainPopCollect
 		smokeCount ++;
 		TempValue.notFinishedItemCount = smokeCount;
 		if(!isUsing){

@@ -103,7 +103,7 @@ public class RockCollector : MonoBehaviour {
 	
 	public void HaveOneSmoke(){
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().PlayOneShot(61);//moonPopCollect
+		Audio.GetComponent<Audio>().PlayOneShot((int)sound_type.stone_fill);//moonPopCollect
 		smokeCount ++;
 		TempValue.notFinishedItemCount = smokeCount;
 		if(!isUsing){

@@ -26,7 +26,7 @@ public class Smoke : MonoBehaviour
 		
 		framesPerSecond += fRealSpeed;
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().PlayOneShot(86);//smoke rain poof
+		Audio.GetComponent<Audio>().PlayOneShot((int)sound_type.smoke);//smoke rain poof
 		
 		tempV3 = new Vector3(UnityEngine.Random.Range(-0.5f, 0.5f),UnityEngine.Random.Range(-0.5f, 0.5f),UnityEngine.Random.Range(-0.5f, 0.5f));
 	}
