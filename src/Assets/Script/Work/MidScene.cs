@@ -64,7 +64,7 @@ public class MidScene : MonoBehaviour {
 						if(obj3)
 						{
 							Destroy(obj3);
-							MessageDispatcher.Instance().DispatchMessage(0,(int)TypeID.TYPE_MOUSE,(int)MouseID.MouseID_HOOKMOUSE,(int)MessageType.Msg_HookMouse,null);	
+							MessageDispatcher.Instance().DispatchMessage(0,(int)TypeID.TYPE_MOUSE,(int)MouseID.MouseID_HOOKMOUSE,MessageType.Msg_HookMouse,null);	
 						}
 				}
 				break;

@@ -155,7 +155,7 @@ public class NumbersController_NormalState : State<NumbersController>
 	
 	public override bool OnMessage(NumbersController Entity,Telegram telegram)
 	{
-		if(telegram.Msg==(int)MessageType.Msg_ChangeSceneDistance)
+		if(telegram.Msg==MessageType.Msg_ChangeSceneDistance)
 		{
 			TempValue.isItemsToSwitchScene=true;
 			landsController.nextLandsType=(landsController.curLandsType+1)%3;

@@ -6,7 +6,7 @@ public class ObstacleS : MonoBehaviour {
 	void Start () {
 		if(Time.frameCount < 5 )
 		   {return;}
-		MessageDispatcher.Instance().DispatchMessage(0,(int)TypeID.TYPE_CAR,(int)CarID.CarID_ObstacleS,(int)MessageType.Msg_ObstacleS,this);
+		MessageDispatcher.Instance().DispatchMessage(0,(int)TypeID.TYPE_CAR,(int)CarID.CarID_ObstacleS,MessageType.Msg_ObstacleS,this);
 	}
 	
 	// Update is called once per frame
