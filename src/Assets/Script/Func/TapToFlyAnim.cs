@@ -43,8 +43,7 @@ public class TapToFlyAnim : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool shownTooLong = this.renderer.enabled && System.Convert.ToInt32(Time.realtimeSinceStartup)-startTime>1.5;
-		if(shownTooLong){
+		if(this.renderer.enabled && System.Convert.ToInt32(Time.realtimeSinceStartup)-startTime>1.5){
 			this.renderer.enabled=false;
 		}
 		int currentFrame = (int)(Time.realtimeSinceStartup*framesPerSecond) % frames.Length;

@@ -170,7 +170,6 @@ public class NumbersController_NormalState : State<NumbersController>
 			int distanceStageMultuply = distance / stageUnit;
 			// 常数项
 			float constMultiply = 0.2f;
-			int appendScore = (int)(stageUnit * constMultiply * distanceStageMultuply * (distanceStageMultuply-1)/2 + (distance- stageUnit * distanceStageMultuply)*distanceStageMultuply * constMultiply);
-			return appendScore;
+			return (int)(stageUnit * constMultiply * distanceStageMultuply * (distanceStageMultuply-1)/2 + (distance- stageUnit * distanceStageMultuply)*distanceStageMultuply * constMultiply);
 		}
 }
