@@ -15,8 +15,8 @@ public class Rain : MonoBehaviour
 
 	void Destroy()
 	{
-		GameObject BtnSmoke = GameObject.FindWithTag("BtnRain");
-		BtnRain btn = BtnSmoke.GetComponent<BtnRain>();
+		GameObject btnObj = GameObject.FindWithTag("BtnRain");
+		BtnRain btn = btnObj.GetComponent<BtnRain>();
 		btn.AddCloud ();
 		
 		GameObject Audio = GameObject.FindWithTag("Audio");
@@ -27,8 +27,8 @@ public class Rain : MonoBehaviour
 
 	public void Move()
 	{
-		GameObject SmokeEndPosition =  GameObject.FindWithTag("BtnRainPosition");
-		Vector3 endTransform = SmokeEndPosition.transform.position;
+		GameObject endPositionObj =  GameObject.FindWithTag("BtnRainPosition");
+		Vector3 endTransform = endPositionObj.transform.position;
 		float timeScale = 0.8f;
 		float scaleFactor = 0.45f;
 		iTween.MoveTo(gameObject, iTween.Hash("y", endTransform.y,"z", endTransform.z, "time",timeScale,"EaseType","linear"));  

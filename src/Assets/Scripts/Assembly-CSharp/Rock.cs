@@ -15,8 +15,8 @@ public class Rock : MonoBehaviour
 
 	void Destroy()
 	{
-		GameObject BtnSmoke = GameObject.FindWithTag("BtnRock");
-		BtnRock btn = BtnSmoke.GetComponent<BtnRock>();
+		GameObject btnObj = GameObject.FindWithTag("BtnRock");
+		BtnRock btn = btnObj.GetComponent<BtnRock>();
 		btn.AddCloud ();
 		
 		GameObject Audio = GameObject.FindWithTag("Audio");
@@ -27,8 +27,8 @@ public class Rock : MonoBehaviour
 	
 	public void Move()
 	{
-		GameObject SmokeEndPosition =  GameObject.FindWithTag("BtnRockPosition");
-		Vector3 endTransform = SmokeEndPosition.transform.position;
+		GameObject endPositionObj =  GameObject.FindWithTag("BtnRockPosition");
+		Vector3 endTransform = endPositionObj.transform.position;
 		float timeScale = 0.8f;
 		float scaleFactor = 0.45f;
 		iTween.MoveTo(gameObject, iTween.Hash("y",endTransform.y,"z", endTransform.z, "time",timeScale,"EaseType","linear"));  
