@@ -15,20 +15,20 @@ public class Rain : MonoBehaviour
 
 	void Destroy()
 	{
-		GameObject BtnSmoke = GameObject.FindWithTag("BtnRain");
-		BtnRain btn = BtnSmoke.GetComponent<BtnRain>();
+		GameObject btnObj = GameObject.FindWithTag("BtnRain");
+		BtnRain btn = btnObj.GetComponent<BtnRain>();
 		btn.AddCloud ();
 		
 		GameObject Audio = GameObject.FindWithTag("Audio");
-		Audio.GetComponent<Audio>().PlayOneShot(5);
+		Audio.GetComponent<Audio>().PlayOneShot((int)sound_type.cloud_ready);
 		
 		Destroy(gameObject);
 	}
 
 	public void Move()
 	{
-		GameObject SmokeEndPosition =  GameObject.FindWithTag("BtnRainPosition");
-		Vector3 endTransform = SmokeEndPosition.transform.position;
+		GameObject endPositionObj =  GameObject.FindWithTag("BtnRainPosition");
+		Vector3 endTransform = endPositionObj.transform.position;
 		float timeScale = 0.8f;
 		float scaleFactor = 0.45f;
 		iTween.MoveTo(gameObject, iTween.Hash("y", endTransform.y,"z", endTransform.z, "time",timeScale,"EaseType","linear"));  
