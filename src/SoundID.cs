@@ -24,10 +24,6 @@ public enum SoundType {
 	Boss_Cloud_Warning = (int)sound_type.rain_warning,
 }
 
-public enum SndScl {
-	GROUND = (int)sound_type.vehicle_drop,
-}
-
 public class MySingleValue {
 	public const int runWind01 = (int)sound_type.vehicle_dash02;	// 飞行时循环
 }

@@ -474,7 +474,7 @@ public class Car_SpeedNormalState_DropDown : State<Car_SpeedNormalState_Acc>
 	public override void Enter (Car_SpeedNormalState_Acc Entity)
 	{
 		Audio audio = GameObject.FindWithTag("Audio").GetComponent<Audio>();
-        audio.PlayOneShot((int)SndScl.GROUND);
+        audio.PlayOneShot((int)sound_type.vehicle_drop);
 		//获取车子
         car = GameObject.FindWithTag("Player").GetComponent<Car>();
 
