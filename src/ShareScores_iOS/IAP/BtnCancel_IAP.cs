@@ -20,7 +20,7 @@ public class BtnCancel_IAP : BtnNormalBase {
 	
 	public override void ReleaseFunction(){
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();
-		audio.PlayOneShot(74);
+		audio.PlayOneShot((int)sound_type.ui_menu_button_01);
 		
 		iOSShareLink.CancelIAPconnect();
 	}
