@@ -31,7 +31,7 @@ public class ItemCardStrawStrongest : ItemCardStateBase {
         if (tempSGP)
         {
             Destroy(tempSGP);
-            MessageDispatcher.Instance().DispatchMessage(0, (int)TypeID.TYPE_MOUSE, (int)MouseID.MouseID_HOOKMOUSE, (int)MessageType.Msg_HookMouse, null);
+            MessageDispatcher.Instance().DispatchMessage(0, (int)TypeID.TYPE_MOUSE, (int)MouseID.MouseID_HOOKMOUSE, MessageType.Msg_HookMouse, null);
         }
         
     }

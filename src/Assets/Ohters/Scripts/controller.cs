@@ -53,7 +53,7 @@ public class controller : MonoBehaviour {
 			do{
 				temp_speedX = MyValues.topSpeedX * Mathf.Pow(1.382f,i) - MyValues.topSpeedX;
 				temp_dis6 = dis1%(MyValues.changeSceneDis+130);
-				temp_speedX += ( (float)(temp_dis6)/300f ) * 1.0f * propertyGrowth;
+				temp_speedX += ( temp_dis6/300f ) * 1.0f * propertyGrowth;
 				
 				dis1 -= (MyValues.changeSceneDis+50);
 				i++;

@@ -22,7 +22,7 @@ public class Smoke : MonoBehaviour
 		int nThisRun = 40;
 		float fTreatAs = 2.0f;
 		int nRand = (int)Mathf.Round((UnityEngine.Random.value*nThisRun))*100/nThisRun;
-		float fRealSpeed = (float)nRand/100.0f*fTreatAs;
+		float fRealSpeed = nRand/100.0f*fTreatAs;
 		
 		framesPerSecond += fRealSpeed;
 		GameObject Audio = GameObject.FindWithTag("Audio");

@@ -8,7 +8,7 @@ public class SwitchScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-          AudioSingle script =  GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>() as AudioSingle;
+          AudioSingle script =  GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>();
           script.StopAudio();
           Resources.UnloadUnusedAssets();
 
@@ -25,7 +25,7 @@ public class SwitchScene : MonoBehaviour {
                 {
                     GameObject pushAchievementObjInstantiate = Instantiate(prefabPushAchievementGUI) as GameObject;
 
-                    AchievementController achievementController = achievementControllerObj.GetComponent<AchievementController>() as AchievementController;
+                    AchievementController achievementController = achievementControllerObj.GetComponent<AchievementController>();
                     achievementController.StartNewGameInit();
 
                     //弹出引导成就

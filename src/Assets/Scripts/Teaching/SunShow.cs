@@ -16,7 +16,7 @@ public class SunShow : MonoBehaviour {
 		
 		if(other.gameObject.layer.Equals(23))
 		{
-			TeachingSun script =  GameObject.FindWithTag("Sun").GetComponent<TeachingSun >() as TeachingSun ;
+			TeachingSun script =  GameObject.FindWithTag("Sun").GetComponent<TeachingSun >();
 			script.setTrack(true);
 		}
 	}

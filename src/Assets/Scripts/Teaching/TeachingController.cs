@@ -20,7 +20,7 @@ public class TeachingController : MonoBehaviour {
 
         if( GameObject.FindWithTag("Audio") )
         {
-            Audio script = GameObject.FindWithTag ("Audio").GetComponent<Audio>() as Audio;
+            Audio script = GameObject.FindWithTag ("Audio").GetComponent<Audio>();
             script.PauseLoop(false);
         }
         MessageDispatcher.Instance().DispatchMessage (0.0f, 0, MsgSender.myCar, MsgReceiver.jumpGrounded, null);
@@ -110,11 +110,11 @@ public class TeachingController : MonoBehaviour {
 		TempValue.notFinishedItemCount = 37;
 		TempValue.blockItemCount = 0;
 		
-		TeachingBtnAcc teachBtn = GameObject.FindWithTag("TeachingBtnAcc").GetComponent<TeachingBtnAcc>() as TeachingBtnAcc;
+		TeachingBtnAcc teachBtn = GameObject.FindWithTag("TeachingBtnAcc").GetComponent<TeachingBtnAcc>();
 		teachBtn.Hide();
 		
 		
-		Car script = car.GetComponent<Car>() as Car ;
+		Car script = car.GetComponent<Car>() ;
 		script.Reset();
 		checkPointController.SetCheckPoint();
 	}

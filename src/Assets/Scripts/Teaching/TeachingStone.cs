@@ -39,7 +39,7 @@ public class TeachingStone : MonoBehaviour {
             var obj = GameObject.Instantiate(EffectAniam) as GameObject;
             obj.transform.parent = transform;
             obj.transform.localPosition = new Vector3(0,0.3f,0);
-            TeachingSun script = GameObject.FindWithTag("Sun").GetComponent<TeachingSun>() as TeachingSun;
+            TeachingSun script = GameObject.FindWithTag("Sun").GetComponent<TeachingSun>();
             script.setTrack(true);
         }
     }

@@ -35,7 +35,7 @@ public class TeachingSun_TrackState: State<TeachingSun> {
 		{
 			if( GameObject.FindWithTag("SingleAudio") )
 			{
-				AudioSingle script = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>() as AudioSingle;
+				AudioSingle script = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>();
                 if (!playstate)
 				{	
                     playstate = true; 
@@ -146,7 +146,7 @@ public class TeachingSun_Covered_State : State<TeachingSun> {
     public override void  Enter(TeachingSun Entity)
     {
 		TempValue.bossCovered = true;
-		AudioSingle script = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>() as AudioSingle;
+		AudioSingle script = GameObject.FindWithTag("SingleAudio").GetComponent<AudioSingle>();
 		script.PlayOneShot(1);
 		
 		
@@ -199,7 +199,7 @@ public class TeachingSun_Win_State : State<TeachingSun> {
     }
     public override void  Enter(TeachingSun Entity)
     {
-		Audio script = GameObject.FindWithTag("Audio").GetComponent<Audio>() as Audio;
+		Audio script = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 		script.PlayLoop((int)sound_type.sun_laugh);
 		
 		enterTime = Time.time;
@@ -219,7 +219,7 @@ public class TeachingSun_Win_State : State<TeachingSun> {
 	}   
     public override void  Exit(TeachingSun Entity)
     {		
-		Audio script = GameObject.FindWithTag("Audio").GetComponent<Audio>() as Audio;
+		Audio script = GameObject.FindWithTag("Audio").GetComponent<Audio>();
 		script.StopLoop((int)sound_type.sun_laugh);
 	}
 }

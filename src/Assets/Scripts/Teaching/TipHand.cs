@@ -22,7 +22,7 @@ public class TipHand : MonoBehaviour {
 	
 	private void ShowAnim()
 	{
-		    AnimateOnce anim = gameObject.GetComponent<AnimateOnce>() as AnimateOnce;
+		    AnimateOnce anim = gameObject.GetComponent<AnimateOnce>();
        		anim.play();
 	}
 }

@@ -22,7 +22,7 @@ public class TipHandBlock : MonoBehaviour {
 	
 	private void ShowAnim()
 	{
-		AnimateBlock anim = gameObject.GetComponent<AnimateBlock>() as AnimateBlock;
+		AnimateBlock anim = gameObject.GetComponent<AnimateBlock>();
 			anim.play();
 	}
 }

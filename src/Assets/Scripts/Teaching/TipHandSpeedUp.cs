@@ -22,7 +22,7 @@ public class TipHandSpeedUp : MonoBehaviour {
 	
 	private void ShowAnim()
 	{
-		    AnimateOnce anim = gameObject.GetComponent<AnimateOnce>() as AnimateOnce;
+		    AnimateOnce anim = gameObject.GetComponent<AnimateOnce>();
        		anim.play();
 	}
 }

@@ -420,11 +420,11 @@ public class Car_SpeedNormalState_Acc_Stop : State<Car_SpeedNormalState_Acc>
 			curBoxColider.enabled = true;
             
             node = GameObject.FindWithTag("ColiderBottom");
-            curBoxColider = node.GetComponent<BoxCollider>() as BoxCollider;
+            curBoxColider = node.GetComponent<BoxCollider>();
             curBoxColider.enabled = true;
 
             node = GameObject.FindWithTag("ColliderChassis");
-			curBoxColider = node.GetComponent<BoxCollider>() as BoxCollider;
+			curBoxColider = node.GetComponent<BoxCollider>();
             node.layer = 25;
 			curBoxColider.enabled = true;
 		}
