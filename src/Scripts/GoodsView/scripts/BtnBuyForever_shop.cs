@@ -21,7 +21,7 @@ public class BtnBuyForever_shop : BtnNormalBase {
 	
 	public override void ReleaseFunction(){
 		TempValue.staticShopView =false;
-		GameObject tempMessageBox = GameObject.FindWithTag ("ShowGoodsDialogue") as GameObject;
+		GameObject tempMessageBox = GameObject.FindWithTag ("ShowGoodsDialogue");
 		tempMessageBox.transform.position = new Vector3(-25.0f,-50.0f,  -270);
 		
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();

@@ -18,7 +18,7 @@ public class BtnBuy_shop : BtnNormalBase {
 	
 	public override void ReleaseFunction(){
 		TempValue.staticShopView =false;
-		GameObject goods = GameObject.FindWithTag ("GoodsDialogue") as GameObject;
+		GameObject goods = GameObject.FindWithTag ("GoodsDialogue");
 		goods.transform.position = new Vector3(-25.0f,-20.0f,  -270);
 		
 		Audio audio = GameObject.FindWithTag ("Audio").GetComponent<Audio> ();

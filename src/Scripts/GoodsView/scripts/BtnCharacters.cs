@@ -41,7 +41,7 @@ public class BtnCharacters : BtnNormalBase {
 	
 	private void FunctionBtnCancel()
 	{
-		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue") as GameObject;
+		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue");
 		BtnCancel_shop cancel = goodsDialogue.GetComponentInChildren<BtnCancel_shop>();
 		cancel.ReleaseFunction ();
 	}

@@ -54,7 +54,7 @@ public class BtnMore_shop1 : BtnNormalBase {
 	
 	private void FunctionBtnCancel()
 	{
-		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue") as GameObject;
+		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue");
 		BtnCancel_shop cancel = goodsDialogue.GetComponentInChildren<BtnCancel_shop>();
 		cancel.ReleaseFunction ();
 	}

@@ -40,7 +40,7 @@ public class BtnSkills : BtnNormalBase {
 	
 	private void FunctionBtnCancel()
 	{
-		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue") as GameObject;
+		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue");
 		BtnCancel_shop cancel = goodsDialogue.GetComponentInChildren<BtnCancel_shop>();
 		cancel.ReleaseFunction ();
 	}

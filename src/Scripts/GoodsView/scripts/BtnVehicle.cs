@@ -39,7 +39,7 @@ public class BtnVehicle : BtnNormalBase {
 	
 	private void FunctionBtnCancel()
 	{
-		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue") as GameObject;
+		GameObject goodsDialogue = GameObject.FindWithTag("GoodsDialogue");
 		BtnCancel_shop cancel = goodsDialogue.GetComponentInChildren<BtnCancel_shop>();
 		cancel.ReleaseFunction ();
 	}

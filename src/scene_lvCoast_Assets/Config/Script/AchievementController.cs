@@ -227,7 +227,7 @@ public class AchievementController : MonoBehaviour {
 		if(min == 10){
 			return -1;
 		}
-		int RandomAchieveNum = (int)(Random.value * ((float)alm.Count - 0.01f)/1f);
+		int RandomAchieveNum = (int)(Random.value * (alm.Count - 0.01f)/1f);
 		int returnValue = (int)alm[RandomAchieveNum];
 		
 		string thisAchievePlayerPref = "pushAchieve".Insert(11, returnValue.ToString());
